@@ -1,0 +1,13 @@
+// Stand-in for FinalIK (RootMotion.FinalIK): LookAtIK keeps its solver's target and its enabled state.
+namespace RootMotion.FinalIK
+{
+    public class IKSolverLookAt
+    {
+        public UnityEngine.Transform target;
+    }
+
+    public class LookAtIK : UnityEngine.MonoBehaviour
+    {
+        public IKSolverLookAt solver = new IKSolverLookAt();
+    }
+}

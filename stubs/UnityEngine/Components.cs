@@ -1,0 +1,102 @@
+// Stand-in for the engine's assets and built-in components (UnityEngine): Sprite, Texture, Material,
+// AudioClip/AudioSource (a played clip is printed), Renderer, Camera, Light, Animator (parameters,
+// triggers, and the state table a scene may give), Rigidbody and Collider. No renderer, no sound device.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public partial class Sprite : Object { }
+
+    public class Texture : Object
+    {
+        public virtual int width { get; set; }
+        public virtual int height { get; set; }
+    }
+
+    public class Shader : Object
+    {
+        public static Shader Find(string name) => new Shader { name = name };
+    }
+
+    public class Material : Object
+    {
+        public Material() { }
+        public Material(Shader shader) { this.shader = shader; }
+        public Material(Material source) { name = source.name; color = source.color; shader = source.shader; mainTexture = source.mainTexture; }
+        public Shader shader { get; set; }
+        public Color color { get; set; } = Color.white;
+        public Texture mainTexture { get; set; }
+        readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
+        public void SetTextureOffset(string name, Vector2 value) => offsets[name] = value;
+        public Vector2 GetTextureOffset(string name) => offsets.TryGetValue(name, out var v) ? v : Vector2.zero;
+    }
+
+    public class AudioClip : Object
+    {
+        public float length { get; set; } = 1f;
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip { get; set; }
+        public float volume { get; set; } = 1f;
+        public bool loop { get; set; }
+        public bool playOnAwake { get; set; } = true;
+        public bool isPlaying { get; private set; }
+        public void Play()
+        {
+            isPlaying = true;
+            Engine.Print($"[sound] {clip?.name} ({gameObject.name}{(loop ? ", loop" : "")}, volume {volume:0.##})");
+        }
+        public void PlayOneShot(AudioClip c) => PlayOneShot(c, 1f);
+        public void PlayOneShot(AudioClip c, float volumeScale) =>
+            Engine.Print($"[sound] {c?.name} ({gameObject.name}, volume {volume * volumeScale:0.##})");
+        public void Stop() { if (isPlaying) Engine.Print($"[sound stop] {clip?.name} ({gameObject.name})"); isPlaying = false; }
+    }
+
+    public class AudioListener : Behaviour { }
+
+    public class Renderer : Component
+    {
+        bool _enabled = true;
+        public bool enabled { get => _enabled; set => _enabled = value; }
+        Material[] _materials = { new Material { name = "Default" } };
+        public Material material { get => _materials[0]; set => _materials[0] = value; }
+        public Material sharedMaterial { get => _materials[0]; set => _materials[0] = value; }
+        public Material[] materials { get => _materials; set => _materials = value; }
+        public Material[] sharedMaterials { get => _materials; set => _materials = value; }
+    }
+    public class MeshRenderer : Renderer { }
+    public class SkinnedMeshRenderer : Renderer { }
+
+    public class Light : Behaviour { }
+
+    public class Camera : Behaviour
+    {
+        public float fieldOfView { get; set; } = 60f;
+        public float depth { get; set; }
+        public static Camera main => allCameras.FirstOrDefault(c => c.CompareTag("MainCamera"));
+        public static Camera[] allCameras => Engine.Live.Where(g => g.activeInHierarchy)
+            .SelectMany(g => g.GetComponents<Camera>()).Where(c => c.enabled).ToArray();
+    }
+
+    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+
+    public struct LayerMask
+    {
+        /// <summary>Layer names by number; the host's scenes add theirs.</summary>
+        public static readonly List<string> Names = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
+        public static int NameToLayer(string name) => Names.IndexOf(name);
+        public static string LayerToName(int layer) => layer >= 0 && layer < Names.Count ? Names[layer] : "";
+    }
+
+    public class Collision
+    {
+        public GameObject gameObject { get; internal set; }
+        public Collider collider { get; internal set; }
+        public Transform transform => gameObject.transform;
+        public Rigidbody rigidbody => collider?.attachedRigidbody;
+    }
+}
