@@ -2,6 +2,7 @@ using UnityEngine;
 
 public partial class AudienceManager : MonoBehaviour
 {
+    [SerializeField] private GameObject[] m_audiences;
 
     /// <summary>
     /// Crowd sizes; each step shows one more audience group, in list order.

@@ -7,6 +7,8 @@ public partial class BgmManager : MonoBehaviour
     [SerializeField] AudioClip m_inPlayMusic;
     [SerializeField] AudioClip m_gameClearMusic;
     [SerializeField] AudioClip m_gameOverMusic;
+    [SerializeField] GameObject m_icon_On;
+    [SerializeField] GameObject m_icon_Off;
 
     public bool autoPlay;
 

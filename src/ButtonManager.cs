@@ -18,6 +18,12 @@ public partial class ButtonManager : MonoBehaviour
     [SerializeField]
     private UnityEngine.UI.Slider _loadingBar;
 
+    [SerializeField]
+    private GameObject _panelGroup;
+
+    [SerializeField]
+    private GameObject _canvasLoading;
+
     /// <summary>
     /// 遷移する広告
     /// </summary>

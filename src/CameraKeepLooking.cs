@@ -5,6 +5,10 @@ public partial class CameraKeepLooking : MonoBehaviour
     public bool isLookAt;
     private Camera m_camera;
     private float m_fov;
+    [SerializeField] private GameObject player1;
+    [SerializeField] private GameObject player2;
+    [SerializeField] private GameObject targetObj;
+    private Vector3 m_centerPos;
 
     // Use this for initialization
     void Start()

@@ -14,6 +14,7 @@ public partial class CameraManager : MonoBehaviour
     [SerializeField] private Camera m_gameFinishCamera;
     [SerializeField] private Camera m_awardCamera;
     [SerializeField] private CameraKeepLooking m_camLookingCenter;
+    [SerializeField] private GameObject m_default_LookAtObj;
 
     // スクリプト
     private FinishCamera m_roundFinishCam;
@@ -39,6 +40,9 @@ public partial class CameraManager : MonoBehaviour
     // LookAt
     private bool m_lookAtPlayer1;
     private bool m_lookAtPlayer2;
+    private GameObject m_player1_LookAtObj;
+    private GameObject m_player2_LookAtObj;
+    private Vector3 m_defPosRoundFinishCam;
 
     // Use this for initialization
     void Start()

@@ -64,6 +64,14 @@ public partial class ClosetManager : MonoBehaviour
     private Text labelRequestBotton;
     [SerializeField]
     private Text textMode, labelButtonPosition, labelButtonRotate, textButtonLabel;
+    [SerializeField]
+    private GameObject goPanelNormalMode, goPanelViewMode, goButtonEnableViewMode, goButtonDisableViewMode;
+    [SerializeField]
+    private GameObject goItemGroup, goItemInfo, goButtonColor, goButtonBuy, gobuttonMove, imageLock;
+    [SerializeField]
+    private GameObject panelPosition, panelRotate, buttonReset;
+    [SerializeField]
+    private GameObject characterGameObject;
 
     // サウンド設定
     [SerializeField]
@@ -99,11 +107,16 @@ public partial class ClosetManager : MonoBehaviour
     private MenuController m_menuCtrl;
     private ObjectSwipeController m_objSwipeCtrl;
     private EvroRex.Targeting m_targeting;
+    private GameObject moveTarget;
+    private Vector3 m_beforePos;
     private Quaternion m_beforeRot;
+    private Vector3 m_movePosWork;
     private Quaternion m_moveRotWork;
 
     [SerializeField]
     private FinalIKLookAtController m_LookAtCtrl;
+    [SerializeField]
+    private GameObject m_objLookAtMe, m_objLookAtRandom;
     [SerializeField]
     private float moveRange = 0.005f;
     [SerializeField]

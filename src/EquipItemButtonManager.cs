@@ -16,6 +16,11 @@ public partial class EquipItemButtonManager : MonoBehaviour {
 	[SerializeField]
 	ClosetManager m_closetMgr;
 
+	[SerializeField]
+	GameObject list;
+	[SerializeField]
+	GameObject listButtonPrefab;
+
 	// Use this for initialization
 	void Start () {
 	}

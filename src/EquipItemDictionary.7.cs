@@ -67,6 +67,8 @@ public partial class EquipItemDictionary : MonoBehaviour
         protected EquipItemManager.FashionType fashionType;             /**< ファッションのスタイル */
         protected int fashionTypeValue;                                 /**< ファッションの値 */
         protected int itemID;                                     /**< アイテムのUniqueID */
+        protected Vector3 customItemPosition;
+        protected Vector3 defaultItemPosition;
         protected Quaternion customItemRotation;
         protected Quaternion defaultItemRotation;
         protected EquipItemDictionary equipItemDic;

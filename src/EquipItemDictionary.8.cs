@@ -37,6 +37,8 @@ public partial class EquipItemDictionary : MonoBehaviour
 		void EquipOnlyItemForTry();
 		void HideOnlyItem();
 		Dictionary<string, Material> DicItem_NameAndMaterial { get; set; }
+		Vector3 DefaultItemPosition { get; set; }
+		Vector3 CustomItemPosition { get; set; }
 		Quaternion DefaultItemRotation { get; set; }
 		Quaternion CustomItemRotation { get; set; }
 	}

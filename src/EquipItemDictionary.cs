@@ -14,6 +14,8 @@ public partial class EquipItemDictionary : MonoBehaviour
     /// </summary>
     [SerializeField]
     private Boolean autoEquipWithStart;
+    [SerializeField]
+    private GameObject targetGameObject;
     #endregion SerializeFields
 
     private const string TARGET_GAMEOBJECT_NAME = "Girl_Player";

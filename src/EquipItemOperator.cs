@@ -9,7 +9,16 @@ public partial class EquipItemOperator : MonoBehaviour {
     private Text labelButtonPosition;
     [SerializeField]
     private Text labelButtonRotate;
+    [SerializeField]
+    private GameObject panelPosition;
+    [SerializeField]
+    private GameObject panelRotate;
+    [SerializeField]
+    private GameObject buttonReset;
+    [SerializeField]
+    private GameObject moveTarget;
     private PickupColor m_pickupColor;
+    private Vector3 m_defPos;
     private Quaternion m_defRot;
 
 	// Use this for initialization

@@ -66,7 +66,7 @@ public class EquipManager : MonoBehaviour {
         }
 
         // 帽子装備中かの判定用
-        if (partsType == EquipItemManager.PartsTypes.Cap) {
+        if (partsType == EquipItemManager.PartsTypes.Hat) {
             // The cap and eyewear flags are only set here; they are cleared only by OutEquipCap
             // and OutEquipEyeWear.
             PlayerPrefs.SetInt(Key_Now_Equip_Cap, On);

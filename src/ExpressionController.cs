@@ -34,6 +34,7 @@ public partial class ExpressionController : MonoBehaviour
     [SerializeField] private float interval;
 
     private bool _isStopAnimation = false;
+    private GameObject girlHead;
     private Animator m_anim;
     private int _nowState;
     private int _nowPlayStateIndex;

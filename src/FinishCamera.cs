@@ -13,6 +13,8 @@ public partial class FinishCamera : MonoBehaviour
     /// </summary>
     private bool m_lookAtPlayer1;
     private bool m_lookAtPlayer2;
+    private GameObject m_player1_ZoomObj;
+    private GameObject m_player2_ZoomObj;
 
     //---------------------------------------
     private void Start()

@@ -23,6 +23,12 @@ public partial class LookAtController : NetworkBehaviour
     private float _velocity_X;
     private float _velocity_Y;
     private Quaternion _defaultRot ; // defalut rotation values
+    private Vector3 _defaultPos;
+    private GameObject self;
+    [SerializeField]
+    private GameObject lookAtDefaultTarget;
+
+    public bool NetworkisLookAtMe { get { return isLookAtMe; } set { SetSyncVar(value, ref isLookAtMe, 2u); } }
 
     void Start()
     {

@@ -18,6 +18,10 @@ public partial class MenuController : MonoBehaviour {
     private Text labelMoveCancelButton;
     [SerializeField]
     private Text labelColorButton;
+    [SerializeField]
+    private GameObject panelColorPallet, panelColorPicker, panelMoveController, panelPalletLock;
+    [SerializeField]
+    private GameObject buttonMovePanelOpen, buttonMoveConfirm, buttonMoveCancel, buttonViewMode;
 
     private bool _nowOpen;
     private Animator _colorPalletAnim;

@@ -19,6 +19,8 @@ public partial class PickupColor : MonoBehaviour {
     public Color beforeChangeHairColor;
     private bool m_nowHairColorChange;
     private EquipItemDictionary m_equipItemDic;
+    [SerializeField]
+    private GameObject characterGameObject;
 
 
     private void Awake() {

@@ -8,6 +8,8 @@ public partial class PreLoading : MonoBehaviour {
 
     [SerializeField]
     private Text textMessage;
+    [SerializeField]
+    private GameObject lockPanel;
 
     public float waitTime = 1.0f;
 

@@ -7,6 +7,8 @@ public partial class StarMarkManager : MonoBehaviour {
 
 	[SerializeField]
 	AudioClip m_countUpSound;
+	[SerializeField]
+	GameObject[] m_stars;
 
 	AudioSource m_audio;
 	int starCount;

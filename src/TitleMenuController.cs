@@ -6,6 +6,14 @@ public partial class TitleMenuController : MonoBehaviour {
     private Animator m_animPlayModePanel;
     [SerializeField]
     private Animator m_animOptionPanel;
+    [SerializeField]
+    private GameObject m_panelPlayMode;
+    [SerializeField]
+    private GameObject m_panelOption;
+    [SerializeField]
+    private GameObject[] m_hidePanelsWhenPlayModeShown;
+    [SerializeField]
+    private GameObject[] m_hidePanelsWhenOptionShown;
 
     private int _triggerShow;
     private int _triggerHide;

@@ -16,6 +16,20 @@ namespace EvroRex
         [SerializeField]
         private DodgeManager m_dodgeMgr;
 
+        [SerializeField]
+        GameObject m_player;
+        GameObject m_targetPlayer;
+
+        [SerializeField]
+        GameObject m_attackEffect;
+        [SerializeField]
+        GameObject m_attackMaxEffect;
+        [SerializeField]
+        GameObject m_attackCounterEffect;
+        [SerializeField]
+        GameObject m_guardEffect;
+        GameObject m_nowEffect;
+
         EvroRexAction m_selfSumoAct;
         EvroRexAction m_targetSumoAct;
         Collider m_attackCol;

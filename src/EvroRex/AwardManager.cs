@@ -17,6 +17,16 @@ namespace EvroRex
         CameraManager m_cameraMgr;
         AudioSource m_audio;
 
+        [SerializeField] GameObject m_victoryStandObject;
+        [SerializeField] GameObject[] m_showObjects;
+        [SerializeField] GameObject[] m_hideObjects;
+        [SerializeField] GameObject m_standPosition_1st;
+        [SerializeField] GameObject m_standPosition_2nd;
+        [SerializeField] GameObject m_standPosition_3rd;
+        GameObject m_player_1st;
+        GameObject m_player_2nd;
+        GameObject m_player_3rd;
+
         void Awake()
         {
             m_cameraMgr = GameObject.Find("CameraManager").GetComponent<CameraManager>();

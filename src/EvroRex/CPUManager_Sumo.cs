@@ -49,6 +49,9 @@ namespace EvroRex {
         [SerializeField]
         private CharacterData m_object_UnityMaskSuper;
 
+        [SerializeField]
+        private GameObject m_spawnPoint;
+
         private CharacterData m_NowCharacterData;
 
         // Use this for initialization

@@ -8,6 +8,7 @@ namespace EvroRex {
     public class CharacterData {
         public string CharNameJpn;
         public string CharNameEng;
+        public GameObject CharObj;
 
         /// <summary>
         /// Follows the language setting, so a stored name only matches while the language is

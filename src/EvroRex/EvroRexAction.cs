@@ -18,6 +18,13 @@ namespace EvroRex
 		[SerializeField] private AttackManager m_attackMgr;
 		[SerializeField] private Button m_buttonAttack;
 		private Animator m_animBtnAttack;
+		[SerializeField] private GameObject m_buttonBigAttack;
+		[SerializeField] private GameObject m_imgStun;
+		[SerializeField] private GameObject m_goSoundEffect;
+		[SerializeField] private GameObject m_blowEffect;
+		[SerializeField] private GameObject m_stunEffect;
+		private GameObject m_nowEffect;
+		private GameObject m_character;
 		
 
 

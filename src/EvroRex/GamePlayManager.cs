@@ -52,6 +52,7 @@ public partial class GamePlayManager : MonoBehaviour {
     static int m_moneyForContinue = 1000; // コンティニューに必要な金額
 
     Quaternion _PlayerQuat, _Player2Quat;
+    Vector3 _PlayerPos, _Player2Pos, _DohyoCenterPos;
 
     public static int StageNo = 1;
     public static int RoundNo;
@@ -80,6 +81,12 @@ public partial class GamePlayManager : MonoBehaviour {
     [SerializeField] Text m_labelLastResultTime, m_textLastResultTime, m_labelLastResultTotal, m_textLastResultTotalScoreValue, m_textLastResultTotal;
     [SerializeField] Text m_labelLastResultPrizeBase, m_labelLastResultPrizeBonus, m_labelLastResultPrizeTotal, m_textLastResultPrizeBase, m_textLastResultPrizeBonus, m_textLastResultPrizeTotal, m_labelLastResultPrizeUnit;
     [SerializeField] StarMarkManager m_lastResultStarMgr;
+    [SerializeField] GameObject m_canvasPause, m_canvasContinue, m_canvasResult, m_canvasResultAll, m_panelForLoose;
+    [SerializeField] GameObject m_buttonNextRound, m_buttonNextLevel, m_buttonRetry, m_buttonBack, m_buttonHome, m_buttonGoToAward;
+    [SerializeField] GameObject m_buttonContinue, m_buttonContinueYes_AD, m_buttonContinueYes_Money, m_buttonContinueNo;
+    [SerializeField] GameObject m_img1st, m_img2nd, m_img3rd, m_imgNewRecordTime, m_imgNewRecordScore, m_imgGreat;
+    [SerializeField] GameObject m_dohyoCenterPosition, m_lookAtStartGame1P, m_effectCountDown, m_effectCountDownPosition;
+    GameObject m_Player1_Object, m_Player2_Object, m_nowEffect;
 
     /// <summary>
     /// Awake.

@@ -15,6 +15,9 @@ namespace EvroRex
 		private float _velocity_X;											// 回転量格納変数
 		private float _velocity_Y;											// 回転量格納変数
 		private Quaternion _defaultRot;										// OBJ初期回転
+		private Vector3 _defaultPos;
+		private GameObject self;
+		private GameObject target;
 
 		private void Awake()
 		{
@@ -97,7 +100,7 @@ namespace EvroRex
 				return target;
 			}
 			
-			if (m_mode == GamePlayManager.PlayerMode.Onesdlf) {
+			if (m_mode == GamePlayManager.PlayerMode.Player1) {
 				target = GameObject.FindGameObjectWithTag("Player2");
 			} else {
 				target = GameObject.FindGameObjectWithTag("Player1");

@@ -6,12 +6,12 @@ namespace UnityEngine.Advertisements
 {
     public enum ShowResult { Failed, Skipped, Finished }
 
-    public class ShowOptions
+    public partial class ShowOptions
     {
         public Action<ShowResult> resultCallback { get; set; }
     }
 
-    public static class Advertisement
+    public static partial class Advertisement
     {
         public static ShowResult NextResult = ShowResult.Finished;
         public static bool isSupported => true;

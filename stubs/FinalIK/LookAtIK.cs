@@ -1,12 +1,12 @@
 // Stand-in for FinalIK (RootMotion.FinalIK): LookAtIK keeps its solver's target and its enabled state.
 namespace RootMotion.FinalIK
 {
-    public class IKSolverLookAt
+    public partial class IKSolverLookAt
     {
         public UnityEngine.Transform target;
     }
 
-    public class LookAtIK : UnityEngine.MonoBehaviour
+    public partial class LookAtIK : UnityEngine.MonoBehaviour
     {
         public IKSolverLookAt solver = new IKSolverLookAt();
     }

@@ -4,10 +4,10 @@ using System;
 
 namespace UnityEngine.Networking
 {
-    [AttributeUsage(AttributeTargets.Field)] public sealed class SyncVarAttribute : Attribute { public string hook; }
-    [AttributeUsage(AttributeTargets.Method)] public sealed class CommandAttribute : Attribute { }
-    [AttributeUsage(AttributeTargets.Method)] public sealed class ClientRpcAttribute : Attribute { }
-    [AttributeUsage(AttributeTargets.Method)] public sealed class ServerAttribute : Attribute { }
+    [AttributeUsage(AttributeTargets.Field)] public sealed partial class SyncVarAttribute : Attribute { public string hook; }
+    [AttributeUsage(AttributeTargets.Method)] public sealed partial class CommandAttribute : Attribute { }
+    [AttributeUsage(AttributeTargets.Method)] public sealed partial class ClientRpcAttribute : Attribute { }
+    [AttributeUsage(AttributeTargets.Method)] public sealed partial class ServerAttribute : Attribute { }
 
     public partial class NetworkBehaviour : MonoBehaviour
     {

@@ -8,7 +8,7 @@ namespace UnityEngine.SceneManagement
         public string name { get; }
     }
 
-    public static class SceneManager
+    public static partial class SceneManager
     {
         public static Scene GetActiveScene() => new Scene(Engine.ActiveScene);
         public static void LoadScene(string sceneName) => Engine.LoadScene(sceneName);

@@ -8,7 +8,7 @@ namespace UnityEngine.Events
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
 
-    public class UnityEvent
+    public partial class UnityEvent
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) => listeners.Add(call);
@@ -16,7 +16,7 @@ namespace UnityEngine.Events
         public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
     }
 
-    public class UnityEvent<T0>
+    public partial class UnityEvent<T0>
     {
         readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) => listeners.Add(call);
@@ -29,55 +29,55 @@ namespace UnityEngine.UI
 {
     using UnityEngine.Events;
 
-    public class Graphic : Behaviour
+    public partial class Graphic : Behaviour
     {
         public Color color { get; set; } = Color.white;
     }
 
-    public class Text : Graphic
+    public partial class Text : Graphic
     {
         string _text = "";
         public string text { get => _text; set => _text = value ?? ""; }
         public int fontSize { get; set; } = 14;
     }
 
-    public class Image : Graphic
+    public partial class Image : Graphic
     {
         public Sprite sprite { get; set; }
         public float fillAmount { get; set; } = 1f;
     }
 
-    public class RawImage : Graphic
+    public partial class RawImage : Graphic
     {
         public Texture texture { get; set; }
     }
 
-    public class Mask : Behaviour { }
+    public partial class Mask : Behaviour { }
 
-    public class Canvas : Behaviour { }
+    public partial class Canvas : Behaviour { }
 
-    public class Selectable : Behaviour
+    public partial class Selectable : Behaviour
     {
         public bool interactable { get; set; } = true;
     }
 
-    public class Button : Selectable
+    public partial class Button : Selectable
     {
-        public class ButtonClickedEvent : UnityEvent { }
+        public partial class ButtonClickedEvent : UnityEvent { }
         public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
     }
 
-    public class Toggle : Selectable
+    public partial class Toggle : Selectable
     {
-        public class ToggleEvent : UnityEvent<bool> { }
+        public partial class ToggleEvent : UnityEvent<bool> { }
         public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
         bool _isOn;
         public bool isOn { get => _isOn; set { if (_isOn == value) return; _isOn = value; onValueChanged.Invoke(value); } }
     }
 
-    public class Slider : Selectable
+    public partial class Slider : Selectable
     {
-        public class SliderEvent : UnityEvent<float> { }
+        public partial class SliderEvent : UnityEvent<float> { }
         public SliderEvent onValueChanged { get; set; } = new SliderEvent();
         public float minValue { get; set; }
         public float maxValue { get; set; } = 1f;
@@ -89,9 +89,9 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Dropdown : Selectable
+    public partial class Dropdown : Selectable
     {
-        public class DropdownEvent : UnityEvent<int> { }
+        public partial class DropdownEvent : UnityEvent<int> { }
         public DropdownEvent onValueChanged { get; set; } = new DropdownEvent();
         int _value;
         public int value { get => _value; set { if (_value == value) return; _value = value; onValueChanged.Invoke(value); } }

@@ -19,9 +19,9 @@ namespace UnityEngine
     }
 
     /// <summary>A state table for one Animator: states per layer with their full path names and lengths.</summary>
-    public class AnimatorStates
+    public partial class AnimatorStates
     {
-        public class State
+        public partial class State
         {
             public int Layer;
             public string Path;          // "Base Layer.EvroRex_Idle"
@@ -47,7 +47,7 @@ namespace UnityEngine
         internal State Find(string path) => States.FirstOrDefault(s => s.Path == path || s.Path.EndsWith("." + path));
     }
 
-    public class Animator : Behaviour
+    public partial class Animator : Behaviour
     {
         readonly Dictionary<int, object> parameters = new Dictionary<int, object>();
         readonly Dictionary<int, string> names = new Dictionary<int, string>();

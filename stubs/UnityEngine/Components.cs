@@ -9,18 +9,18 @@ namespace UnityEngine
 {
     public partial class Sprite : Object { }
 
-    public class Texture : Object
+    public partial class Texture : Object
     {
         public virtual int width { get; set; }
         public virtual int height { get; set; }
     }
 
-    public class Shader : Object
+    public partial class Shader : Object
     {
         public static Shader Find(string name) => new Shader { name = name };
     }
 
-    public class Material : Object
+    public partial class Material : Object
     {
         public Material() { }
         public Material(Shader shader) { this.shader = shader; }
@@ -33,12 +33,12 @@ namespace UnityEngine
         public Vector2 GetTextureOffset(string name) => offsets.TryGetValue(name, out var v) ? v : Vector2.zero;
     }
 
-    public class AudioClip : Object
+    public partial class AudioClip : Object
     {
         public float length { get; set; } = 1f;
     }
 
-    public class AudioSource : Behaviour
+    public partial class AudioSource : Behaviour
     {
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
@@ -56,9 +56,9 @@ namespace UnityEngine
         public void Stop() { if (isPlaying) Engine.Print($"[sound stop] {clip?.name} ({gameObject.name})"); isPlaying = false; }
     }
 
-    public class AudioListener : Behaviour { }
+    public partial class AudioListener : Behaviour { }
 
-    public class Renderer : Component
+    public partial class Renderer : Component
     {
         bool _enabled = true;
         public bool enabled { get => _enabled; set => _enabled = value; }
@@ -68,12 +68,12 @@ namespace UnityEngine
         public Material[] materials { get => _materials; set => _materials = value; }
         public Material[] sharedMaterials { get => _materials; set => _materials = value; }
     }
-    public class MeshRenderer : Renderer { }
-    public class SkinnedMeshRenderer : Renderer { }
+    public partial class MeshRenderer : Renderer { }
+    public partial class SkinnedMeshRenderer : Renderer { }
 
-    public class Light : Behaviour { }
+    public partial class Light : Behaviour { }
 
-    public class Camera : Behaviour
+    public partial class Camera : Behaviour
     {
         public float fieldOfView { get; set; } = 60f;
         public float depth { get; set; }
@@ -92,7 +92,7 @@ namespace UnityEngine
         public static string LayerToName(int layer) => layer >= 0 && layer < Names.Count ? Names[layer] : "";
     }
 
-    public class Collision
+    public partial class Collision
     {
         public GameObject gameObject { get; internal set; }
         public Collider collider { get; internal set; }

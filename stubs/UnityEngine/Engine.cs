@@ -20,9 +20,9 @@ namespace UnityEngine
         internal bool asset;
     }
 
-    public class YieldInstruction { }
+    public partial class YieldInstruction { }
 
-    public sealed class Coroutine : YieldInstruction
+    public sealed partial class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
@@ -33,7 +33,7 @@ namespace UnityEngine
         internal string name;
     }
 
-    public static class Engine
+    public static partial class Engine
     {
         public const float FrameTime = 1f / 60f;
         internal static readonly List<GameObject> all = new List<GameObject>();
@@ -80,6 +80,8 @@ namespace UnityEngine
         public static Action ResetHooks;
 
         internal static void Register(GameObject g) => all.Add(g);
+        public static int ObjectCount => all.Count;
+        public static List<GameObject> ObjectsSince(int n) => all.Skip(n).ToList();
 
         /// <summary>Makes a GameObject (and its children) a prefab: outside the scene, to be cloned.</summary>
         public static T MakePrefab<T>(T g) where T : Object
@@ -267,10 +269,12 @@ namespace UnityEngine
             ActiveScene = name;
             int before = all.Count;
             building = true;
-            try { Scenes[name](); }
+            try
+            {
+                Scenes[name]();
+                SceneBuilt?.Invoke(all.Skip(before).Where(g => !g.destroyed).ToList());
+            }
             finally { building = false; }
-            var made = all.Skip(before).Where(g => !g.destroyed).ToList();
-            SceneBuilt?.Invoke(made);
             var madeNow = all.Skip(before).Where(g => !g.destroyed).ToList();
             foreach (var g in madeNow)
                 if (g.activeInHierarchy)

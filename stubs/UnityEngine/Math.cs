@@ -253,7 +253,7 @@ namespace UnityEngine
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
     }
 
-    public static class Mathf
+    public static partial class Mathf
     {
         public const float PI = (float)Math.PI;
         public const float Deg2Rad = PI / 180f;
@@ -313,7 +313,7 @@ namespace UnityEngine
     }
 
     /// <summary>Seeded once, so runs repeat.</summary>
-    public static class Random
+    public static partial class Random
     {
         static System.Random rng = new System.Random(1);
         public static void InitState(int seed) { rng = new System.Random(seed); }

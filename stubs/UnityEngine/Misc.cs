@@ -10,11 +10,11 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-    [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
+    [AttributeUsage(AttributeTargets.Field)] public sealed partial class SerializeField : Attribute { }
+    [AttributeUsage(AttributeTargets.Class)] public sealed partial class DisallowMultipleComponent : Attribute { }
+    [AttributeUsage(AttributeTargets.Class)] public sealed partial class ExecuteInEditMode : Attribute { }
 
-    public static class Time
+    public static partial class Time
     {
         public static float timeScale { get; set; } = 1f;
         public static float deltaTime => Engine.deltaTime;
@@ -26,7 +26,7 @@ namespace UnityEngine
         public static int frameCount => Engine.frameCount;
     }
 
-    public static class Debug
+    public static partial class Debug
     {
         public static void Log(object message) => Engine.Print("[log] " + message);
         public static void LogWarning(object message) => Engine.Print("[warning] " + message);
@@ -36,7 +36,7 @@ namespace UnityEngine
     public enum SystemLanguage { Chinese, English, Japanese, ChineseSimplified, ChineseTraditional, Unknown }
     public enum RuntimePlatform { Android, IPhonePlayer, OSXPlayer, WindowsEditor }
 
-    public static class Application
+    public static partial class Application
     {
         public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
         public static RuntimePlatform platform => RuntimePlatform.Android;
@@ -47,7 +47,7 @@ namespace UnityEngine
         public static void Quit() { Engine.Print("[quit]"); Engine.QuitRequested = true; }
     }
 
-    public static class Screen
+    public static partial class Screen
     {
         public static int width { get; private set; } = 1080;
         public static int height { get; private set; } = 1920;
@@ -59,13 +59,13 @@ namespace UnityEngine
         }
     }
 
-    public static class QualitySettings
+    public static partial class QualitySettings
     {
         public static int vSyncCount { get; set; } = 1;
     }
 
     /// <summary>Values live in memory and are written to prefs.json under persistentDataPath on Save and on every set.</summary>
-    public static class PlayerPrefs
+    public static partial class PlayerPrefs
     {
         static Dictionary<string, object> values;
         static string loadedFrom;
@@ -106,7 +106,7 @@ namespace UnityEngine
     }
 
     /// <summary>Writes and reads the public and [SerializeField] fields, as the engine's JsonUtility does.</summary>
-    public static class JsonUtility
+    public static partial class JsonUtility
     {
         static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
 
@@ -158,34 +158,34 @@ namespace UnityEngine
     }
 
     // ---- yield instructions ----
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed partial class WaitForSeconds : YieldInstruction
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-    public class WaitForSecondsRealtime : CustomYieldInstruction
+    public partial class WaitForSecondsRealtime : CustomYieldInstruction
     {
         public float waitTime { get; set; }
         public WaitForSecondsRealtime(float time) { waitTime = time; }
         public override bool keepWaiting => false;
     }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-    public abstract class CustomYieldInstruction : System.Collections.IEnumerator
+    public sealed partial class WaitForEndOfFrame : YieldInstruction { }
+    public sealed partial class WaitForFixedUpdate : YieldInstruction { }
+    public abstract partial class CustomYieldInstruction : System.Collections.IEnumerator
     {
         public abstract bool keepWaiting { get; }
         public object Current => null;
         public bool MoveNext() => keepWaiting;
         public void Reset() { }
     }
-    public sealed class WaitUntil : CustomYieldInstruction
+    public sealed partial class WaitUntil : CustomYieldInstruction
     {
         readonly Func<bool> predicate;
         public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
         public override bool keepWaiting => !predicate();
     }
 
-    public class AsyncOperation : YieldInstruction
+    public partial class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
         public float progress { get; internal set; }
@@ -205,7 +205,7 @@ namespace UnityEngine
     }
 
     /// <summary>The host sets the keys and touches of the coming frame; they last one frame.</summary>
-    public static class Input
+    public static partial class Input
     {
         public static readonly HashSet<KeyCode> KeysDown = new HashSet<KeyCode>();
         public static readonly List<Touch> Touches = new List<Touch>();

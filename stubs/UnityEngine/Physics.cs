@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class Rigidbody : Component
+    public partial class Rigidbody : Component
     {
         public Vector3 velocity { get; set; }
         public Vector3 angularVelocity { get; set; }
@@ -28,7 +28,7 @@ namespace UnityEngine
         public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force) => AddForce(transform.rotation * force, mode);
     }
 
-    public class Collider : Component
+    public partial class Collider : Component
     {
         bool _enabled = true;
         public bool enabled { get => _enabled; set => _enabled = value; }
@@ -38,10 +38,10 @@ namespace UnityEngine
         public Vector3 size { get; set; } = Vector3.one;
         public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
     }
-    public class BoxCollider : Collider { }
-    public class SphereCollider : Collider { }
-    public class CapsuleCollider : Collider { }
-    public class CharacterController : Collider { }
+    public partial class BoxCollider : Collider { }
+    public partial class SphereCollider : Collider { }
+    public partial class CapsuleCollider : Collider { }
+    public partial class CharacterController : Collider { }
 
     public struct Ray
     {
@@ -57,7 +57,7 @@ namespace UnityEngine
         public Transform transform => collider?.transform;
     }
 
-    public static class Physics
+    public static partial class Physics
     {
     }
 }

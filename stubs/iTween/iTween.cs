@@ -3,7 +3,7 @@
 using System.Collections;
 using UnityEngine;
 
-public class iTween : MonoBehaviour
+public partial class iTween : MonoBehaviour
 {
     public enum EaseType { linear, easeInOutCubic, easeInOutSine }
 
@@ -53,7 +53,7 @@ public class iTween : MonoBehaviour
 }
 
 /// <summary>A named tween set up on an object; Play applies it to that object.</summary>
-public class iTweenEvent : MonoBehaviour
+public partial class iTweenEvent : MonoBehaviour
 {
     public enum TweenType { MoveTo, RotateTo, ScaleTo }
     public string tweenName = "";

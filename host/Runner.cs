@@ -1,0 +1,157 @@
+// Does the engine's part for the game: starts it, loads scenes and turns typed player actions into
+// what the engine would do (button presses, keys, touches), printing what the player sees and hears.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Host
+{
+    public static class Runner
+    {
+        static readonly List<string> heard = new List<string>();
+        /// <summary>Every line printed since Start (tests read it).</summary>
+        public static readonly List<string> Log = new List<string>();
+        public static bool Echo = true;
+
+        public static void Start(string dataDir, string lang, string scene = "title")
+        {
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            Engine.Reset();
+            Log.Clear(); heard.Clear();
+            Engine.Output = line =>
+            {
+                Log.Add(line);
+                if (line.StartsWith("[sound]")) heard.Add(line.Substring(8));
+                if (Echo) Console.WriteLine(line);
+            };
+            Application.persistentDataPath = Path.GetFullPath(dataDir);
+            Application.systemLanguage = lang == "ja" ? SystemLanguage.Japanese : SystemLanguage.English;
+            Scenes.Register();
+            UnityEngine.SceneManagement.SceneManager.LoadScene(scene);
+            Engine.Flush();
+        }
+
+        /// <summary>Runs one command line; see README for the commands.</summary>
+        public static void Exec(string line)
+        {
+            var parts = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length == 0 || parts[0].StartsWith("#")) return;
+            try
+            {
+                switch (parts[0])
+                {
+                    case "scene": UnityEngine.SceneManagement.SceneManager.LoadScene(parts[1]); break;
+                    case "wait": Engine.Run(float.Parse(parts[1], CultureInfo.InvariantCulture)); break;
+                    case "press": Press(parts[1], parts.Length > 2 ? string.Join(" ", parts.Skip(2)) : null); break;
+                    case "key": Key(parts[1]); break;
+                    case "tap": Tap(F(parts[1]), F(parts[2])); break;
+                    case "drag": Drag(F(parts[1]), F(parts[2]), F(parts[3]), F(parts[4])); break;
+                    case "show": Show(); break;
+                    case "prefs": foreach (var kv in PlayerPrefs.All()) Engine.Print($"{kv.Key} = {kv.Value}"); break;
+                    case "quit": Application.Quit(); break;
+                    default: Engine.Print("[host] unknown command: " + parts[0]); break;
+                }
+            }
+            catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
+            {
+                Engine.Print("[host] bad command: " + line);
+            }
+            Engine.Flush();
+        }
+
+        static float F(string s) => float.Parse(s, CultureInfo.InvariantCulture);
+
+        /// <summary>What a UI button bound to Type.Method does: calls it on the first active component of that type.</summary>
+        public static void Press(string target, string arg = null)
+        {
+            string objectName = null;
+            int colon = target.IndexOf(':');
+            if (colon >= 0) { objectName = target.Substring(0, colon); target = target.Substring(colon + 1); }
+            int dot = target.LastIndexOf('.');
+            var typeName = target.Substring(0, dot);
+            var methodName = target.Substring(dot + 1);
+            var type = AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes())
+                .FirstOrDefault(t => (t.Name == typeName || t.FullName == typeName) && typeof(Component).IsAssignableFrom(t));
+            if (type == null) { Engine.Print("[host] no such component type: " + typeName); return; }
+            var target0 = UnityEngine.Object.FindObjectsOfType(type).Cast<Component>()
+                .FirstOrDefault(c => objectName == null || c.gameObject.name == objectName || c.gameObject.tag == objectName);
+            if (target0 == null) { Engine.Print($"[host] no active {typeName}{(objectName != null ? " on " + objectName : "")}"); return; }
+            var method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                .Where(m => m.Name == methodName).OrderBy(m => m.GetParameters().Length == (arg == null ? 0 : 1) ? 0 : 1).FirstOrDefault();
+            if (method == null) { Engine.Print($"[host] {typeName} has no method {methodName}"); return; }
+            var ps = method.GetParameters();
+            object[] args = ps.Length == 0 ? null : new[] { Convert(arg, ps[0].ParameterType) };
+            try
+            {
+                var r = method.Invoke(target0, args);
+                if (r is System.Collections.IEnumerator e && target0 is MonoBehaviour mb) mb.StartCoroutine(e);
+            }
+            catch (TargetInvocationException e) { Engine.LogException(e.InnerException); }
+        }
+
+        static object Convert(string arg, Type t)
+        {
+            if (arg == null) return t.IsValueType ? Activator.CreateInstance(t) : null;
+            if (t == typeof(string)) return arg;
+            if (t.IsEnum) return Enum.Parse(t, arg);
+            if (t == typeof(GameObject)) return GameObject.Find(arg);
+            return System.Convert.ChangeType(arg, t, CultureInfo.InvariantCulture);
+        }
+
+        public static void Key(string name)
+        {
+            Input.KeysDown.Add(Enum.Parse<KeyCode>(name, true));
+            Engine.Step();
+            Input.KeysDown.Clear();
+        }
+
+        public static void Tap(float x, float y)
+        {
+            Input.Touches.Add(new Touch { position = new Vector2(x, y), phase = TouchPhase.Began });
+            Engine.Step();
+            Input.Touches[0] = new Touch { position = new Vector2(x, y), phase = TouchPhase.Ended };
+            Engine.Step();
+            Input.Touches.Clear();
+        }
+
+        public static void Drag(float x1, float y1, float x2, float y2)
+        {
+            const int steps = 10;
+            var from = new Vector2(x1, y1);
+            var delta = new Vector2((x2 - x1) / steps, (y2 - y1) / steps);
+            Input.Touches.Add(new Touch { position = from, phase = TouchPhase.Began });
+            Engine.Step();
+            for (int i = 1; i <= steps; i++)
+            {
+                Input.Touches[0] = new Touch { position = from + delta * i, deltaPosition = delta, phase = TouchPhase.Moved };
+                Engine.Step();
+            }
+            Input.Touches[0] = new Touch { position = new Vector2(x2, y2), phase = TouchPhase.Ended };
+            Engine.Step();
+            Input.Touches.Clear();
+        }
+
+        /// <summary>Prints the screen: active texts, buttons and images, and what was heard since the last show.</summary>
+        public static void Show()
+        {
+            Engine.Print($"== {Engine.ActiveScene} ==");
+            foreach (var c in UnityEngine.Object.FindObjectsOfType<Behaviour>())
+            {
+                if (!c.enabled) continue;
+                switch (c)
+                {
+                    case Text t when t.text.Length > 0: Engine.Print($"{t.name}: {t.text}"); break;
+                    case Button b: Engine.Print($"[button] {b.name}{(b.interactable ? "" : " (can't press)")}"); break;
+                    case Image i when i.sprite != null: Engine.Print($"[image] {i.name}: {i.sprite.name}"); break;
+                }
+            }
+            if (heard.Count > 0) Engine.Print("heard: " + string.Join("; ", heard));
+            heard.Clear();
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using Common;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    public class LaunchTests : Play
+    {
+        [Fact]
+        public void FirstStartGivesTheStarterOutfitAndMoneyOnce()
+        {
+            Start();
+            Do("wait 0.1");
+            Assert.Equal(5000, StatusManager.GetMoney());
+            Assert.Equal(1, PlayerPrefs.GetInt("LaunchCount"));
+            Assert.Equal(1, PlayerPrefs.GetInt("has_4037"));
+            Assert.Equal(4037, PlayerPrefs.GetInt("equip_Upper"));
+
+            Start();
+            Do("wait 0.1");
+            Assert.Equal(5000, StatusManager.GetMoney());
+            Assert.Equal(1, PlayerPrefs.GetInt("LaunchCount"));
+        }
+    }
+}
