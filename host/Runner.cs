@@ -148,6 +148,7 @@ namespace Host
                     case Text t when t.text.Length > 0: Engine.Print($"{t.name}: {t.text}"); break;
                     case Button b: Engine.Print($"[button] {b.name}{(b.interactable ? "" : " (can't press)")}"); break;
                     case Image i when i.sprite != null: Engine.Print($"[image] {i.name}: {i.sprite.name}"); break;
+                    case Slider s: Engine.Print($"[slider] {s.name}: {s.value:0.##}"); break;
                 }
             }
             if (heard.Count > 0) Engine.Print("heard: " + string.Join("; ", heard));
