@@ -12,6 +12,10 @@ public partial class CloudPictures : MonoBehaviour
 	private Text textWarning;
 	[SerializeField]
 	private Text textLoadInfo;
+	[SerializeField]
+	private GameObject picturePrefab;
+	[SerializeField]
+	private GameObject list;
 
     CachePictures m_cache;
 	int m_max, m_height, m_width;

@@ -25,13 +25,19 @@ public partial class PhotoCameraController : MonoBehaviour
 	private Text m_textConfirmMsg;
 	[SerializeField]
 	private Text m_textConfirmUlSNS;
+	[SerializeField]
+	private GameObject m_panelConfirm;
+	[SerializeField]
+	private GameObject m_mainCanvas;
 
 	public float maxFov;
 	public float minFov;
 	private float _defFov;
+	private Vector3 _defPos;
 
 	private Vector2 touchPos;
 	private Quaternion cameraRot;
+	private Vector3 cameraPos;
 
 	private float wid, hei, diag;
 	private float tx, ty;

@@ -15,6 +15,8 @@ public static class ScreenshotCaptor
         // previous one.
         File.Delete(imagePath);
 
+        UnityEngine.ScreenCapture.CaptureScreenshot(imageName);
+
         // 念のためのタイムアウト設定
         float latency = 0f;
         float latencyLimit = 2f;

@@ -22,7 +22,9 @@ namespace UnityEngine
             Engine.Print($"[android] {className}.{member}({string.Join(", ", args)})");
             object v = default(T);
             if (typeof(T) == typeof(AndroidJavaObject)) v = new AndroidJavaObject(className + "." + member);
-            else if (typeof(T) == typeof(string)) v = member == "versionName" ? Application.version : "";
+            else if (typeof(T) == typeof(string)) v = member == "versionName" ? Application.version
+                : member == "toString" && className == "android.os.Environment.getExternalStorageDirectory"
+                ? System.IO.Path.Combine(Application.persistentDataPath, "sdcard") : "";
             return (T)v;
         }
     }

@@ -1,0 +1,26 @@
+// The cloud gallery: the picture cache kept across scenes, the gallery with its texts, the list the
+// picture prefab is put under, and its buttons.
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Host
+{
+    public static partial class Scenes
+    {
+        [Scene("SNS")]
+        static void Sns()
+        {
+            Common();
+            Buttons();
+            Add<CachePictures>("CachePictures");
+
+            var canvas = Obj("Canvas");
+            var picture = Prefab("Picture");
+            Add<Image>(picture);
+            Set(Add<CloudPictures>(canvas),
+                ("textTitle", Txt("TextTitle", canvas)), ("textWarning", Txt("TextWarning", canvas)), ("textLoadInfo", Txt("TextLoadInfo", canvas)),
+                ("picturePrefab", picture), ("list", Obj("List", canvas)));
+            foreach (var b in new[] { "ButtonRefresh", "ButtonNext", "ButtonPrevious", "ButtonBack" }) Add<Button>(b, canvas);
+        }
+    }
+}
