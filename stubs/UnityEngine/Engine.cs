@@ -73,7 +73,7 @@ namespace UnityEngine
             foreach (var g in all.ToList()) g.destroyed = true;
             all.Clear(); loads.Clear(); coroutines.Clear(); invokes.Clear(); timers.Clear(); pendingDestroy.Clear(); Errors.Clear();
             time = unscaledTime = deltaTime = unscaledDeltaTime = fixedAccum = 0; frameCount = 0;
-            Time.timeScale = 1f; pendingScene = null; QuitRequested = false; ActiveScene = "";
+            Time.timeScale = 1f; Screen.SetResolution(1080, 1920, true); pendingScene = null; QuitRequested = false; ActiveScene = "";
             ResetHooks?.Invoke();
         }
         /// <summary>Other stand-ins clear their own state here on Reset.</summary>
