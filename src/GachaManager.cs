@@ -22,6 +22,46 @@ public partial class GachaManager : MonoBehaviour
     private AudioClip m_soundDeny;
     [SerializeField]
     private AudioClip m_soundItemGet;
+    [SerializeField]
+    private GameObject m_getItemPanel;
+    [SerializeField]
+    private GameObject m_goSoundEffect;
+    [SerializeField]
+    private GameObject m_imgItemIcon;
+    [SerializeField]
+    private GameObject m_buttonGacha;
+    [SerializeField]
+    private GameObject m_imgPanelNormal;
+    [SerializeField]
+    private GameObject m_imgPanelRare;
+    [SerializeField]
+    private GameObject m_imgPanelGekiRare;
+    [SerializeField]
+    private GameObject m_imgPanelChoGekiRare;
+    [SerializeField]
+    private GameObject m_imgNew;
+    [SerializeField]
+    private GameObject m_imgNormal;
+    [SerializeField]
+    private GameObject m_imgRare;
+    [SerializeField]
+    private GameObject m_imgGekiRare;
+    [SerializeField]
+    private GameObject m_imgChoGekiRare;
+    [SerializeField]
+    private GameObject m_imgRareStar1;
+    [SerializeField]
+    private GameObject m_imgRareStar2;
+    [SerializeField]
+    private GameObject m_imgRareStar3;
+    [SerializeField]
+    private GameObject m_imgRareStar4;
+    [SerializeField]
+    private GameObject m_presentBox;
+    [SerializeField]
+    private GameObject m_presentBoxEffect;
+    [SerializeField]
+    private GameObject m_presentBoxDestroyEffect;
 
     // アイテム辞書.
     private EquipItemDictionary m_equipItemDic;

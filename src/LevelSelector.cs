@@ -6,6 +6,9 @@ public partial class LevelSelector : MonoBehaviour
 	[SerializeField] private Button m_button_Easy;
 	[SerializeField] private Button m_button_Normal;
 	[SerializeField] private Button m_button_Hard;
+	[SerializeField] private GameObject m_imgLock_Easy;
+	[SerializeField] private GameObject m_imgLock_Normal;
+	[SerializeField] private GameObject m_imgLock_Hard;
 	
 	private EvroRex.TournamentInformation m_tournamentInfo;
 

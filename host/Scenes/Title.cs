@@ -52,6 +52,12 @@ namespace Host
 
             var lockPanel = Obj("PanelLock", canvas);
             Set(Add<PreLoading>(canvas), ("textMessage", Txt("TextPleaseWait", lockPanel)), ("lockPanel", lockPanel));
+
+            Set(Add<SetTextOfRecord>(Txt("TextVersion", option).gameObject), ("type", SetTextOfRecord.SetType.Version));
+            Set(Add<GoogleServiceManager>("GoogleServiceManager"), ("m_textInfo", Txt("TextSignIn", canvas)));
+            // The GameFeat plug-in sends its popup callbacks to the object "Main Camera".
+            Add<GameFeatController>(GameObject.Find("Main Camera"));
+            Add<GameFeatDemo>("GameFeatDemo");
         }
     }
 }

@@ -193,7 +193,10 @@ namespace CompleteProject
         //購入成功時よびだおし
         public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs args)
         {
-            if (String.Equals(args.purchasedProduct.definition.id, kProductIDNonConsumable_SalonUnlimited, StringComparison.Ordinal))
+            if (String.Equals(args.purchasedProduct.definition.id, kProductIDConsumable_30K, StringComparison.Ordinal) ||
+                String.Equals(args.purchasedProduct.definition.id, kProductIDConsumable_100K, StringComparison.Ordinal) ||
+                String.Equals(args.purchasedProduct.definition.id, kProductIDConsumable_300K, StringComparison.Ordinal) ||
+                String.Equals(args.purchasedProduct.definition.id, kProductIDNonConsumable_SalonUnlimited, StringComparison.Ordinal))
             {
                 Debug.Log(string.Format("ProcessPurchase: PASS. Product: '{0}'", args.purchasedProduct.definition.id));
 
