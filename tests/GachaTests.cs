@@ -26,9 +26,9 @@ namespace Tests
             Do("wait 0.6");
             var dic = Find<EquipItemDictionary>("CostumeManager");
             var pools = new[] { dic.GetListRarerityNormal(), dic.GetListRarerityRare(), dic.GetListRarerityGekiRare(), dic.GetListRarerityChoGekiRare() };
-            var icon = Find<Image>("ImageItemIcon").sprite;
-            int rank = System.Array.FindIndex(pools, p => p.Any(i => i.Icon == icon && i.ItemName == Find<Text>("TextItemName").text));
-            var item = pools[rank].First(i => i.Icon == icon);
+            var (icon, name) = (Find<Image>("ImageItemIcon").sprite, Find<Text>("TextItemName").text);
+            int rank = System.Array.FindIndex(pools, p => p.Any(i => i.Icon == icon && i.ItemName == name));
+            var item = pools[rank].First(i => i.Icon == icon && i.ItemName == name);
             Assert.Equal(new[] { Panels[rank] }, Panels.Where(p => GameObject.Find(p) != null));
             Assert.Equal(rank + 1, Stars);
             Assert.Equal(!before.Contains("isUnlock_" + item.ItemID), GameObject.Find("ImageNew") != null);

@@ -154,6 +154,7 @@ namespace Tests
         [Fact]
         public void GameFeatCallsThePlugInAndLogsItsPopupCallbacks()
         {
+            Screen.SetResolution(1080, 1920, true);
             Start();
             Do("wait 0.05");
             Assert.Equal(new[] { "216, 213, 216, 320", "216, 213, 432, 320", "216, 213, 648, 320" },
