@@ -154,14 +154,13 @@ namespace Tests
         [Fact]
         public void GameFeatCallsThePlugInAndLogsItsPopupCallbacks()
         {
-            Screen.SetResolution(1080, 1920, true);
             Start();
             Do("wait 0.05");
-            Assert.Equal(new[] { "216, 213, 216, 320", "216, 213, 432, 320", "216, 213, 648, 320" },
+            Assert.Equal(new[] { "108, 106, 108, 160", "108, 106, 216, 160", "108, 106, 324, 160" },
                 Runner.Log.Where(l => l.Contains(".setIconAd(")).Select(l => l.Split("AndroidJavaObject, ")[1].TrimEnd(')')));
             Assert.True(Printed("MainActivity.loadIconAd(") && Runner.Log.Count(l => l.Contains(".initGameFeat(")) == 2);
 
-            var camera = GameObject.Find("Main Camera");
+            var camera = UnityEngine.Object.FindObjectOfType<GameFeatController>().gameObject;
             camera.SendMessage("OnApplicationPause", true);
             camera.SendMessage("OnApplicationPause", false);
             Do("press GameFeatController.showWall", "press GameFeatController.loadPoupGF", "press GameFeatDemo.showFull");
