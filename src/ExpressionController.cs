@@ -371,9 +371,8 @@ public partial class ExpressionController : MonoBehaviour
     {
         if (m_anim == null) return;
 
-        // Chu sets the state without TriggerChange, so it takes effect only when the next trigger
-        // fires.
         m_anim.SetInteger("ChangeState", 7);
+        m_anim.SetTrigger("TriggerChange");
     }
 
     public void Grad()

@@ -12,6 +12,7 @@ public partial class EyeLookAtMover : MonoBehaviour
     public bool isRandomMove;
 
     // Private変数
+    private Vector3 _defPos;
     private Quaternion _defRot;
 
     // smoothDampのためのもの

@@ -43,6 +43,8 @@ public partial class MotionController : MonoBehaviour {
     /// The random range excludes its upper end, so maxState 22 picks states 0 to 21.
     /// </summary>
     [SerializeField]
+    private GameObject girlBody;
+    [SerializeField]
     private int maxState;
     [SerializeField]
     private motionState[] playStates;

@@ -15,6 +15,8 @@ public partial class NormalLookAt : MonoBehaviour
     /// </summary>
     [SerializeField]
     private float m_delayOnStart;
+    [SerializeField]
+    private GameObject lookAtTarget;
 
     //// 開始時の処理 ////
     void Start()

@@ -14,6 +14,12 @@ public partial class ReiReactionController : MonoBehaviour {
     private ReiVoiceManager m_voice;
     [SerializeField]
     private FinalIKLookAtController m_LookAtCtrl;
+    [SerializeField]
+    private GameObject m_player;
+    [SerializeField]
+    private GameObject m_objLookAtMe;
+    [SerializeField]
+    private GameObject m_objLookAtRandom;
 
     /// <summary>
     /// Raycasts use no distance limit, so this value does not restrict touches.

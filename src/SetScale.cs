@@ -10,6 +10,11 @@ public partial class SetScale : MonoBehaviour
     private float scaleY;
     [SerializeField]
     private float scaleZ;
+    [SerializeField]
+    private GameObject excludeObj;
+
+    Vector3 _defaultScale;
+    Vector3 _excludeObjScale;
 
     // Use this for initialization
     void Start()

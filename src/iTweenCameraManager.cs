@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class iTweenCameraManager : MonoBehaviour
 {
+    [SerializeField]
+    private GameObject target;
+
 	// Use this for initialization
 	void Start ()
     {

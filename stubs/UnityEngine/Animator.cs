@@ -36,6 +36,8 @@ namespace UnityEngine
         public readonly Dictionary<string, string> Bools = new Dictionary<string, string>();
         /// <summary>integer parameter name -> (value -> state).</summary>
         public readonly Dictionary<string, Dictionary<int, string>> Integers = new Dictionary<string, Dictionary<int, string>>();
+        /// <summary>integer parameter name -> the trigger that takes its transition (value and trigger, as from Any State).</summary>
+        public readonly Dictionary<string, string> IntegerTriggers = new Dictionary<string, string>();
 
         public State Add(int layer, string path, float length, string next = null)
         {
@@ -138,7 +140,11 @@ namespace UnityEngine
                 if (t.Value.TryGetValue(GetInteger(t.Key), out var path))
                 {
                     var s = States.Find(path);
-                    if (!(current.TryGetValue(s.Layer, out var c) && c.state == s)) current[s.Layer] = (s, 0f);
+                    if (States.IntegerTriggers.TryGetValue(t.Key, out var trigger))
+                    {
+                        if (parameters.Remove(StringToHash(trigger))) current[s.Layer] = (s, 0f);
+                    }
+                    else if (!(current.TryGetValue(s.Layer, out var c) && c.state == s)) current[s.Layer] = (s, 0f);
                 }
         }
 
