@@ -36,6 +36,9 @@ public partial class HighlightObject : MonoBehaviour
     public float rotateTime = 2f;
     public float upDownRange = -2f;
 
+    private Vector3 _defPos;
+    private Vector3 _defScale;
+
 
 
     // Start is called before the first frame update

@@ -27,6 +27,15 @@ public partial class ItemCollectionManager : MonoBehaviour
     [SerializeField]
     Text m_textPageNo;
 
+    [SerializeField]
+    GameObject[] m_itemIcons;
+
+    [SerializeField]
+    GameObject list;
+
+    [SerializeField]
+    GameObject listButtonPrefab;
+
     public Sprite lockMark;
     public Sprite equipNowMark;
     public Sprite havingMark;
