@@ -83,6 +83,7 @@ namespace Host
             if (target0 == null) { Engine.Print($"[host] no active {typeName}{(objectName != null ? " on " + objectName : "")}"); return; }
             var method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                 .Where(m => m.Name == methodName).OrderBy(m => m.GetParameters().Length == (arg == null ? 0 : 1) ? 0 : 1).FirstOrDefault();
+            if (method == null && type.GetProperty(methodName)?.GetValue(target0) is UnityEngine.Events.UnityEvent click) { click.Invoke(); return; }
             if (method == null) { Engine.Print($"[host] {typeName} has no method {methodName}"); return; }
             var ps = method.GetParameters();
             object[] args = ps.Length == 0 ? null : new[] { Convert(arg, ps[0].ParameterType) };
@@ -100,6 +101,7 @@ namespace Host
             if (t == typeof(string)) return arg;
             if (t.IsEnum) return Enum.Parse(t, arg);
             if (t == typeof(GameObject)) return GameObject.Find(arg);
+            if (t == typeof(Color)) { var c = arg.Split(',').Select(F).ToArray(); return new Color(c[0], c[1], c[2], c.Length > 3 ? c[3] : 1f); }
             return System.Convert.ChangeType(arg, t, CultureInfo.InvariantCulture);
         }
 

@@ -656,9 +656,7 @@ public partial class ClosetManager : MonoBehaviour
 
     public void ShowItemByItemId(int itemId)
     {
-        // GetValue takes an array index, so itemId must be a position in the current kind's list,
-        // not an item ID. Anything out of range throws.
-        var foundItem = (GetNowKindItems(m_nowKindIndex).GetValue(itemId)) as IItem;
+        var foundItem = System.Array.Find(GetNowKindItems(m_nowKindIndex), item => item.ItemID == itemId);
 
         textItemKind.text = GetKindName(foundItem.PartsType);
         textItemName.text = foundItem.ItemName;

@@ -182,6 +182,53 @@ public partial class EquipItemDictionary : MonoBehaviour {
 			CreateItemAccessory_CardboardFull(),
 			CreateItemAccessory_Goggles_Black(),
 		};
+
+		itemHats = new ItemHat[]{
+			CreateItem_NurseCap(),
+		};
+
+		itemHairStyles = new ItemHairStyle[]{
+		};
+
+		itemHairBacks = new ItemHairBack[]{
+			CreateItem_HairBack_TwinTail(),
+			CreateItem_HairBack_Middle_A(),
+			CreateItem_HairBack_Middle_B(),
+			CreateItem_HairBack_Short(),
+			CreateItem_HairBack_LongStraight(),
+			CreateItem_HairBack_Up(),
+			CreateItem_HairBack_LongWide(),
+		};
+
+		itemFaces = new ItemFace[]{
+			CreateItem_FaceMakeTypeA(),
+			CreateItem_FaceMakeTypeB(),
+			CreateItem_FaceMakeTypeC(),
+			CreateItem_FaceMakeTypeD(),
+		};
+
+		itemFaceEyeShadows = new ItemFaceEyeShadow[]{
+			CreateItem_Face_EyeShadow_None(),
+			CreateItem_Face_EyeShadow_Black(),
+			CreateItem_Face_EyeShadow_Purple(),
+			CreateItem_Face_EyeShadow_SkyBlue(),
+		};
+
+		itemFaceLips = new ItemFaceLip[]{
+			CreateItem_Face_Lip_LightPink(),
+			CreateItem_Face_Lip_Red(),
+			CreateItem_Face_Lip_Pink(),
+			CreateItem_Face_Lip_RedBig(),
+		};
+
+		itemHandBags = new ItemHandBag[]{
+			CreateItem_HandBag_TypeA_Orange(),
+			CreateItem_HandBag_TypeA_WhiteBlack(),
+			CreateItem_HandBag_TypeA_GreenPink(),
+			CreateItem_HandBag_TypeA_PinkBlack(),
+			CreateItem_HandBag_TypeB_PurpleCoverPink(),
+			CreateItem_HandBag_TypeB_BlueCoverGreen(),
+		};
 	}
 
 	// ----------------------------------------------
@@ -189,8 +236,6 @@ public partial class EquipItemDictionary : MonoBehaviour {
 	// ----------------------------------------------
 
 	void HideAllHats() {
-		// The hat array may never have been built, so the null check turns this into a no-op
-		// rather than an exception.
 		if (null == itemHats) return;
 
 		foreach(ItemHat targetItem in itemHats)
@@ -283,10 +328,6 @@ public partial class EquipItemDictionary : MonoBehaviour {
 	}
 	
 
-	/// <summary>
-	/// The face, eye shadow and lip arrays are not filled in CreateItemCollectionClasses. These
-	/// methods rely on their null checks when nothing else has assigned them.
-	/// </summary>
 	void HideAllFaces() {
 		if (null == itemFaces) return;
 		

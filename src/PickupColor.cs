@@ -144,8 +144,9 @@ public partial class PickupColor : MonoBehaviour {
                 // objects sharing it are not tinted.
                 rend.material.color = value;
 
-                // The hair item colours are written once per renderer, even when the costume mode
-                // was set through SetTheChangeColorObject.
+                if (!m_nowHairColorChange) {
+                    continue;
+                }
                 foreach (EquipItemDictionary.IItem item in m_itemHairs) {
                     item.ItemColor = value;
                 }
