@@ -81,7 +81,7 @@ namespace Host
             var target0 = UnityEngine.Object.FindObjectsOfType(type).Cast<Component>()
                 .FirstOrDefault(c => objectName == null || c.gameObject.name == objectName || c.gameObject.tag == objectName);
             if (target0 == null) { Engine.Print($"[host] no active {typeName}{(objectName != null ? " on " + objectName : "")}"); return; }
-            var method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+            var method = type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
                 .Where(m => m.Name == methodName).OrderBy(m => m.GetParameters().Length == (arg == null ? 0 : 1) ? 0 : 1).FirstOrDefault();
             if (method == null) { Engine.Print($"[host] {typeName} has no method {methodName}"); return; }
             var ps = method.GetParameters();

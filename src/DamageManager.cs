@@ -9,6 +9,9 @@ public partial class DamageManager : MonoBehaviour {
     [SerializeField]
     private AudioClip damegeSound;
 
+    [SerializeField]
+    private GameObject effectDamage;
+
     private Health m_health;
 
     private Animator m_anim;

@@ -12,6 +12,9 @@ public partial class EnemyDamageManager : MonoBehaviour {
     [SerializeField]
     private AudioClip attackSound;
 
+    [SerializeField]
+    private GameObject hitEffect;
+
     private Health m_health;
 
     private Animator m_anim;

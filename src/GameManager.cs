@@ -7,6 +7,13 @@ public partial class GameManager : MonoBehaviour
     //ゲーム終了
     public bool isGameOver;
 
+    public GameObject panelGameOver;
+    public GameObject panelMenu;
+    public GameObject panelMenuButton;
+    public GameObject panelMain;
+
+    GameObject m_player;
+
     Opsive.ThirdPersonController.Health m_health;
     Opsive.ThirdPersonController.RigidbodyCharacterController m_rigidCharCtrl;
 

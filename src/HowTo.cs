@@ -6,8 +6,11 @@ public partial class HowTo : MonoBehaviour
 	[System.Serializable]
 	public partial class HowToData
 	{
+		public GameObject img;
+		public GameObject text;
 	}
 	
+	[SerializeField] private GameObject m_panel;
 	[SerializeField] private HowToData[] m_howToDatas;
 
 	private int m_nowIdx;
