@@ -58,12 +58,12 @@ namespace Tests
         }
 
         [Fact]
-        public void GoToWithAdsShowsAnAdAndASceneNotYetBuiltIsReported()
+        public void GoToWithAdsShowsAnAdThenLoadsTheScene()
         {
             Start();
             Do("wait 0.1", "press ButtonManager.GoToEvroRexSingleWithAds", "wait 1.5");
             Assert.True(Printed("[ad] video shown"));
-            Assert.True(Printed("Scene 'EvroRex_Single' couldn't be loaded"));
+            Assert.True(Printed("[scene] EvroRex_Single"));
         }
 
         [Fact]
