@@ -1,5 +1,6 @@
 // The lobby: the difficulty select (with "TournamentInformationManager", kept across scenes), the reward
-// ad button, the idle income, the player status and record texts, and the money shop.
+// ad button, the idle income, the player status and record texts, the money shop, the how-to pages and
+// the game music (LobbyParts.cs).
 using System;
 using System.Linq;
 using UnityEngine;
@@ -16,6 +17,7 @@ namespace Host
             Buttons();
             Add<EvroRex.TournamentInformation>("TournamentInformationManager");
             var canvas = Obj("Canvas");
+            HowToAndMusic(canvas);
 
             var select = Obj("PanelLevelSelect", canvas);
             Set(Add<LevelSelector>(select),
