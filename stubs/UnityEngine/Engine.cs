@@ -70,7 +70,7 @@ namespace UnityEngine
         /// <summary>Back to a new engine: every object gone, the clock at zero.</summary>
         public static void Reset()
         {
-            foreach (var g in all.ToList()) g.destroyed = true;
+            foreach (var g in all.ToList()) { g.destroyed = true; foreach (var c in g.components) c.destroyed = true; }
             all.Clear(); loads.Clear(); coroutines.Clear(); invokes.Clear(); timers.Clear(); pendingDestroy.Clear(); Errors.Clear();
             time = unscaledTime = deltaTime = unscaledDeltaTime = fixedAccum = 0; frameCount = 0;
             Time.timeScale = 1f; pendingScene = null; QuitRequested = false; ActiveScene = "";
