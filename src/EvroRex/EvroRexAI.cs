@@ -23,8 +23,7 @@ namespace EvroRex
 		// AI補助用のコルーチン
 		protected IEnumerator m_IE_Wait4Guard;
 		/// <summary>
-		/// Created fresh each time a level coroutine starts, and run with StartCoroutine when the
-		/// target attacks.
+		/// Created fresh each time it is run with StartCoroutine, when the target attacks.
 		/// </summary>
 		protected IEnumerator m_IE_Wait4Dodge;
 
@@ -234,7 +233,7 @@ namespace EvroRex
 					// ターゲットキャラがアタックを仕掛けてきたら、ガードよう
 					m_AI_SumoAct.HipGuardON();
 					// The guard is held until WaitForGuard's 0.8 s has elapsed.
-					yield return StartCoroutine(m_IE_Wait4Guard);
+					yield return StartCoroutine(m_IE_Wait4Guard = WaitForGuard());
 					GuardOff();
 
 				} else {
@@ -270,7 +269,7 @@ namespace EvroRex
 							yield return new WaitForSeconds(0.7f);
 						} else {
 							// wait 回避行動
-							yield return StartCoroutine(m_IE_Wait4Dodge);
+							yield return StartCoroutine(m_IE_Wait4Dodge = WaitForDodge());
 						}
 
 					} else if (m_targetSumoAct.HandlingInput_Attack) {
@@ -283,7 +282,7 @@ namespace EvroRex
 							// ビッグアタック出来ない状態中に
 							// ターゲットキャラがアタックを仕掛けてきたら、ガードよう
 							m_AI_SumoAct.HipGuardON();
-							yield return StartCoroutine(m_IE_Wait4Guard);
+							yield return StartCoroutine(m_IE_Wait4Guard = WaitForGuard());
 							GuardOff();
 
 						} else {
@@ -319,13 +318,13 @@ namespace EvroRex
 						yield return new WaitForSeconds(0.8f);
 					} else {
 					// wait 回避行動
-						yield return StartCoroutine(m_IE_Wait4Dodge);
+						yield return StartCoroutine(m_IE_Wait4Dodge = WaitForDodge());
 					}
 
 				} else if (m_targetSumoAct.HandlingInput_Attack) {
 					if (m_AI_SumoAct.CanGuard() && 3 <= rnd) {
 						m_AI_SumoAct.HipGuardON();
-						yield return StartCoroutine(m_IE_Wait4Guard);
+						yield return StartCoroutine(m_IE_Wait4Guard = WaitForGuard());
 						GuardOff();
 
 					} else {
@@ -372,7 +371,7 @@ namespace EvroRex
 							yield return new WaitForSeconds(0.7f);
 						} else {
 							// wait 回避行動
-							yield return StartCoroutine(m_IE_Wait4Dodge);
+							yield return StartCoroutine(m_IE_Wait4Dodge = WaitForDodge());
 						}
 
 					} else if (m_targetSumoAct.HandlingInput_Attack) {
@@ -385,7 +384,7 @@ namespace EvroRex
 							// ビッグアタック出来ない状態中に
 							// ターゲットキャラがアタックを仕掛けてきたら、ガードよう
 							m_AI_SumoAct.HipGuardON();
-							yield return StartCoroutine(m_IE_Wait4Guard);
+							yield return StartCoroutine(m_IE_Wait4Guard = WaitForGuard());
 							GuardOff();
 
 						} else {
@@ -420,13 +419,13 @@ namespace EvroRex
 						yield return new WaitForSeconds(0.7f);
 					} else {
 					// wait 回避行動
-						yield return StartCoroutine(m_IE_Wait4Dodge);
+						yield return StartCoroutine(m_IE_Wait4Dodge = WaitForDodge());
 					}
 
 				} else if (m_targetSumoAct.HandlingInput_Attack) {
 					if (m_AI_SumoAct.CanGuard() && 3 <= rnd) {
 						m_AI_SumoAct.HipGuardON();
-						yield return StartCoroutine(m_IE_Wait4Guard);
+						yield return StartCoroutine(m_IE_Wait4Guard = WaitForGuard());
 						GuardOff();
 
 					} else {
@@ -477,14 +476,14 @@ namespace EvroRex
 
 				} else if (m_targetSumoAct.HandlingInput_AttackBig) {
 					Debug.Log("[ビッグアタック検知]");
-					yield return StartCoroutine(m_IE_Wait4Dodge);
+					yield return StartCoroutine(m_IE_Wait4Dodge = WaitForDodge());
 
 				} else if (m_targetSumoAct.HandlingInput_Attack) {
 					Debug.Log("[アタック検知]");
 					// Guards on 3 to 6 (4 in 6) when guarding is possible.
 					if (m_AI_SumoAct.CanGuard() && 3 <= rnd) {
 						m_AI_SumoAct.HipGuardON();
-						yield return StartCoroutine(m_IE_Wait4Guard);
+						yield return StartCoroutine(m_IE_Wait4Guard = WaitForGuard());
 						GuardOff();
 					} else {
 						HipAttackBig_OR_Attack();
@@ -531,7 +530,7 @@ namespace EvroRex
 
 				// A big attack is always dodged, with no roll.
 				if (m_targetSumoAct.HandlingInput_AttackBig) {
-					yield return StartCoroutine(m_IE_Wait4Dodge);
+					yield return StartCoroutine(m_IE_Wait4Dodge = WaitForDodge());
 
 				} else if (m_targetSumoAct.HandlingInput_Attack) {
 					// Rolls 4 to 6 (half) counter-attack; otherwise it guards when possible.
@@ -540,7 +539,7 @@ namespace EvroRex
 						yield return new WaitForSeconds(0.65f);
 					} else if (m_AI_SumoAct.CanGuard()) {
 						m_AI_SumoAct.HipGuardON();
-						yield return StartCoroutine(m_IE_Wait4Guard);
+						yield return StartCoroutine(m_IE_Wait4Guard = WaitForGuard());
 						GuardOff();
 					} else {
 						HipAttackBig_OR_Attack();

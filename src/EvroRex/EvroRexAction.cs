@@ -873,7 +873,7 @@ namespace EvroRex
 				string jp = "スタン!";
 				string en = "Now Stunning!";
 				string msg = (Common.StatusManager.LangJpn()) ? jp : en;
-				m_stunMgr.SetStunInfomation(string.Empty);
+				m_stunMgr.SetStunInfomation(msg);
 				StartCoroutine(DoStunControl());
 			}
 		}

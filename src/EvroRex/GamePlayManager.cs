@@ -518,8 +518,9 @@ public partial class GamePlayManager : MonoBehaviour {
 
         m_player1_EvroRexAct.ClearComboCount ();
         m_player2_EvroRexAct.ClearComboCount ();
-        // The finishing flag is cleared before NowPlaying is set. Otherwise Update could start
-        // GameFinish again from a stale IsGameFinish.
+        // The last round's IsGameFinish is cleared before the finishing flag. Otherwise Update
+        // would start GameFinish again during the countdown.
+        IsGameFinish = false;
         m_nowFinishing = false;
 
         // ラウンド一巡目だったらゆっくり始める
@@ -531,7 +532,6 @@ public partial class GamePlayManager : MonoBehaviour {
 
         // ゲーム開始
         NowPlaying = true;
-        IsGameFinish = false;
         m_cameraMgr.SetResetPositionRoundFinishCamera ();
         m_player1_EvroRexAct.StartControl ();
         m_player2_EvroRexAct.StartControl ();

@@ -1,0 +1,258 @@
+using System;
+using EvroRex;
+using Host;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The single-player hip-sumo stage (EvroRex_Single) against the CPU.</summary>
+    public class FightTests : Play
+    {
+        GameObject p1, p2;
+        EvroRexAction Cpu => p2.GetComponent<EvroRexAction>();
+
+        /// <summary>Starts a stage as the lobby leaves the run (difficulty on the kept tournament object,
+        /// stage number), and waits until play begins unless told not to.</summary>
+        void Stage(TournamentInformation.DifficultyType difficulty = TournamentInformation.DifficultyType.Easy, int stage = 1, bool play = true)
+        {
+            GamePlayManager.StageNo = stage;
+            GamePlayManager.lstAppearanceCPU = null;
+            GamePlayManager.NowCameraIndex = 0;
+            GamePlayManager.NowPlaying = GamePlayManager.IsGameFinish = false;
+            Start("EvroRex_Single");
+            UnityEngine.Random.InitState(3);
+            Find<TournamentInformation>("TournamentInformationManager").Difficulty = difficulty;
+            Do("wait 0.1");
+            p1 = GameObject.FindGameObjectWithTag("Player1");
+            p2 = GameObject.FindGameObjectWithTag("Player2");
+            if (play) Until(() => GamePlayManager.NowPlaying);
+        }
+
+        /// <summary>Runs frames until the condition holds (at most the given seconds).</summary>
+        static void Until(Func<bool> done, float seconds = 20)
+        {
+            for (float t = 0; !done(); t += 1 / 60f)
+            {
+                Assert.True(t < seconds, "timed out");
+                Runner.Exec("wait 0.0167");
+            }
+        }
+
+        static string Text(string name) => Find<Text>(name).text;
+        static float Gauge(string name) => Find<Slider>(name).value;
+        static bool In(GameObject fighter, string state) => fighter.GetComponent<Animator>().GetCurrentAnimatorStateInfo(1).IsName(state);
+
+        /// <summary>The player fills the power gauge and lands a big hip attack (again if the CPU got away):
+        /// the CPU flies off the ring into the water.</summary>
+        void BigHit()
+        {
+            for (int tries = 0; p2.transform.position.magnitude < 3; tries++)
+            {
+                Assert.True(tries < 5, "no big hit landed");
+                Until(() => p1.GetComponent<EvroRexAction>().IsIdling());
+                Find<StaminaManager>("StaminaSlider1P").IncreaseStamina(100);
+                Do("press Player1:EvroRexAction.HipAttackBig", "wait 2");
+            }
+            Until(() => p2.GetComponent<PlayerStatusManager>().OnTheWater());
+        }
+
+        [Fact]
+        public void StartingAStageDressesTheOpponentAndCountsDown()
+        {
+            Stage(TournamentInformation.DifficultyType.Normal, 3, play: false);
+            Assert.Equal("Rock Girl 2", Text("TextDifficulty"));
+            Assert.Equal("SpawnPoint", p2.transform.parent.name);
+            Assert.True(p2.FindDeep("hair03", true).activeSelf && p2.FindDeep("c02_top", true).activeSelf);
+            Assert.False(p2.FindDeep("c01_top", true).activeSelf);
+            Assert.Equal(("REI ASHIGAKI", "STAGE 3", "Round 1"), (Text("TextPlayerName"), Text("TextLevel"), Text("TextRoundInfo")));
+            Assert.Equal("予選 第3試合\n <color='orange'>VS</color> Rock Girl 2", Text("TextBattleInfo"));
+            Assert.NotNull(GameObject.Find("Audience1"));
+            Assert.Null(GameObject.Find("Audience2"));
+            Do("wait 0.5");
+            Assert.NotNull(GameObject.Find("EffectCountDown(Clone)"));
+            Do("wait 3");
+            Assert.Equal("", Text("TextBattleInfo"));
+            Do("wait 1.8");
+            Assert.False(GamePlayManager.NowPlaying);
+            Do("wait 0.2");
+            Assert.True(GamePlayManager.NowPlaying);
+            Assert.Null(GameObject.Find("EffectCountDown(Clone)"));
+            Do("wait 0.1");
+            Assert.NotEqual("", Text("TextTimeInfo"));
+        }
+
+        [Fact]
+        public void TheFightersActOnlyWhenTheCodeLetsThem()
+        {
+            Stage();
+            Do("press Player1:EvroRexAction.HipAttackBig");
+            Assert.Equal("パワーゲージが足りません。", Text("TextGaugeInfo1P"));
+            Assert.True(Printed("[sound] m_error"));
+            float stamina = Gauge("StaminaSlider1P");
+            Do("press Player1:EvroRexAction.HipAttack", "press Player1:EvroRexAction.HipDodgeRight", "wait 0.1");
+            Assert.True(In(p1, "HipAttack"));
+            Do("wait 0.4");
+            Assert.Equal("1 <size=25><color=yellow>COMBO!</color></size>", Text("TextCombo1P"));
+            Assert.Equal(90, Gauge("StunSlider2P"));
+            Assert.True(Gauge("StaminaSlider1P") >= stamina + 20);
+            Assert.True(Printed("[sound] m_attack "));
+            Until(() => In(p2, "HipAttack") || In(p2, "HipAttackBig_Ready"));
+        }
+
+        [Fact]
+        public void AGuardAndACleanDodgeAnswerTheCpusAttacks()
+        {
+            Stage();
+            Until(() => In(p2, "HipAttack"));
+            Do("press Player1:EvroRexAction.HipGuardON", "wait 0.7", "press Player1:EvroRexAction.HipGuardOFF");
+            Assert.True(Printed("[sound] m_guard"));
+            Assert.Equal("<size=30>コンボ継続</size>", Text("TextCombo1P"));
+            Assert.Equal(95, Gauge("StunSlider2P"));
+            Until(() => In(p2, "HipAttack") && p2.GetComponent<Animator>().GetCurrentAnimatorStateInfo(1).normalizedTime < 0.1f);
+            Do("press Player1:EvroRexAction.HipDodgeRight", "wait 0.5");
+            Assert.True(Printed("[sound] m_audienceVoice2"));
+            Assert.True(Find<CameraFilterPack_Drawing_Manga_FlashWhite>("CameraCenter").enabled);
+            Assert.Equal(100, Gauge("StaminaSlider1P"));
+        }
+
+        [Fact]
+        public void AStunShowsItsMessageAndWearsOff()
+        {
+            Stage();
+            Cpu.DamageOfStun(100, 0);
+            Do("wait 0.1");
+            Assert.Equal("Now Stunning!", Text("TextStun2P"));
+            Assert.NotNull(GameObject.Find("ImageStun2P"));
+            Assert.True(In(p2, "Stun"));
+            Assert.True(Printed("[sound] m_pinch"));
+            Until(() => !In(p2, "Stun"), 6);
+            Assert.Equal(100, Gauge("StunSlider2P"));
+        }
+
+        [Fact]
+        public void TheTopCpuDodgesEveryBigAttack()
+        {
+            Stage(TournamentInformation.DifficultyType.Hard, 5);
+            Assert.Equal("Special Force", Text("TextDifficulty"));
+            for (int round = 1; round <= 2; round++)
+            {
+                if (round == 2)
+                {
+                    Until(() => GameObject.Find("ButtonNextRound") != null);
+                    Do("press GamePlayManager.GameRestart");
+                    Until(() => GamePlayManager.NowPlaying, 5);
+                }
+                Until(() => p1.GetComponent<EvroRexAction>().IsIdling() && Cpu.IsIdling());
+                Find<StaminaManager>("StaminaSlider1P").IncreaseStamina(100);
+                Do("press Player1:EvroRexAction.HipAttackBig");
+                Until(() => In(p2, "DodgeRight"), 3);
+            }
+        }
+
+        [Fact]
+        public void ARingOutEndsTheRound()
+        {
+            Stage();
+            var cpuName = Text("TextDifficulty");
+            Find<StaminaManager>("StaminaSlider1P").IncreaseStamina(100);
+            Do("press Player1:EvroRexAction.HipAttackBig");
+            Until(() => Text("TextResult") != "");
+            Assert.Equal(cpuName + " is Out of Field!", Text("TextResult"));
+            Assert.True(p2.GetComponent<PlayerStatusManager>().OnTheBlowing());
+            Until(() => Text("TextResult") == "You Win!");
+            Assert.True(Printed("[sound] m_splash"));
+            Assert.True(Find<Camera>("FinishCameraRight").enabled);
+            Until(() => GameObject.Find("ButtonNextRound") != null, 3);
+            Assert.NotNull(GameObject.Find("CanvasBase/WinStars1P/Star1"));
+            Assert.Null(GameObject.Find("CanvasBase/WinStars2P/Star1"));
+            Assert.True(Find<Camera>("RoundFinishCamera").enabled);
+            Assert.True(Printed("[tween] MoveCameraOnRoundFinish"));
+        }
+
+        [Fact]
+        public void FallingOffTheRingLosesTheRound()
+        {
+            Stage();
+            p1.transform.position = new Vector3(-3.5f, 0, 0);
+            Until(() => Text("TextResult") == "Player is Out of Field!", 3);
+            Until(() => Text("TextResult") == "You Loose...");
+            Assert.True(p1.GetComponent<PlayerStatusManager>().OnTheWater());
+            Until(() => GameObject.Find("ButtonNextRound") != null, 3);
+            Assert.NotNull(GameObject.Find("CanvasBase/WinStars2P/Star1"));
+        }
+
+        [Fact]
+        public void TheNextRoundAndTheNextStageStartAgain()
+        {
+            Stage();
+            var first = Text("TextDifficulty");
+            BigHit();
+            Until(() => GameObject.Find("ButtonNextRound") != null);
+            Do("press GamePlayManager.GameRestart");
+            Assert.Equal("Round 2", Text("TextRoundInfo"));
+            Assert.Equal(new Vector3(0.35f, 0, 0), p2.transform.position);
+            Assert.False(GamePlayManager.NowPlaying);
+            Until(() => GamePlayManager.NowPlaying, 5);
+            BigHit();
+            Until(() => GameObject.Find("ButtonNextLevel") != null);
+            Assert.Equal("Next Battle!", Text("TextResult"));
+            Assert.Null(GameObject.Find("ButtonGoToAward"));
+            Do("press GamePlayManager.GoToNextLevel", "press ButtonManager.GoToEvroRexSingle", "wait 1.5");
+            Assert.True(Printed("[scene] EvroRex_Single"));
+            Assert.Equal(("STAGE 2", "City Girl 1"), (Text("TextLevel"), Text("TextDifficulty")));
+            Assert.Single(UnityEngine.Object.FindObjectsOfType<TournamentInformation>());
+            Assert.Equal(new[] { first, "City Girl 1" }, GamePlayManager.lstAppearanceCPU);
+        }
+
+        [Fact]
+        public void WinningTheFinalLeadsToTheAward()
+        {
+            Stage(stage: 4);
+            BigHit();
+            Until(() => GameObject.Find("ButtonNextRound") != null);
+            Do("press GamePlayManager.GameRestart");
+            Until(() => GamePlayManager.NowPlaying, 5);
+            BigHit();
+            Until(() => GameObject.Find("ButtonGoToAward") != null);
+            Assert.Equal("You are Champion!!", Text("TextResult"));
+            Assert.Null(GameObject.Find("ButtonNextLevel"));
+        }
+
+        [Fact]
+        public void PauseStopsTheGameAndDropOutClearsTheRun()
+        {
+            Stage(stage: 2);
+            Do("press GamePlayManager.GamePause");
+            Assert.Equal(0, Time.timeScale);
+            Assert.NotNull(GameObject.Find("CanvasPause"));
+            var at = p2.transform.position;
+            Do("wait 2");
+            Assert.Equal(at, p2.transform.position);
+            Do("press GamePlayManager.GameResume");
+            Assert.Equal(1, Time.timeScale);
+            Assert.Null(GameObject.Find("CanvasPause"));
+            Do("press GamePlayManager.GamePause", "press GamePlayManager.GameDropOut");
+            Assert.Equal((1, 1, false, 1f), (GamePlayManager.StageNo, GamePlayManager.RoundNo, GamePlayManager.NowPlaying, Time.timeScale));
+            Assert.Equal("STAGE 1", Text("TextLevel"));
+        }
+
+        [Fact]
+        public void TheChosenCameraIsKeptAndFollowsTheFighters()
+        {
+            Stage();
+            Do("press CameraManager.SwitchCamera");
+            Assert.Equal(1, GamePlayManager.NowCameraIndex);
+            Assert.True(Find<Camera>("CameraSide").enabled);
+            Assert.False(Find<Camera>("CameraCenter").enabled);
+            Do("press GamePlayManager.GameRestart");
+            Assert.True(Find<Camera>("CameraSide").enabled);
+            Until(() => GamePlayManager.NowPlaying, 5);
+            Do("wait 1");
+            var target = GameObject.Find("CameraTarget").transform.position;
+            var middle = Vector3.Lerp(p1.transform.position, p2.transform.position, 0.5f);
+            Assert.Equal((middle.x, middle.z), (target.x, target.z));
+        }
+    }
+}
