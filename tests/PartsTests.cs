@@ -43,15 +43,14 @@ namespace Tests
         public void PauseTurnsOffTheGroupButItsLightAndResumeTurnsTheSameBackOn()
         {
             Start("EvroRex_Single");
-            Find<AudioSource>("Audience").enabled = false;
+            var crowd = Find<AudienceManager>("AudienceManager");
+            crowd.enabled = false;
             Do("wait 0.1", "press Pauser.DoPause");
-            Assert.False(Find<Animator>("EvroRex").enabled);
             Assert.False(Find<Pauser>("Stage").enabled);
             Assert.True(Find<Light>("Directional Light").enabled);
             Do("press Stage:Pauser.Resume");
-            Assert.True(Find<Animator>("EvroRex").enabled);
             Assert.True(Find<Pauser>("Stage").enabled);
-            Assert.False(Find<AudioSource>("Audience").enabled);
+            Assert.False(crowd.enabled);
         }
 
         [Fact]

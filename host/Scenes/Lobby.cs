@@ -15,7 +15,7 @@ namespace Host
         {
             Common();
             Buttons();
-            Add<EvroRex.TournamentInformation>("TournamentInformationManager");
+            Tournament();
             var canvas = Obj("Canvas");
             HowToAndMusic(canvas);
 

@@ -503,11 +503,13 @@ namespace UnityEngine
                 bool engineType = t.Assembly == typeof(Object).Assembly;
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (engineType ? engineOwn.Contains(f.Name) : !IsSerialized(f)) continue;
+                    if (engineType ? engineOwn.Contains(f.Name) || f.IsInitOnly : !IsSerialized(f)) continue;
                     f.SetValue(dst, CopyValue(f.GetValue(src), map, engineType));
                 }
             }
         }
+
+        static bool IsEvent(Type t) => t != null && (t.Namespace == "UnityEngine.Events" || IsEvent(t.BaseType));
 
         static object CopyValue(object v, Dictionary<Object, Object> map, bool shallow)
         {
@@ -526,14 +528,15 @@ namespace UnityEngine
                     return nl;
             }
             var type = v.GetType();
-            if (type.IsValueType || shallow) return v;
+            if (type.IsValueType) return v;
+            if (IsEvent(type)) return Activator.CreateInstance(type, true);   // listeners added at run time are not copied
+            if (shallow) return v;
             if (type.IsDefined(typeof(SerializableAttribute), false) && type.Assembly != typeof(Object).Assembly && !typeof(Delegate).IsAssignableFrom(type))
             {
                 var copy = Activator.CreateInstance(type, true);
                 CopyFields(v, copy, map);
                 return copy;
             }
-            if (type.Assembly == typeof(Object).Assembly) return Activator.CreateInstance(type, true);
             return v;
         }
     }

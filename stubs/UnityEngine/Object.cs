@@ -87,7 +87,7 @@ namespace UnityEngine
 
         public GameObject gameObject => this;
         public bool activeSelf => activeSelf_;
-        public bool activeInHierarchy => !destroyed && activeSelf_ && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        public bool activeInHierarchy => !destroyed && activeSelf_ && (transform.parent == null ? !asset : transform.parent.gameObject.activeInHierarchy);
         public SceneManagement.Scene scene => new SceneManagement.Scene(keep ? "DontDestroyOnLoad" : SceneManagement.SceneManager.GetActiveScene().name);
 
         public void SetActive(bool value)
