@@ -8,56 +8,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>The single-player hip-sumo stage (EvroRex_Single) against the CPU.</summary>
-    public class FightTests : Play
+    public class FightTests : SumoPlay
     {
-        GameObject p1, p2;
-        EvroRexAction Cpu => p2.GetComponent<EvroRexAction>();
-
-        /// <summary>Starts a stage as the lobby leaves the run (difficulty on the kept tournament object,
-        /// stage number), and waits until play begins unless told not to.</summary>
-        void Stage(TournamentInformation.DifficultyType difficulty = TournamentInformation.DifficultyType.Easy, int stage = 1, bool play = true)
-        {
-            GamePlayManager.StageNo = stage;
-            GamePlayManager.lstAppearanceCPU = null;
-            GamePlayManager.NowCameraIndex = 0;
-            GamePlayManager.NowPlaying = GamePlayManager.IsGameFinish = false;
-            Start("EvroRex_Single");
-            UnityEngine.Random.InitState(3);
-            Find<TournamentInformation>("TournamentInformationManager").Difficulty = difficulty;
-            Do("wait 0.1");
-            p1 = GameObject.FindGameObjectWithTag("Player1");
-            p2 = GameObject.FindGameObjectWithTag("Player2");
-            if (play) Until(() => GamePlayManager.NowPlaying);
-        }
-
-        /// <summary>Runs frames until the condition holds (at most the given seconds).</summary>
-        static void Until(Func<bool> done, float seconds = 20)
-        {
-            for (float t = 0; !done(); t += 1 / 60f)
-            {
-                Assert.True(t < seconds, "timed out");
-                Runner.Exec("wait 0.0167");
-            }
-        }
-
-        static string Text(string name) => Find<Text>(name).text;
-        static float Gauge(string name) => Find<Slider>(name).value;
-        static bool In(GameObject fighter, string state) => fighter.GetComponent<Animator>().GetCurrentAnimatorStateInfo(1).IsName(state);
-
-        /// <summary>The player fills the power gauge and lands a big hip attack (again if the CPU got away):
-        /// the CPU flies off the ring into the water.</summary>
-        void BigHit()
-        {
-            for (int tries = 0; p2.transform.position.magnitude < 3; tries++)
-            {
-                Assert.True(tries < 5, "no big hit landed");
-                Until(() => p1.GetComponent<EvroRexAction>().IsIdling());
-                Find<StaminaManager>("StaminaSlider1P").IncreaseStamina(100);
-                Do("press Player1:EvroRexAction.HipAttackBig", "wait 2");
-            }
-            Until(() => p2.GetComponent<PlayerStatusManager>().OnTheWater());
-        }
-
         [Fact]
         public void StartingAStageDressesTheOpponentAndCountsDown()
         {

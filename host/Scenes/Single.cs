@@ -187,9 +187,13 @@ namespace Host
             var stage = Obj("Stage");
             PauseAndFps(play, stage);
             var audience = Set(Add<AudienceManager>("AudienceManager", stage), ("m_audiences", Enumerable.Range(1, 4).Select(i => Obj("Audience" + i)).ToArray()));
+            // the podium, set up on the ring for the ceremony: its three steps, the confetti it shows and
+            // the ropes it hides
             var stand = Obj("VictoryStand");
+            GameObject Step(string name, float x) { var g = Obj(name, stand); g.transform.position = new Vector3(x, 0, 1.5f); return g; }
             var award = Set(Add<AwardManager>("AwardManager"), ("m_victoryStandObject", stand),
-                ("m_standPosition_1st", Obj("Stand1st", stand)), ("m_standPosition_2nd", Obj("Stand2nd", stand)), ("m_standPosition_3rd", Obj("Stand3rd", stand)));
+                ("m_standPosition_1st", Step("Stand1st", 0)), ("m_standPosition_2nd", Step("Stand2nd", -1)), ("m_standPosition_3rd", Step("Stand3rd", 1)),
+                ("m_showObjects", new[] { Obj("AwardConfetti") }), ("m_hideObjects", new[] { Obj("RingRopes") }));
             Add<AudioSource>(award.gameObject);
             Buttons();
 
@@ -219,8 +223,7 @@ namespace Host
                 ("m_textBattleInfo", ""), ("m_textResult", ""), ("m_textResultPrize", ""));
             fields.Add(("m_player1_WinStarMgr", Stars("WinStars1P", baseCanvas, 2)));
             fields.Add(("m_player2_WinStarMgr", Stars("WinStars2P", baseCanvas, 2)));
-            UiButtons(baseCanvas, "m_buttonNextRound", "m_buttonNextLevel", "m_buttonRetry", "m_buttonBack", "m_buttonGoToAward");
-            Texts(baseCanvas.transform.Find("ButtonGoToAward").gameObject, ("m_labelGoToAward", "Go to the award"));
+            UiButtons(baseCanvas, "m_buttonNextRound", "m_buttonNextLevel", "m_buttonRetry", "m_buttonBack");
             var fade = UiImage("ImageFade", baseCanvas, "fade");
             Add<Animator>(fade.gameObject);
             fields.Add(("m_imageFade", fade));
@@ -236,6 +239,9 @@ namespace Host
                 ("m_textResultMaxCombo", ""), ("m_labelResultTechnique", "Technique"), ("m_textResultTechniqueRank", ""), ("m_labelResultTotal", "Total"),
                 ("m_textResultTotalValue", ""), ("m_textResultTotal", ""), ("m_textResultTotalClearCount", ""));
             fields.Add(("m_resultStarMgr", Stars("ResultStars", result, 5)));
+            // the way to the ceremony shows under the board and goes with it when the ceremony starts
+            UiButtons(result, "m_buttonGoToAward");
+            Texts(result.transform.Find("ButtonGoToAward").gameObject, ("m_labelGoToAward", "Go to the award"));
             var all = CanvasObj("m_canvasResultAll", false);
             Texts(all, ("m_textRanking", ""), ("m_labelLastResultTime", "Clear Time"), ("m_textLastResultTime", ""), ("m_labelLastResultTotal", "Total Score"),
                 ("m_textLastResultTotalScoreValue", ""), ("m_textLastResultTotal", ""), ("m_labelLastResultPrizeBase", "Prize"),
