@@ -38,13 +38,11 @@ namespace UnityEngine.UI
     {
         string _text = "";
         public string text { get => _text; set => _text = value ?? ""; }
-        public int fontSize { get; set; } = 14;
     }
 
     public partial class Image : Graphic
     {
         public Sprite sprite { get; set; }
-        public float fillAmount { get; set; } = 1f;
     }
 
     public partial class RawImage : Graphic

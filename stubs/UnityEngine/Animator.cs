@@ -89,7 +89,6 @@ namespace UnityEngine
         public float GetFloat(int id) => parameters.TryGetValue(id, out var v) && v is float f ? f : 0f;
         public void SetLayerWeight(int layer, float weight) => weights[layer] = weight;
         public float GetLayerWeight(int layer) => weights.TryGetValue(layer, out var w) ? w : layer == 0 ? 1f : 0f;
-        public bool IsTrigger(string name) => parameters.TryGetValue(StringToHash(name), out var v) && v is bool b && b;
 
         public void Play(string stateName) => Play(stateName, -1);
         public void Play(string stateName, int layer)

@@ -66,7 +66,6 @@ namespace UnityEngine
         public Material material { get => _materials[0]; set => _materials[0] = value; }
         public Material sharedMaterial { get => _materials[0]; set => _materials[0] = value; }
         public Material[] materials { get => _materials; set => _materials = value; }
-        public Material[] sharedMaterials { get => _materials; set => _materials = value; }
     }
     public partial class MeshRenderer : Renderer { }
     public partial class SkinnedMeshRenderer : Renderer { }
@@ -89,7 +88,6 @@ namespace UnityEngine
         /// <summary>Layer names by number; the host's scenes add theirs.</summary>
         public static readonly List<string> Names = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
         public static int NameToLayer(string name) => Names.IndexOf(name);
-        public static string LayerToName(int layer) => layer >= 0 && layer < Names.Count ? Names[layer] : "";
     }
 
     public partial class Collision

@@ -38,7 +38,7 @@ namespace UnityEngine
         public const float FrameTime = 1f / 60f;
         internal static readonly List<GameObject> all = new List<GameObject>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        static readonly List<(MonoBehaviour owner, string method, float due, float repeat)> invokes = new();
+        static readonly List<(MonoBehaviour owner, string method, float due)> invokes = new();
         static readonly List<(float due, Action act)> timers = new();
         static readonly List<Object> pendingDestroy = new List<Object>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new();
@@ -322,7 +322,6 @@ namespace UnityEngine
                 if (!invokes.Contains(inv) || time < inv.due) continue;
                 invokes.Remove(inv);
                 if (inv.owner.destroyed) continue;
-                if (inv.repeat >= 0) invokes.Add((inv.owner, inv.method, inv.due + Math.Max(inv.repeat, 0.0001f), inv.repeat));
                 Call(inv.owner, inv.method, null);
             }
             foreach (var t in timers.Where(t => time >= t.due).ToList()) { timers.Remove(t); t.act(); }
@@ -424,8 +423,8 @@ namespace UnityEngine
         }
 
         // ---- Invoke ----
-        internal static void Invoke(MonoBehaviour owner, string method, float delay, float repeat) =>
-            invokes.Add((owner, method, time + delay, repeat));
+        internal static void Invoke(MonoBehaviour owner, string method, float delay) =>
+            invokes.Add((owner, method, time + delay));
         internal static void CancelInvoke(MonoBehaviour owner, string method) =>
             invokes.RemoveAll(i => ReferenceEquals(i.owner, owner) && (method == null || i.method == method));
         internal static bool IsInvoking(MonoBehaviour owner, string method) =>
