@@ -15,6 +15,21 @@ namespace EvroRex
         [SerializeField]
         private DodgeManager m_dodgeMgr;
 
+        [SerializeField]
+        private GameObject m_attackEffect;
+        [SerializeField]
+        private GameObject m_attackMaxEffect;
+        [SerializeField]
+        private GameObject m_attackBigEffect;
+        [SerializeField]
+        private GameObject m_attackCounterEffect;
+        [SerializeField]
+        private GameObject m_guardEffect;
+        private GameObject m_nowEffect;
+
+        GameObject m_player;
+        GameObject m_targetPlayer;
+
 
         GamePlayManager4Net m_gameMgr;
         EvroRexAction4Net m_selfSumoAct;

@@ -36,6 +36,16 @@ namespace EvroRex
         private bool _nowFinishing;
         // プレイヤーの向き
         private Quaternion _PlayerQuat;
+        // プレイヤーの位置
+        private Vector3 _PlayerPos;
+        // プレイヤーオブジェクト
+        private GameObject m_PlayerObject;
+        // プレイヤーの頭オブジェクト
+        private GameObject m_PlayerHeadObject;
+        // カウントダウンエフェクト
+        [SerializeField]
+        private GameObject m_effectCountDown;
+        private GameObject m_nowEffect;
 
         // 起動時の設定
         private void Awake()
@@ -152,7 +162,10 @@ namespace EvroRex
         [ClientRpc]
         void RpcDoGameStart()
         {
-            SetUpPlayer();
+            if (CheckCanStart())
+            {
+                SetUpPlayer();
+            }
         }
         // プレイヤーを配置する
         private void SetUpPlayer()

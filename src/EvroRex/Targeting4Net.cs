@@ -18,6 +18,9 @@ namespace EvroRex
 		private float _velocity_X;											// 回転量格納変数
 		private float _velocity_Y;											// 回転量格納変数
 		private Quaternion _defaultRot;										// OBJ初期回転
+		private Vector3 _defaultPos;										// OBJ初期ポジ
+		private GameObject self;											// 自分のOBJ
+		private GameObject target;											// 標的のOBJ
 		private void Start ()
 		{
 			self = gameObject;												// OBJ取得

@@ -74,7 +74,19 @@ namespace UnityEngine
         public void ResetTrigger(string name) => ResetTrigger(Key(name));
         public void ResetTrigger(int id) => parameters.Remove(id);
         public void SetBool(string name, bool value) => SetBool(Key(name), value);
-        public void SetBool(int id, bool value) { parameters[id] = value; Evaluate(); }
+        public void SetBool(int id, bool value)
+        {
+            bool was = GetBool(id);
+            parameters[id] = value;
+            Evaluate();
+            // a state held by this bool ends when the bool is turned off
+            if (was && !value && States != null)
+                foreach (var t in States.Bools.Where(b => StringToHash(b.Key) == id))
+                {
+                    var s = States.Find(t.Value);
+                    if (current.TryGetValue(s.Layer, out var c) && c.state == s) ToDefault(s.Layer);
+                }
+        }
         public bool GetBool(string name) => GetBool(Key(name));
         public bool GetBool(int id) => parameters.TryGetValue(id, out var v) && v is bool b && b;
         public void SetInteger(string name, int value) => SetInteger(Key(name), value);
@@ -132,7 +144,6 @@ namespace UnityEngine
                 bool on = GetBool(t.Key);
                 bool inIt = current.TryGetValue(s.Layer, out var c) && c.state == s;
                 if (on && !inIt) current[s.Layer] = (s, 0f);
-                else if (!on && inIt) ToDefault(s.Layer);
             }
             foreach (var t in States.Integers)
                 if (t.Value.TryGetValue(GetInteger(t.Key), out var path))

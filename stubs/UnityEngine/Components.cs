@@ -63,7 +63,17 @@ namespace UnityEngine
         bool _enabled = true;
         public bool enabled { get => _enabled; set => _enabled = value; }
         Material[] _materials = { new Material { name = "Default" } };
-        public Material material { get => _materials[0]; set => _materials[0] = value; }
+        bool instanced;
+        /// <summary>As the engine does, the first read gives this renderer its own copy of the material.</summary>
+        public Material material
+        {
+            get
+            {
+                if (!instanced) { instanced = true; _materials[0] = new Material(_materials[0]) { name = _materials[0].name + " (Instance)" }; }
+                return _materials[0];
+            }
+            set { _materials[0] = value; instanced = true; }
+        }
         public Material sharedMaterial { get => _materials[0]; set => _materials[0] = value; }
         public Material[] materials { get => _materials; set => _materials = value; }
         public Material[] sharedMaterials { get => _materials; set => _materials = value; }

@@ -277,7 +277,7 @@ namespace UnityEngine
             finally { building = false; }
             var madeNow = all.Skip(before).Where(g => !g.destroyed).ToList();
             foreach (var g in madeNow)
-                if (g.activeInHierarchy)
+                if (g.activeInHierarchy && !g.transform.root.gameObject.asset)
                     foreach (var c in g.components.ToList()) Wake(c);
         }
 
@@ -524,6 +524,10 @@ namespace UnityEngine
                     var nl = (IList)Activator.CreateInstance(v.GetType());
                     foreach (var x in l) nl.Add(CopyValue(x, map, shallow));
                     return nl;
+                case IDictionary d when v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(Dictionary<,>):
+                    var nd = (IDictionary)Activator.CreateInstance(v.GetType());
+                    foreach (DictionaryEntry e in d) nd[e.Key] = CopyValue(e.Value, map, shallow);
+                    return nd;
             }
             var type = v.GetType();
             if (type.IsValueType || shallow) return v;

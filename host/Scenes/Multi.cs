@@ -1,0 +1,162 @@
+// The two-player network match (EvroRex_Multi): the Host/Client/Server title, the NetworkManager with
+// the fighter prefab and two start positions, the networked scene objects (held inactive until the
+// network starts, as a built scene holds them), the cameras, the play canvas with its texts, gauges
+// and the five action buttons.
+using EvroRex;
+using UnityEngine;
+using UnityEngine.Networking;
+using UnityEngine.UI;
+
+namespace Host
+{
+    public static partial class Scenes
+    {
+        [Scene("EvroRex_Multi")]
+        static void Multi()
+        {
+            var se = Add<EvroRex.SoundEffectManager>("EvroRexSoundEffectManager");
+            Add<AudioSource>(se.gameObject);
+
+            var fighter = NetFighter();
+            Set(Add<NetworkManager>("NetworkManager"), ("playerPrefab", fighter));
+            var start1 = Add<NetworkStartPosition>("StartPosition1");
+            start1.transform.position = new Vector3(0, 0, -0.6f);
+            start1.transform.rotation = Quaternion.Euler(0, 180, 0);
+            Add<NetworkStartPosition>("StartPosition2").transform.position = new Vector3(0, 0, 0.6f);
+
+            // the cameras: 0 for the host's screen, 1 for a client's, and the finish camera
+            var cams = new Camera[2];
+            for (int i = 0; i < 2; i++) { cams[i] = Add<Camera>("Camera" + i, null, "MainCamera"); cams[i].enabled = false; }
+            var finish = Obj("FinishCamera", null, "MainCamera", false);
+            Add<Camera>(finish).enabled = false;
+            Add<FinishCamera4Net>(finish);
+            Add<NetworkIdentity>(finish);
+            var camMgr = Obj("CameraManager", null, null, false);
+            Add<NetworkIdentity>(camMgr);
+            Set(Add<CameraManager4Net>(camMgr), ("m_cameras", cams), ("m_finishCamera", finish.GetComponent<Camera>()));
+
+            // the play canvas
+            var canvas = Obj("CanvasPlay");
+            Add<Canvas>(canvas);
+            var text = Txt("TextInfo", canvas);
+            var level = Txt("TextLevel", canvas);
+            foreach (var side in new[] { "1P", "2P" })
+            {
+                var stamina = Add<Slider>("StaminaSlider" + side, canvas);
+                stamina.maxValue = 100;
+                var full = Txt("TextPowerMax" + side, canvas);
+                full.text = "POWER MAX";
+                Set(Add<StaminaManager>(stamina.gameObject), ("m_textGuage", full), ("m_seMgr", se));
+                var charge = Add<Slider>("AttackChargeSlider" + side, canvas);
+                charge.maxValue = 100;
+                Add<AttackChargeManager>(charge.gameObject);
+            }
+            Set(Add<ButtonAction>(canvas),
+                ("buttonAttack", Add<Button>("ButtonAttack", canvas)),
+                ("buttonBigAttack", Add<Button>("ButtonBigAttack", canvas)),
+                ("buttonBigAttackFaint", Add<Button>("ButtonBigAttackFaint", canvas)),
+                ("buttonGuard", Add<Button>("ButtonGuard", canvas)),
+                ("buttonDodge", Add<Button>("ButtonDodge", canvas)));
+
+            var game = Obj("GameManager", null, null, false);
+            Add<NetworkIdentity>(game);
+            Set(Add<GamePlayManager4Net>(game), ("m_text", text), ("m_textLevel", level),
+                ("m_effectCountDown", Prefab("EffectCountDown")),
+                ("m_Player_EvroRexAct", fighter.GetComponent<EvroRexAction4Net>()),
+                ("m_playerCtrlMgr", fighter.GetComponent<PlayerControlManager>()));
+
+            // the title: host, join or serve
+            var title = Obj("CanvasTitle");
+            foreach (var b in new[] { "ButtonHost", "ButtonClient", "ButtonServer" }) Add<Button>(b, title);
+            Set(Add<EvroRex_title>("Title"), ("canvas", Add<Canvas>(title)));
+        }
+
+        /// <summary>The fighter prefab the NetworkManager spawns for each connection.</summary>
+        static GameObject NetFighter()
+        {
+            var f = Prefab("Player");
+            f.tag = "Player1";
+            Add<NetworkIdentity>(f);
+            Anim(f, FighterStates());
+            Add<NetworkAnimator>(f);
+            Add<Rigidbody>(f);
+            var body = Add<BoxCollider>(f);
+            body.center = new Vector3(0, 0.8f, 0);
+            body.size = new Vector3(0.5f, 1.6f, 0.5f);
+            Add<CharacterController>(f).enabled = false;
+            Add<AudioSource>(f);
+            Add<EvroRex.SoundEffectManager>(f);
+            Add<StatusManager4Net>(f);
+            Set(Add<Targeting4Net>(f), ("minimumTimeToReachTarget", 0.1f));
+            Add<EvroRexAction4Net>(f);
+            var ctrl = Add<PlayerControlManager>(f);
+            ctrl.enabled = false;
+            Add<Player_ID>(f);
+            Add<Player_NetworkSetup>(f);
+
+            var head = Obj("Girl_Head", f);
+            head.transform.localPosition = new Vector3(0, 1.5f, 0);
+            var lookTarget = Obj("LookTarget", f);
+            lookTarget.transform.localPosition = new Vector3(0, 1.5f, 2f);
+            Set(Add<LookAtController>(head), ("lookAtDefaultTarget", lookTarget), ("minimumTimeToReachTarget", 0.1f));
+            foreach (var mesh in new[] { "Body", "HairFront", "HairBack" }) Add<SkinnedMeshRenderer>(mesh, f);
+
+            var hip = Obj("HipAttack", f);
+            hip.transform.localPosition = new Vector3(0, 0.9f, -0.3f);
+            var hipCol = Add<BoxCollider>(hip);
+            hipCol.isTrigger = true;
+            hipCol.enabled = false;
+            hipCol.size = new Vector3(0.4f, 0.4f, 0.3f);
+            var attack = Set(Add<AttackManager4Net>(hip),
+                ("m_attackEffect", Prefab("EffectHit")), ("m_attackMaxEffect", Prefab("EffectHitMax")),
+                ("m_attackBigEffect", Prefab("EffectBigHit")), ("m_attackCounterEffect", Prefab("EffectCounter")),
+                ("m_guardEffect", Prefab("EffectGuard")));
+            // its single-player DodgeManager reference, unused: a pair that points at each other, so
+            // the loader's placeholders don't chain without end
+            var unused = Prefab("UnusedDodge");
+            var localDodge = Add<DodgeManager>(unused);
+            Set(localDodge, ("m_attackMgr", Set(Add<AttackManager>(unused), ("m_dodgeMgr", localDodge))));
+            Set(attack, ("m_dodgeMgr", localDodge));
+            var dodge = Obj("DodgeArea", f);
+            var dodgeCol = Add<BoxCollider>(dodge);
+            dodgeCol.isTrigger = true;
+            dodgeCol.center = new Vector3(0, 0.8f, 0);
+            dodgeCol.size = new Vector3(0.8f, 1.6f, 0.8f);
+            Set(Add<DodgeManager4Net>(dodge), ("m_attackMgr", attack));
+
+            var cam = Add<Camera>("PlayerCamera", f);
+            cam.enabled = false;
+            Add<AudioListener>(cam.gameObject).enabled = false;
+            Set(Add<NetworkPlayerSetup>(f), ("componentsToEnable", new Behaviour[] { ctrl }), ("playerCamera", cam));
+            return f;
+        }
+
+        /// <summary>The fighter's animator states on layer 1 ("Base Layer"), as EvroRexAction4Net reads them.</summary>
+        static AnimatorStates FighterStates()
+        {
+            var s = new AnimatorStates();
+            s.Add(1, "Base Layer.EvroRex_Idle", 1f, "");
+            s.Add(1, "Base Layer.HipAttack", 1f);
+            s.Add(1, "Base Layer.HipAttackBig_Ready", 0.5f, "Base Layer.HipAttackBig_Stay");
+            s.Add(1, "Base Layer.HipAttackBig_Stay", 0.5f, "Base Layer.HipAttackBig_Go");
+            s.Add(1, "Base Layer.HipAttackBig_Go", 1f);
+            s.Add(1, "Base Layer.AttackBigFaint", 1f);
+            s.Add(1, "Base Layer.DodgeRight", 0.6f);
+            s.Add(1, "Base Layer.EvroRex_Guard", 0.5f);
+            s.Add(1, "Base Layer.Hit", 0.6f);
+            s.Add(1, "Base Layer.KnockBack", 0.5f);
+            s.Add(1, "Base Layer.Pose1", 1f, "");
+            s.Add(1, "Base Layer.FightingPose", 1f);
+            s.Add(1, "Base Layer.Win", 1f, "");
+            s.Add(1, "Base Layer.Loose", 1f, "");
+            foreach (var (trigger, state) in new[] {
+                ("TriggerAttack", "HipAttack"), ("TriggerAttackBig", "HipAttackBig_Ready"), ("TriggerAttackBigFaint", "AttackBigFaint"),
+                ("TriggerDodgeRight", "DodgeRight"), ("TriggerGuard", "EvroRex_Guard"), ("TriggerHit", "Hit"),
+                ("TriggerKnockBack", "KnockBack"), ("TriggerPose1", "Pose1"), ("TriggerStart", "FightingPose"),
+                ("TriggerWin", "Win"), ("TriggerLoose", "Loose") })
+                s.Triggers[trigger] = "Base Layer." + state;
+            s.Bools["Guard"] = "Base Layer.EvroRex_Guard";
+            return s;
+        }
+    }
+}

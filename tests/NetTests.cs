@@ -1,0 +1,151 @@
+using EvroRex;
+using UnityEngine;
+using UnityEngine.Networking;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The two-player match (EvroRex_Multi). Ids: the scene's three networked objects get
+    /// 1-3, so the host's fighter is Player_4 and the joined client's Player_5.</summary>
+    public class NetTests : Play
+    {
+        static GamePlayManager4Net Game => Find<GamePlayManager4Net>("GameManager");
+        static string Info => Find<Text>("TextInfo").text;
+        static bool In(string fighter, string state) => Find<Animator>(fighter).GetCurrentAnimatorStateInfo(1).IsName(state);
+        static Color Hair(string fighter) => GameObject.Find(fighter).transform.Find("HairFront").GetComponent<Renderer>().material.color;
+
+        void HostAndJoin(bool play = true)
+        {
+            Start("EvroRex_Multi");
+            Do("wait 0.1", "press EvroRex_title.OnHostButton", "wait 0.1", "press EvroRex_title.OnClientButton", "wait 0.1");
+            if (play) Do("press GamePlayManager4Net.GameStart", "wait 4.1");
+        }
+
+        [Fact]
+        public void HostWaitsAndTheJoinedClientsFighterGetsRedHair()
+        {
+            Start("EvroRex_Multi");
+            Do("press EvroRex_title.OnHostButton", "wait 0.1");
+            Assert.Null(GameObject.Find("CanvasTitle"));
+            Assert.Equal("プレイヤー待ち受け中…", Info);
+            var host = GameObject.Find("Player_4");
+            Assert.True(host.GetComponent<NetworkIdentity>().isLocalPlayer);
+            Assert.True(host.GetComponent<PlayerControlManager>().enabled);
+            Assert.True(host.transform.Find("PlayerCamera").GetComponent<Camera>().enabled);
+
+            Do("press EvroRex_title.OnClientButton", "wait 0.1");
+            Assert.False(GameObject.Find("Player_5").GetComponent<NetworkIdentity>().isLocalPlayer);
+            Assert.Equal(Color.red, Hair("Player_5"));
+            Assert.Equal(Color.white, Hair("Player_4"));
+        }
+
+        [Fact]
+        public void ServerRunsWithoutALocalPlayer()
+        {
+            Start("EvroRex_Multi");
+            Do("press EvroRex_title.OnServerButton", "wait 0.1");
+            Assert.Equal("プレイヤー待ち受け中…", Info);
+            Assert.Empty(GameObject.FindGameObjectsWithTag("Player1"));
+            Assert.Empty(ClientScene.localPlayers);
+        }
+
+        [Fact]
+        public void GameStartSetsUpTheOwnFighterAndPlaysAfterTheCountdown()
+        {
+            HostAndJoin(play: false);
+            Do("press GamePlayManager4Net.GameStart");
+            Assert.Equal("[player]Player_4", Info);
+            Do("wait 1.1");
+            Assert.NotNull(GameObject.Find("EffectCountDown(Clone)"));
+            Do("wait 2.5");
+            Assert.False(Game.NowPlaying);
+            Do("wait 0.5");
+            Assert.True(Game.NowPlaying);
+            Assert.True(In("Player_4", "EvroRex_Idle"));
+        }
+
+        [Fact]
+        public void GameStartWithOnePlayerWaitsForTheOther()
+        {
+            Start("EvroRex_Multi");
+            Do("press EvroRex_title.OnHostButton", "wait 0.1", "press GamePlayManager4Net.GameStart", "wait 4.5");
+            Assert.Equal("プレイヤーが揃っていません。", Info);
+            Assert.False(Game.NowPlaying);
+        }
+
+        [Fact]
+        public void KeysAndTheFiveButtonsDriveOnlyTheLocalFighter()
+        {
+            HostAndJoin();
+            Do("key Space");
+            Assert.True(In("Player_4", "HipAttack"));
+            Assert.True(In("Player_5", "EvroRex_Idle"));
+            Do("wait 1.1", "key F");
+            Assert.True(In("Player_4", "DodgeRight"));
+            Do("wait 0.7", "press ButtonAction.Guard");
+            Assert.True(In("Player_4", "EvroRex_Guard"));
+            Do("wait 0.6", "press ButtonAction.Attack");
+            Assert.True(In("Player_4", "HipAttack"));
+            Do("wait 1.1", "press ButtonAction.BigAttack");
+            Assert.True(In("Player_4", "EvroRex_Idle"));
+            Assert.True(Printed("[sound] m_error"));
+            Find<Slider>("StaminaSlider1P").value = 100;
+            Do("press ButtonAction.BigAttack");
+            Assert.True(In("Player_4", "HipAttackBig_Ready"));
+            Do("wait 3", "press ButtonAction.BigAttackFaint");
+            Assert.True(In("Player_4", "AttackBigFaint"));
+            Do("wait 1.1", "press ButtonAction.Dodge");
+            Assert.True(In("Player_4", "DodgeRight"));
+            Do("wait 0.7", "press Player_5:PlayerControlManager.Guard");
+            Assert.True(In("Player_5", "EvroRex_Idle"));
+        }
+
+        [Fact]
+        public void FinishJudgesTheOwnFighterZoomsAndRestartCountsDownAgain()
+        {
+            HostAndJoin();
+            var me = GameObject.Find("Player_4").transform;
+            var spawn = me.position;
+            Do("press GamePlayManager4Net.Finish", "wait 0.4");
+            Assert.EndsWith(" You Win!", Info);
+            Assert.True(In("Player_4", "Win"));
+            Assert.True(Find<Camera>("FinishCamera").enabled);
+            Do("wait 2");
+            Assert.True(Find<Camera>("FinishCamera").fieldOfView < 25);
+
+            me.position = new Vector3(3, 0, 0);
+            Do("press GamePlayManager4Net.GameRestart", "wait 0.1");
+            Assert.Equal("プレイ中", Info);
+            Assert.Equal(spawn, me.position);
+            Assert.False(Game.NowPlaying);
+            Do("wait 4.1");
+            Assert.True(Game.NowPlaying);
+        }
+
+        [Fact]
+        public void CamerasShowZeroOnTheHostOneOnAClientAndSwitch()
+        {
+            GamePlayManager.NowCameraIndex = 0;
+            HostAndJoin(play: false);
+            var cams = Find<CameraManager4Net>("CameraManager");
+            Assert.True(Find<Camera>("Camera0").enabled);
+            Assert.False(Find<Camera>("Camera1").enabled);
+            Do("press CameraManager4Net.SwitchCamera");
+            Assert.True(Find<Camera>("Camera1").enabled);
+            Assert.False(Find<Camera>("Camera0").enabled);
+            var sent = new NetworkWriter();
+            Assert.True(cams.OnSerialize(sent, false));
+
+            Start("EvroRex_Multi");
+            Do("press EvroRex_title.OnClientButton", "wait 0.1");
+            Assert.True(Find<Camera>("Camera1").enabled);
+            Assert.False(Find<Camera>("Camera0").enabled);
+            var client = Find<CameraManager4Net>("CameraManager");
+            Do("press CameraManager4Net.SwitchCamera");
+            Assert.Equal("Camera0", client.GetActiveCamera().name);
+            client.OnDeserialize(new NetworkReader(sent), false);
+            Assert.Equal("Camera1", client.GetActiveCamera().name);
+        }
+    }
+}
