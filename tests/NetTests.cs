@@ -102,6 +102,63 @@ namespace Tests
         }
 
         [Fact]
+        public void ANormalHitOnTheOtherCopyHealsTheAttackerAndShowsTheEffect()
+        {
+            HostAndJoin();
+            Do("key Space", "wait 0.6");
+            Assert.True(Printed("[log] [Hit!!]"));
+            Assert.True(In("Player_5", "Hit"));
+            Assert.Equal(20, Find<Slider>("StaminaSlider1P").value);
+            Assert.NotNull(GameObject.Find("Player_4/HipAttack/EffectHit(Clone)"));
+            Assert.True(Find<DodgeManager4Net>("Player_4/DodgeArea").NowDodging());
+        }
+
+        [Fact]
+        public void AGuardKnocksTheAttackerBackAndAChargedAttackCountersANormalOne()
+        {
+            HostAndJoin();
+            var other = Find<EvroRexAction4Net>("Player_5");
+            Find<Slider>("StaminaSlider2P").value = 10;
+            other.HipGuardON();
+            Do("key Space", "wait 0.6");
+            Assert.True(Printed("[log] [Guard...]"));
+            Assert.True(In("Player_4", "KnockBack"));
+            Assert.Equal(40, Find<Slider>("StaminaSlider2P").value);
+            Assert.NotNull(GameObject.Find("Player_4/HipAttack/EffectGuard(Clone)"));
+
+            other.HipGuardOFF();
+            Find<Slider>("StaminaSlider1P").value = 100;
+            // the other's attack starts so that it meets the charged one just before it shoots
+            Do("wait 1", "press ButtonAction.BigAttack", "wait 1.08");
+            other.HipAttack(0);
+            Do("wait 0.6");
+            Assert.True(Printed("[log] [Counter Hit!!]"));
+            Assert.Equal(30, Find<Slider>("StaminaSlider1P").value);
+            Assert.NotNull(GameObject.Find("Player_4/HipAttack/EffectCounter(Clone)"));
+        }
+
+        [Fact]
+        public void ABigHitThrowsTheOwnFighterIntoTheWaterAndItsScreenShowsALoss()
+        {
+            HostAndJoin();
+            var other = Find<EvroRexAction4Net>("Player_5");
+            other.HipAttack(0);
+            Do("wait 1.2");
+            Find<Slider>("StaminaSlider2P").value = 100;
+            other.HipAttackBig();
+            Do("wait 3");
+            Assert.True(Printed("[log] [Big Hit!!]"));
+            Assert.True(Printed("[sound] m_splash (Player_4"));
+            Assert.True(Printed("[log] OnOutOfFieldMsg: 着水! => 0"));
+            Assert.False(Find<EvroRexAction4Net>("Player_4").IsPlayerAlive());
+            Assert.True(other.IsPlayerAlive());
+
+            Do("press GamePlayManager4Net.Finish", "wait 0.4");
+            Assert.EndsWith(" You Loose...", Info);
+            Assert.True(In("Player_4", "Loose"));
+        }
+
+        [Fact]
         public void FinishJudgesTheOwnFighterZoomsAndRestartCountsDownAgain()
         {
             HostAndJoin();

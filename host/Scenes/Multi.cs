@@ -20,9 +20,16 @@ namespace Host
             var fighter = NetFighter();
             Set(Add<NetworkManager>("NetworkManager"), ("playerPrefab", fighter));
             var start1 = Add<NetworkStartPosition>("StartPosition1");
-            start1.transform.position = new Vector3(0, 0, -0.6f);
+            start1.transform.position = new Vector3(0, 0, -0.5f);
             start1.transform.rotation = Quaternion.Euler(0, 180, 0);
-            Add<NetworkStartPosition>("StartPosition2").transform.position = new Vector3(0, 0, 0.6f);
+            Add<NetworkStartPosition>("StartPosition2").transform.position = new Vector3(0, 0, 0.5f);
+
+            // the ring, and the water around and below it with the pool's floor
+            Box("Dohyo", new Vector3(0, -0.5f, 0), new Vector3(3, 1, 3));
+            var water = Box("Water", new Vector3(0, -0.8f, 0), new Vector3(300, 1, 300));
+            water.isTrigger = true;
+            water.gameObject.layer = LayerMask.NameToLayer("Water");
+            Box("PoolFloor", new Vector3(0, -1.5f, 0), new Vector3(300, 1, 300));
 
             // the cameras: 0 for the host's screen, 1 for a client's, and the finish camera
             var cams = new Camera[2];
@@ -71,6 +78,14 @@ namespace Host
             Set(Add<EvroRex_title>("Title"), ("canvas", Add<Canvas>(title)));
         }
 
+        static BoxCollider Box(string name, Vector3 position, Vector3 size)
+        {
+            var box = Add<BoxCollider>(name);
+            box.transform.position = position;
+            box.size = size;
+            return box;
+        }
+
         /// <summary>The fighter prefab the NetworkManager spawns for each connection.</summary>
         static GameObject NetFighter()
         {
@@ -79,11 +94,16 @@ namespace Host
             Add<NetworkIdentity>(f);
             Anim(f, FighterStates());
             Add<NetworkAnimator>(f);
-            Add<Rigidbody>(f);
+            var rigid = Add<Rigidbody>(f);
+            rigid.mass = 50;
+            rigid.drag = 5;
             var body = Add<BoxCollider>(f);
             body.center = new Vector3(0, 0.8f, 0);
             body.size = new Vector3(0.5f, 1.6f, 0.5f);
-            Add<CharacterController>(f).enabled = false;
+            var controller = Add<CharacterController>(f);
+            controller.enabled = false;
+            controller.center = new Vector3(0, 1.5f, 0);
+            controller.size = new Vector3(0.1f, 0.1f, 0.1f);
             Add<AudioSource>(f);
             Add<EvroRex.SoundEffectManager>(f);
             Add<StatusManager4Net>(f);
@@ -120,8 +140,8 @@ namespace Host
             var dodge = Obj("DodgeArea", f);
             var dodgeCol = Add<BoxCollider>(dodge);
             dodgeCol.isTrigger = true;
-            dodgeCol.center = new Vector3(0, 0.8f, 0);
-            dodgeCol.size = new Vector3(0.8f, 1.6f, 0.8f);
+            dodgeCol.center = new Vector3(0, 1.2f, 0);
+            dodgeCol.size = new Vector3(0.8f, 0.6f, 0.8f);
             Set(Add<DodgeManager4Net>(dodge), ("m_attackMgr", attack));
 
             var cam = Add<Camera>("PlayerCamera", f);
