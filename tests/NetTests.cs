@@ -83,7 +83,7 @@ namespace Tests
             Assert.True(In("Player_5", "EvroRex_Idle"));
             Do("wait 1.1", "key F");
             Assert.True(In("Player_4", "DodgeRight"));
-            Do("wait 0.7", "press ButtonAction.Guard");
+            Do("wait 0.9", "press ButtonAction.Guard");
             Assert.True(In("Player_4", "EvroRex_Guard"));
             Do("wait 0.6", "press ButtonAction.Attack");
             Assert.True(In("Player_4", "HipAttack"));
@@ -95,7 +95,7 @@ namespace Tests
             Assert.True(In("Player_4", "HipAttackBig_Ready"));
             Do("wait 3", "press ButtonAction.BigAttackFaint");
             Assert.True(In("Player_4", "AttackBigFaint"));
-            Do("wait 1.1", "press ButtonAction.Dodge");
+            Do("wait 1.8", "press ButtonAction.Dodge");
             Assert.True(In("Player_4", "DodgeRight"));
             Do("wait 0.7", "press Player_5:PlayerControlManager.Guard");
             Assert.True(In("Player_5", "EvroRex_Idle"));
@@ -129,7 +129,7 @@ namespace Tests
             other.HipGuardOFF();
             Find<Slider>("StaminaSlider1P").value = 100;
             // the other's attack starts so that it meets the charged one just before it shoots
-            Do("wait 1", "press ButtonAction.BigAttack", "wait 1.08");
+            Do("wait 1", "press ButtonAction.BigAttack", "wait 0.72");
             other.HipAttack(0);
             Do("wait 0.6");
             Assert.True(Printed("[log] [Counter Hit!!]"));

@@ -24,12 +24,7 @@ namespace Host
             start1.transform.rotation = Quaternion.Euler(0, 180, 0);
             Add<NetworkStartPosition>("StartPosition2").transform.position = new Vector3(0, 0, 0.5f);
 
-            // the ring, and the water around and below it with the pool's floor
-            Box("Dohyo", new Vector3(0, -0.5f, 0), new Vector3(3, 1, 3));
-            var water = Box("Water", new Vector3(0, -0.8f, 0), new Vector3(300, 1, 300));
-            water.isTrigger = true;
-            water.gameObject.layer = LayerMask.NameToLayer("Water");
-            Box("PoolFloor", new Vector3(0, -1.5f, 0), new Vector3(300, 1, 300));
+            Ring();
 
             // the cameras: 0 for the host's screen, 1 for a client's, and the finish camera
             var cams = new Camera[2];
@@ -67,10 +62,8 @@ namespace Host
 
             var game = Obj("GameManager", null, null, false);
             Add<NetworkIdentity>(game);
-            Set(Add<GamePlayManager4Net>(game), ("m_text", text), ("m_textLevel", level),
-                ("m_effectCountDown", Prefab("EffectCountDown")),
-                ("m_Player_EvroRexAct", fighter.GetComponent<EvroRexAction4Net>()),
-                ("m_playerCtrlMgr", fighter.GetComponent<PlayerControlManager>()));
+            None(Set(Add<GamePlayManager4Net>(game), ("m_text", text), ("m_textLevel", level),
+                ("m_effectCountDown", Prefab("EffectCountDown"))), "m_Player_EvroRexAct", "m_playerCtrlMgr");
 
             // the title: host, join or serve
             var title = Obj("CanvasTitle");
@@ -78,28 +71,17 @@ namespace Host
             Set(Add<EvroRex_title>("Title"), ("canvas", Add<Canvas>(title)));
         }
 
-        static BoxCollider Box(string name, Vector3 position, Vector3 size)
-        {
-            var box = Add<BoxCollider>(name);
-            box.transform.position = position;
-            box.size = size;
-            return box;
-        }
-
         /// <summary>The fighter prefab the NetworkManager spawns for each connection.</summary>
         static GameObject NetFighter()
         {
-            var f = Prefab("Player");
-            f.tag = "Player1";
+            // the stage's fighter body; the network scripts find the players by tag, so only the root carries it
+            var f = Engine.MakePrefab(FighterBody("Player", "Player1", "HipAttack"));
+            var hip = f.transform.Find("HipAttack").gameObject;
+            hip.tag = "Untagged";
+            // the match's start poses the fighter before it fights, so the fighting pose ends into idle
+            f.GetComponent<Animator>().States.States.Find(st => st.Path == "Base Layer.FightingPose").Next = null;
             Add<NetworkIdentity>(f);
-            Anim(f, FighterStates());
             Add<NetworkAnimator>(f);
-            var rigid = Add<Rigidbody>(f);
-            rigid.mass = 50;
-            rigid.drag = 5;
-            var body = Add<BoxCollider>(f);
-            body.center = new Vector3(0, 0.8f, 0);
-            body.size = new Vector3(0.5f, 1.6f, 0.5f);
             var controller = Add<CharacterController>(f);
             controller.enabled = false;
             controller.center = new Vector3(0, 1.5f, 0);
@@ -121,62 +103,22 @@ namespace Host
             Set(Add<LookAtController>(head), ("lookAtDefaultTarget", lookTarget), ("minimumTimeToReachTarget", 0.1f));
             foreach (var mesh in new[] { "Body", "HairFront", "HairBack" }) Add<SkinnedMeshRenderer>(mesh, f);
 
-            var hip = Obj("HipAttack", f);
-            hip.transform.localPosition = new Vector3(0, 0.9f, -0.3f);
-            var hipCol = Add<BoxCollider>(hip);
-            hipCol.isTrigger = true;
-            hipCol.enabled = false;
-            hipCol.size = new Vector3(0.4f, 0.4f, 0.3f);
-            var attack = Set(Add<AttackManager4Net>(hip),
+            var attack = None(Set(Add<AttackManager4Net>(hip),
                 ("m_attackEffect", Prefab("EffectHit")), ("m_attackMaxEffect", Prefab("EffectHitMax")),
                 ("m_attackBigEffect", Prefab("EffectBigHit")), ("m_attackCounterEffect", Prefab("EffectCounter")),
-                ("m_guardEffect", Prefab("EffectGuard")));
-            // its single-player DodgeManager reference, unused: a pair that points at each other, so
-            // the loader's placeholders don't chain without end
-            var unused = Prefab("UnusedDodge");
-            var localDodge = Add<DodgeManager>(unused);
-            Set(localDodge, ("m_attackMgr", Set(Add<AttackManager>(unused), ("m_dodgeMgr", localDodge))));
-            Set(attack, ("m_dodgeMgr", localDodge));
+                ("m_guardEffect", Prefab("EffectGuard"))), "m_dodgeMgr", "m_text");
             var dodge = Obj("DodgeArea", f);
             var dodgeCol = Add<BoxCollider>(dodge);
             dodgeCol.isTrigger = true;
             dodgeCol.center = new Vector3(0, 1.2f, 0);
             dodgeCol.size = new Vector3(0.8f, 0.6f, 0.8f);
-            Set(Add<DodgeManager4Net>(dodge), ("m_attackMgr", attack));
+            None(Set(Add<DodgeManager4Net>(dodge), ("m_attackMgr", attack)), "m_text");
 
             var cam = Add<Camera>("PlayerCamera", f);
             cam.enabled = false;
             Add<AudioListener>(cam.gameObject).enabled = false;
             Set(Add<NetworkPlayerSetup>(f), ("componentsToEnable", new Behaviour[] { ctrl }), ("playerCamera", cam));
             return f;
-        }
-
-        /// <summary>The fighter's animator states on layer 1 ("Base Layer"), as EvroRexAction4Net reads them.</summary>
-        static AnimatorStates FighterStates()
-        {
-            var s = new AnimatorStates();
-            s.Add(1, "Base Layer.EvroRex_Idle", 1f, "");
-            s.Add(1, "Base Layer.HipAttack", 1f);
-            s.Add(1, "Base Layer.HipAttackBig_Ready", 0.5f, "Base Layer.HipAttackBig_Stay");
-            s.Add(1, "Base Layer.HipAttackBig_Stay", 0.5f, "Base Layer.HipAttackBig_Go");
-            s.Add(1, "Base Layer.HipAttackBig_Go", 1f);
-            s.Add(1, "Base Layer.AttackBigFaint", 1f);
-            s.Add(1, "Base Layer.DodgeRight", 0.6f);
-            s.Add(1, "Base Layer.EvroRex_Guard", 0.5f);
-            s.Add(1, "Base Layer.Hit", 0.6f);
-            s.Add(1, "Base Layer.KnockBack", 0.5f);
-            s.Add(1, "Base Layer.Pose1", 1f, "");
-            s.Add(1, "Base Layer.FightingPose", 1f);
-            s.Add(1, "Base Layer.Win", 1f, "");
-            s.Add(1, "Base Layer.Loose", 1f, "");
-            foreach (var (trigger, state) in new[] {
-                ("TriggerAttack", "HipAttack"), ("TriggerAttackBig", "HipAttackBig_Ready"), ("TriggerAttackBigFaint", "AttackBigFaint"),
-                ("TriggerDodgeRight", "DodgeRight"), ("TriggerGuard", "EvroRex_Guard"), ("TriggerHit", "Hit"),
-                ("TriggerKnockBack", "KnockBack"), ("TriggerPose1", "Pose1"), ("TriggerStart", "FightingPose"),
-                ("TriggerWin", "Win"), ("TriggerLoose", "Loose") })
-                s.Triggers[trigger] = "Base Layer." + state;
-            s.Bools["Guard"] = "Base Layer.EvroRex_Guard";
-            return s;
         }
     }
 }
