@@ -1,7 +1,7 @@
 // The two-player network match (EvroRex_Multi): the Host/Client/Server title, the NetworkManager with
-// the fighter prefab and two start positions, the networked scene objects (held inactive until the
-// network starts, as a built scene holds them), the cameras, the play canvas with its texts, gauges
-// and the five action buttons.
+// the fighter prefab (the stage's fighter body with the network scripts) and two start positions on the
+// stage's ring, the networked scene objects (held inactive until the network starts, as a built scene
+// holds them), the cameras, the play canvas with its texts, gauges and the five action buttons.
 using EvroRex;
 using UnityEngine;
 using UnityEngine.Networking;

@@ -28,9 +28,9 @@ namespace UnityEngine.Networking
 
     public partial class NetworkMessage
     {
-        public short msgType;
-        public NetworkConnection conn;
-        public NetworkReader reader;
+        internal short msgType;
+        internal NetworkConnection conn;
+        internal NetworkReader reader;
 
         public TMsg ReadMessage<TMsg>() where TMsg : MessageBase, new()
         {
