@@ -37,6 +37,7 @@ namespace UnityEngine.Networking
         {
             Engine.Print("[net] server started");
             StartServerHere(true);
+            connections = 1;   // connection 0 is a host's own
             return true;
         }
 
