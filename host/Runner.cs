@@ -138,13 +138,16 @@ namespace Host
             Input.Touches.Clear();
         }
 
-        /// <summary>Prints the screen: active texts, buttons and images, and what was heard since the last show.</summary>
+        static bool HiddenByCanvas(Transform t) =>
+            t != null && (t.GetComponent<Canvas>() is Canvas canvas && !canvas.enabled || HiddenByCanvas(t.parent));
+
+        /// <summary>Prints the screen: active texts, buttons and images (not those on a switched-off canvas), and what was heard since the last show.</summary>
         public static void Show()
         {
             Engine.Print($"== {Engine.ActiveScene} ==");
             foreach (var c in UnityEngine.Object.FindObjectsOfType<Behaviour>())
             {
-                if (!c.enabled) continue;
+                if (!c.enabled || HiddenByCanvas(c.transform)) continue;
                 switch (c)
                 {
                     case Text t when t.text.Length > 0: Engine.Print($"{t.name}: {t.text}"); break;

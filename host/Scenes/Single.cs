@@ -220,7 +220,11 @@ namespace Host
             fields.Add(("m_canvasPlay", Add<Canvas>(play)));
             Texts(play, ("m_textTimeInfo", ""));
             Texts(baseCanvas, ("m_textPlayerName", ""), ("m_textDifficulty", ""), ("m_textLevel", ""), ("m_textRoundInfo", ""),
-                ("m_textBattleInfo", ""), ("m_textResult", ""), ("m_textResultPrize", ""));
+                ("m_textBattleInfo", ""), ("m_textResultPrize", ""));
+            // the result line stays on screen when the other canvases are switched off for the final results
+            var resultLine = UiObj("CanvasResultText", null);
+            Add<Canvas>(resultLine);
+            Texts(resultLine, ("m_textResult", ""));
             fields.Add(("m_player1_WinStarMgr", Stars("WinStars1P", baseCanvas, 2)));
             fields.Add(("m_player2_WinStarMgr", Stars("WinStars2P", baseCanvas, 2)));
             UiButtons(baseCanvas, "m_buttonNextRound", "m_buttonNextLevel", "m_buttonRetry", "m_buttonBack");
