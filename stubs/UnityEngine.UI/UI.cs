@@ -45,11 +45,6 @@ namespace UnityEngine.UI
         public Sprite sprite { get; set; }
     }
 
-    public partial class RawImage : Graphic
-    {
-        public Texture texture { get; set; }
-    }
-
     public partial class Mask : Behaviour { }
 
     public partial class Canvas : Behaviour { }
@@ -85,13 +80,5 @@ namespace UnityEngine.UI
             get => _value;
             set { var v = Mathf.Clamp(value, minValue, maxValue); if (v == _value) return; _value = v; onValueChanged.Invoke(v); }
         }
-    }
-
-    public partial class Dropdown : Selectable
-    {
-        public partial class DropdownEvent : UnityEvent<int> { }
-        public DropdownEvent onValueChanged { get; set; } = new DropdownEvent();
-        int _value;
-        public int value { get => _value; set { if (_value == value) return; _value = value; onValueChanged.Invoke(value); } }
     }
 }

@@ -15,19 +15,11 @@ namespace UnityEngine
         public virtual int height { get; set; }
     }
 
-    public partial class Shader : Object
-    {
-        public static Shader Find(string name) => new Shader { name = name };
-    }
-
     public partial class Material : Object
     {
         public Material() { }
-        public Material(Shader shader) { this.shader = shader; }
-        public Material(Material source) { name = source.name; color = source.color; shader = source.shader; mainTexture = source.mainTexture; }
-        public Shader shader { get; set; }
+        public Material(Material source) { name = source.name; color = source.color; }
         public Color color { get; set; } = Color.white;
-        public Texture mainTexture { get; set; }
         readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
         public void SetTextureOffset(string name, Vector2 value) => offsets[name] = value;
         public Vector2 GetTextureOffset(string name) => offsets.TryGetValue(name, out var v) ? v : Vector2.zero;

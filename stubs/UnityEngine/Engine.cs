@@ -305,7 +305,6 @@ namespace UnityEngine
                 foreach (var b in Behaviours().Where(b => b.started).ToList())
                     if (!b.destroyed && b.isActiveAndEnabled) Message(b, "FixedUpdate");
                 FixedStep?.Invoke();
-                RunCoroutines(w => w is WaitForFixedUpdate);
                 inFixed = false; deltaTime = frameDelta;
             }
 
@@ -313,7 +312,7 @@ namespace UnityEngine
                 if (!b.destroyed && b.isActiveAndEnabled) Message(b, "Update");
 
             StepLoads();
-            RunCoroutines(w => !(w is WaitForEndOfFrame) && !(w is WaitForFixedUpdate));
+            RunCoroutines(w => !(w is WaitForEndOfFrame));
 
             foreach (var a in Live.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Animator>()).ToList()) a.Tick(deltaTime);
 
@@ -368,7 +367,7 @@ namespace UnityEngine
                 catch (Exception e) { LogException(e); co.done = true; return; }
                 if (!more) { co.stack.Pop(); continue; }
                 var y = top.Current;
-                if (y is IEnumerator e2 && !(y is CustomYieldInstruction)) { co.stack.Push(e2); continue; }
+                if (y is IEnumerator e2) { co.stack.Push(e2); continue; }
                 co.wait = y;
                 co.waitFrom = y is WaitForSecondsRealtime ? unscaledTime : time;
                 co.waitFrame = frameCount;
@@ -385,9 +384,7 @@ namespace UnityEngine
                 case WaitForSecondsRealtime w: return unscaledTime >= co.waitFrom + w.waitTime - 1e-5f;
                 case Coroutine c: return c.done;
                 case AsyncOperation op: return op.isDone;
-                case CustomYieldInstruction cy: return !cy.keepWaiting;
                 case WaitForEndOfFrame _: return true;
-                case WaitForFixedUpdate _: return true;
                 default: return frameCount > co.waitFrame;
             }
         }

@@ -39,7 +39,6 @@ namespace UnityEngine
         public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
     }
     public partial class BoxCollider : Collider { }
-    public partial class SphereCollider : Collider { }
     public partial class CapsuleCollider : Collider { }
     public partial class CharacterController : Collider { }
 
