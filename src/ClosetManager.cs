@@ -697,6 +697,10 @@ public partial class ClosetManager : MonoBehaviour
         {
             StatusManager.SetIsEquipOnepiece(true);
         }
+        else if (nowKind == 8)
+        {
+            StatusManager.SetIsEquipHandBag(true);
+        }
 
         m_equipItemDic.HideItemOnlySameParts(GetNowKindItems(nowKind)[itemIndex].PartsType);
         GetNowKindItems(nowKind)[itemIndex].Equip();
@@ -1194,6 +1198,7 @@ public partial class ClosetManager : MonoBehaviour
         m_equipItemDic.LoadAllNowEquip();
         m_equipItemDic.HideItemOnlySameParts(PartsTypes.HandBag);
         m_equipItemDic.ClearTargetEquipStatus(GetNowKindItems(8));
+        StatusManager.SetIsEquipHandBag(false);
     }
 
     /// <summary>

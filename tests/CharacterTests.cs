@@ -95,9 +95,10 @@ namespace Tests
             Assert.Equal("WaitPose2", Pose());
             var body = Find<Animator>("Girl_Player");
             Assert.Equal(0f, body.GetLayerWeight(3));
-            StatusManager.SetIsEquipHandBag(true);
-            Do("wait 0.1");
+            Do("press ClosetManager.SelectKind_HandBag", "press ClosetManager.ShowItem 0", "wait 0.1");
             Assert.Equal(1f, body.GetLayerWeight(3));
+            Do("press ClosetManager.Hide_HandBag", "wait 0.1");
+            Assert.Equal(0f, body.GetLayerWeight(3));
 
             var selected = new HashSet<string>();
             for (int i = 0; i < 8; i++) { Do("wait 5"); selected.Add(Pose()); }
