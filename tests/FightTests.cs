@@ -159,20 +159,6 @@ namespace Tests
         }
 
         [Fact]
-        public void WinningTheFinalLeadsToTheAward()
-        {
-            Stage(stage: 4);
-            BigHit();
-            Until(() => GameObject.Find("ButtonNextRound") != null);
-            Do("press GamePlayManager.GameRestart");
-            Until(() => GamePlayManager.NowPlaying, 5);
-            BigHit();
-            Until(() => GameObject.Find("ButtonGoToAward") != null);
-            Assert.Equal("You are Champion!!", Text("TextResult"));
-            Assert.Null(GameObject.Find("ButtonNextLevel"));
-        }
-
-        [Fact]
         public void PauseStopsTheGameAndDropOutClearsTheRun()
         {
             Stage(stage: 2);

@@ -21,8 +21,11 @@ namespace Tests
             Assert.Equal("Do you save this picture?", Find<Text>("TextConfirmMsg").text);
             Assert.NotNull(Find<Image>("ImageCapture").sprite);
             Assert.Null(GameObject.Find("CanvasMain"));
+            Do("press PhotoCameraController.CancelSave");
+            Assert.NotNull(GameObject.Find("CanvasMain"));
+            Assert.False(Directory.Exists(SdCard));
 
-            Do("press Toggle.set_isOn true", "press PhotoCameraController.SaveScreenshot", "wait 0.1");
+            Do("press PhotoCameraController.Capture", "wait 0.1", "press Toggle.set_isOn true", "press PhotoCameraController.SaveScreenshot", "wait 0.1");
             var saved = Directory.GetFiles(SdCard, "sweetdevil_*.png").Single();
             Assert.True(File.Exists(Path.Combine(Data, "NCMB", Path.GetFileName(saved))));
             Assert.Equal("Upload picture success!", Find<Text>("TextLoadInfo").text);
