@@ -57,7 +57,7 @@ namespace Host
                     default: Engine.Print("[host] unknown command: " + parts[0]); break;
                 }
             }
-            catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
+            catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is OverflowException || e is InvalidCastException)
             {
                 Engine.Print("[host] bad command: " + line);
             }
@@ -66,12 +66,14 @@ namespace Host
 
         static float F(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 
-        /// <summary>What a UI button bound to Type.Method does: calls it on the first active component of that type.</summary>
+        /// <summary>A tap on the button NAME (or OBJECT:Button.onClick), or what a UI event bound to Type.Method does:
+        /// calls that public method on the first active component of that type.</summary>
         public static void Press(string target, string arg = null)
         {
             string objectName = null;
             int colon = target.IndexOf(':');
             if (colon >= 0) { objectName = target.Substring(0, colon); target = target.Substring(colon + 1); }
+            if (!target.Contains('.') || target == "Button.onClick") { Click(objectName ?? target); return; }
             int dot = target.LastIndexOf('.');
             var typeName = target.Substring(0, dot);
             var methodName = target.Substring(dot + 1);
@@ -81,10 +83,12 @@ namespace Host
             var target0 = UnityEngine.Object.FindObjectsOfType(type).Cast<Component>()
                 .FirstOrDefault(c => objectName == null || c.gameObject.name == objectName || c.gameObject.tag == objectName);
             if (target0 == null) { Engine.Print($"[host] no active {typeName}{(objectName != null ? " on " + objectName : "")}"); return; }
-            var method = type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
-                .Where(m => m.Name == methodName).OrderBy(m => m.GetParameters().Length == (arg == null ? 0 : 1) ? 0 : 1).FirstOrDefault();
-            if (method == null && type.GetProperty(methodName)?.GetValue(target0) is UnityEngine.Events.UnityEvent click) { click.Invoke(); return; }
-            if (method == null) { Engine.Print($"[host] {typeName} has no method {methodName}"); return; }
+            var method = type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public)
+                .Where(m => m.Name == methodName && m.GetParameters().Length <= 1 && m.GetParameters().All(p => Pressable(p.ParameterType)))
+                .OrderBy(m => m.GetParameters().Length == (arg == null ? 0 : 1) ? 0 : 1).FirstOrDefault();
+            var bound = UnityEngine.Object.FindObjectsOfType<Button>(true).Where(b => Enumerable.Range(0, b.onClick.GetPersistentEventCount())
+                .Any(i => type.IsInstanceOfType(b.onClick.GetPersistentTarget(i)) && b.onClick.GetPersistentMethodName(i) == methodName)).ToList();
+            if (method == null || bound.Count > 0 && !bound.Any(Usable)) { Engine.Print($"[host] {typeName}.{methodName} can't be pressed"); return; }
             var ps = method.GetParameters();
             object[] args = ps.Length == 0 ? null : new[] { Convert(arg, ps[0].ParameterType) };
             try
@@ -95,19 +99,43 @@ namespace Host
             catch (TargetInvocationException e) { Engine.LogException(e.InnerException); }
         }
 
+        /// <summary>What a UI event can pass: a number, word, flag, enum, colour or object.</summary>
+        static bool Pressable(Type t) => t == typeof(int) || t == typeof(float) || t == typeof(string) || t == typeof(bool) || t.IsEnum
+            || t == typeof(Color) || typeof(UnityEngine.Object).IsAssignableFrom(t);
+
+        /// <summary>A tap on the active button of that name: runs its onClick list, unless it is hidden or can't be pressed.</summary>
+        static void Click(string name)
+        {
+            var buttons = UnityEngine.Object.FindObjectsOfType<Button>(true).Where(b => b.name == name).ToList();
+            var button = buttons.FirstOrDefault(Usable);
+            if (button == null)
+            {
+                Engine.Print(buttons.Count == 0 ? "[host] no button " + name
+                    : buttons.Any(b => b.isActiveAndEnabled && !Hidden(b.transform)) ? $"[host] {name} can't be pressed: the tap does nothing"
+                    : $"[host] {name} is hidden: the tap does nothing");
+                return;
+            }
+            try { button.onClick.Invoke(); }
+            catch (TargetInvocationException e) { Engine.LogException(e.InnerException); }
+        }
+
+        static bool Usable(Button b) => b.isActiveAndEnabled && b.interactable && !Hidden(b.transform);
+
         static object Convert(string arg, Type t)
         {
             if (arg == null) return t.IsValueType ? Activator.CreateInstance(t) : null;
             if (t == typeof(string)) return arg;
             if (t.IsEnum) return Enum.Parse(t, arg);
             if (t == typeof(GameObject)) return GameObject.Find(arg);
+            if (typeof(Component).IsAssignableFrom(t)) return GameObject.Find(arg)?.GetComponent(t);
             if (t == typeof(Color)) { var c = arg.Split(',').Select(F).ToArray(); return new Color(c[0], c[1], c[2], c.Length > 3 ? c[3] : 1f); }
             return System.Convert.ChangeType(arg, t, CultureInfo.InvariantCulture);
         }
 
         public static void Key(string name)
         {
-            Input.KeysDown.Add(Enum.Parse<KeyCode>(name, true));
+            if (!Enum.TryParse<KeyCode>(name, true, out var key)) { Engine.Print("[host] no key " + name); return; }
+            Input.KeysDown.Add(key);
             Engine.Step();
             Input.KeysDown.Clear();
         }
@@ -138,16 +166,18 @@ namespace Host
             Input.Touches.Clear();
         }
 
-        static bool HiddenByCanvas(Transform t) =>
-            t != null && (t.GetComponent<Canvas>() is Canvas canvas && !canvas.enabled || HiddenByCanvas(t.parent));
+        /// <summary>Under a switched-off canvas, or a panel whose Animator is in its Hide state.</summary>
+        static bool Hidden(Transform t) =>
+            t != null && (t.GetComponent<Canvas>() is Canvas canvas && !canvas.enabled
+                || t.GetComponent<Animator>() is Animator a && a.States != null && a.GetCurrentAnimatorStateInfo(0).IsName("Hide") || Hidden(t.parent));
 
-        /// <summary>Prints the screen: active texts, buttons and images (not those on a switched-off canvas), and what was heard since the last show.</summary>
+        /// <summary>Prints the screen: active texts, buttons and images (not hidden ones), and what was heard since the last show.</summary>
         public static void Show()
         {
             Engine.Print($"== {Engine.ActiveScene} ==");
             foreach (var c in UnityEngine.Object.FindObjectsOfType<Behaviour>())
             {
-                if (!c.enabled || HiddenByCanvas(c.transform)) continue;
+                if (!c.enabled || Hidden(c.transform)) continue;
                 switch (c)
                 {
                     case Text t when t.text.Length > 0: Engine.Print($"{t.name}: {t.text}"); break;

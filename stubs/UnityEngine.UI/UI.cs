@@ -2,18 +2,34 @@
 // the host's `show` prints them. No layout, no drawing.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
 
-    public partial class UnityEvent
+    /// <summary>Keeps the persistent calls: those a scene's inspector put in the list (target, public method,
+    /// argument). They are copied with the object; RemoveAllListeners leaves them.</summary>
+    public partial class UnityEventBase
+    {
+        internal readonly List<(Object target, MethodInfo method, object arg)> persistent = new();
+        public int GetPersistentEventCount() => persistent.Count;
+        public Object GetPersistentTarget(int index) => persistent[index].target;
+        public string GetPersistentMethodName(int index) => persistent[index].method.Name;
+        protected void InvokePersistent()
+        {
+            foreach (var (target, method, arg) in persistent.ToArray())
+                method.Invoke(target, method.GetParameters().Length == 0 ? null : new[] { arg });
+        }
+    }
+
+    public partial class UnityEvent : UnityEventBase
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) => listeners.Add(call);
         public void RemoveAllListeners() => listeners.Clear();
-        public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
+        public void Invoke() { InvokePersistent(); foreach (var l in listeners.ToArray()) l(); }
     }
 
     public partial class UnityEvent<T0>
@@ -22,6 +38,21 @@ namespace UnityEngine.Events
         public void AddListener(UnityAction<T0> call) => listeners.Add(call);
         public void RemoveAllListeners() => listeners.Clear();
         public void Invoke(T0 arg) { foreach (var l in listeners.ToArray()) l(arg); }
+    }
+}
+
+namespace UnityEditor.Events
+{
+    using UnityEngine.Events;
+
+    /// <summary>What the editor does when a call is added to an event's list in a scene's inspector.</summary>
+    public static class UnityEventTools
+    {
+        public static void AddPersistentListener(UnityEventBase e, UnityAction call) => Add(e, call, null);
+        public static void AddIntPersistentListener(UnityEventBase e, UnityAction<int> call, int arg) => Add(e, call, arg);
+        public static void AddStringPersistentListener(UnityEventBase e, UnityAction<string> call, string arg) => Add(e, call, arg);
+        public static void AddObjectPersistentListener<T>(UnityEventBase e, UnityAction<T> call, T arg) where T : UnityEngine.Object => Add(e, call, arg);
+        static void Add(UnityEventBase e, Delegate call, object arg) => e.persistent.Add(((UnityEngine.Object)call.Target, call.Method, arg));
     }
 }
 

@@ -525,7 +525,14 @@ namespace UnityEngine
             }
             var type = v.GetType();
             if (type.IsValueType) return v;
-            if (IsEvent(type)) return Activator.CreateInstance(type, true);   // listeners added at run time are not copied
+            if (IsEvent(type))   // listeners added at run time are not copied; persistent calls are, re-pointed into the copy
+            {
+                var e = Activator.CreateInstance(type, true);
+                if (e is Events.UnityEventBase copy)
+                    foreach (var (target, method, arg) in ((Events.UnityEventBase)v).persistent)
+                        copy.persistent.Add(((Object)CopyValue(target, map, true), method, CopyValue(arg, map, true)));
+                return e;
+            }
             if (shallow) return v;
             if (type.IsDefined(typeof(SerializableAttribute), false) && type.Assembly != typeof(Object).Assembly && !typeof(Delegate).IsAssignableFrom(type))
             {

@@ -309,10 +309,10 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Seeded once, so runs repeat.</summary>
+    /// <summary>Seeded differently at each start, as the engine does; a test that needs a fixed draw calls InitState.</summary>
     public static partial class Random
     {
-        static System.Random rng = new System.Random(1);
+        static System.Random rng = new System.Random();
         public static void InitState(int seed) { rng = new System.Random(seed); }
         public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
         public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
