@@ -36,12 +36,14 @@ namespace Tests
             LoseToTheContinue();
             Assert.Equal(("[HasMoney]", "2,500", "Do you want continue?", "Watch Ad", "2,000 money"),
                 (Text("LabelHasMoney"), Text("TextHasMoney"), Text("TextContinueInfo"), Text("TextContinueAD"), Text("TextContinueMoney")));
-            Do("press GamePlayManager.ContinueYes_Money");
+            Do("press ButtonContinueYes_Money");
             Assert.Equal(500, Pref("money"));
             Assert.True(Printed("[sound] result_money"));
             Assert.Equal(("You can Continue!", "500"), (Text("TextContinueInfo"), Text("TextHasMoney")));
             Assert.True(Shown("ButtonContinue"));
             Assert.False(Shown("ButtonContinueYes_Money") || Shown("ButtonContinueNo"));
+            Do("press ButtonContinue", "wait 1.5");
+            Assert.Equal(("STAGE 2", "Round 1", false), (Text("TextLevel"), Text("TextRoundInfo"), GamePlayManager.CanContinue));
         }
 
         [Fact]
@@ -50,11 +52,11 @@ namespace Tests
             Stage(stage: 3);
             LoseToTheContinue();
             Assert.Equal("3,000 money", Text("TextContinueMoney"));
-            Do("press GamePlayManager.ContinueYes_Money");
+            Do("press ButtonContinueYes_Money");
             Assert.Equal("You have not enough money.", Text("TextContinueMoney"));
             Assert.True(Printed("[sound] m_error"));
             Assert.False(Shown("ButtonContinue"));
-            Do("press GamePlayManager.ContinueYes_AD");
+            Do("press ButtonContinueYes_AD");
             Assert.True(Printed("[ad] rewardedVideo shown: Finished"));
             Assert.True(Shown("ButtonContinue"));
             Assert.Equal(0, Pref("money"));
@@ -99,7 +101,7 @@ namespace Tests
             Rounds(win: true, rounds: 1);
             Until(() => Shown("ButtonNextRound"), 3);
             Assert.Equal((1, false), (Stars("CanvasBase/WinStars1P"), row.IsGetAllStar()));
-            Do("press GamePlayManager.GameRestart");
+            Do("press ButtonNextRound");
             Until(() => GamePlayManager.NowPlaying, 8);
             Rounds(win: true, rounds: 1);
             Until(() => Shown("ButtonNextLevel"), 10);
@@ -115,7 +117,7 @@ namespace Tests
             Stage(stage: 2);
             GamePlayManager.TotalScoreValueInAllGame = 1500; // as the first stage's board left the run
             LoseToTheContinue();
-            Do("press GamePlayManager.ContinueNo");
+            Do("press ButtonContinueNo");
             Assert.False(Shown("CanvasContinue"));
             Until(() => Shown("ButtonRetry"), 5);
             Assert.Equal(("Lost in the tournament...", "Get prize  2,000 money"), (Text("TextResult"), Text("TextResultPrize")));
@@ -132,7 +134,7 @@ namespace Tests
         {
             Stage(stage: stage);
             LoseToTheContinue();
-            Do("press GamePlayManager.ContinueNo");
+            Do("press ButtonContinueNo");
             Until(() => Shown("ButtonGoToAward"), 10);
             Assert.Equal(place, Text("TextResult"));
             Assert.True(Shown("CanvasResult"));
@@ -155,7 +157,7 @@ namespace Tests
             Assert.Equal("You are Champion!!", Text("TextResult"));
             var finalist = Text("TextDifficulty").Replace(" ", "");
             int rank = GamePlayManager.TotalRankInAllGame;
-            Do("press GamePlayManager.GoToAward", "wait 2.1");
+            Do("press ButtonGoToAward", "wait 2.1");
             Assert.True(Printed("[sound] m_champion"));
             Assert.True(Find<Camera>("AwardCamera").enabled && Shown("VictoryStand") && Shown("AwardConfetti"));
             Assert.False(Shown("RingRopes") || Shown("ButtonGoToAward"));
@@ -182,11 +184,11 @@ namespace Tests
             GamePlayManager.TotalScoreValueInAllGame = 4500;
             GamePlayManager.TotalRankInAllGame = 9; // as the three earlier boards left the run
             LoseToTheContinue();
-            Do("press GamePlayManager.ContinueNo");
+            Do("press ButtonContinueNo");
             Until(() => Shown("ButtonGoToAward"), 10);
             var finalist = Text("TextDifficulty").Replace(" ", "");
             int score = GamePlayManager.TotalScoreValueInAllGame, rank = GamePlayManager.TotalRankInAllGame;
-            Do("press GamePlayManager.GoToAward", "wait 2.1");
+            Do("press ButtonGoToAward", "wait 2.1");
             Assert.Equal(p1, OnStep("Stand2nd"));
             Assert.StartsWith("CPU_" + finalist, OnStep("Stand1st").name);
             Until(() => Shown("ButtonHome"), 20);
@@ -197,6 +199,8 @@ namespace Tests
             Assert.Equal(rank / 4, Stars("CanvasResultAll/LastResultStars"));
             Assert.Equal(("5,000", rank * 100), (Text("TextLastResultPrizeBase"), Money(Text("TextLastResultPrizeBonus"))));
             Assert.Equal(5000 + rank * 100, Pref("money"));
+            Do("press ButtonHome", "wait 1.5", "press ButtonEasy", "wait 2.5");
+            Assert.Equal("STAGE 1", Text("TextLevel"));
         }
     }
 }

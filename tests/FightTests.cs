@@ -39,11 +39,10 @@ namespace Tests
         public void TheFightersActOnlyWhenTheCodeLetsThem()
         {
             Stage();
-            Do("press Player1:EvroRexAction.HipAttackBig");
-            Assert.Equal("パワーゲージが足りません。", Text("TextGaugeInfo1P"));
-            Assert.True(Printed("[sound] m_error"));
+            Do("wait 0.0167");
+            Assert.False(Shown("ButtonBigAttack"));
             float stamina = Gauge("StaminaSlider1P");
-            Do("press Player1:EvroRexAction.HipAttack", "press Player1:EvroRexAction.HipDodgeRight", "wait 0.1");
+            Do("press ButtonAttack", "press Player1:EvroRexAction.HipDodgeRight", "wait 0.1");
             Assert.True(In(p1, "HipAttack"));
             Do("wait 0.4");
             Assert.Equal("1 <size=25><color=yellow>COMBO!</color></size>", Text("TextCombo1P"));
@@ -93,12 +92,11 @@ namespace Tests
                 if (round == 2)
                 {
                     Until(() => GameObject.Find("ButtonNextRound") != null);
-                    Do("press GamePlayManager.GameRestart");
+                    Do("press ButtonNextRound");
                     Until(() => GamePlayManager.NowPlaying, 5);
                 }
                 Until(() => p1.GetComponent<EvroRexAction>().IsIdling() && Cpu.IsIdling());
-                Find<StaminaManager>("StaminaSlider1P").IncreaseStamina(100);
-                Do("press Player1:EvroRexAction.HipAttackBig");
+                BigAttack();
                 Until(() => In(p2, "DodgeRight"), 3);
             }
         }
@@ -108,8 +106,7 @@ namespace Tests
         {
             Stage();
             var cpuName = Text("TextDifficulty");
-            Find<StaminaManager>("StaminaSlider1P").IncreaseStamina(100);
-            Do("press Player1:EvroRexAction.HipAttackBig");
+            BigAttack();
             Until(() => Text("TextResult") != "");
             Assert.Equal(cpuName + " is Out of Field!", Text("TextResult"));
             Assert.True(p2.GetComponent<PlayerStatusManager>().OnTheBlowing());
@@ -142,7 +139,7 @@ namespace Tests
             var first = Text("TextDifficulty");
             BigHit();
             Until(() => GameObject.Find("ButtonNextRound") != null);
-            Do("press GamePlayManager.GameRestart");
+            Do("press ButtonNextRound");
             Assert.Equal("Round 2", Text("TextRoundInfo"));
             Assert.Equal(new Vector3(0.35f, 0, 0), p2.transform.position);
             Assert.False(GamePlayManager.NowPlaying);
@@ -151,7 +148,7 @@ namespace Tests
             Until(() => GameObject.Find("ButtonNextLevel") != null);
             Assert.Equal("Next Battle!", Text("TextResult"));
             Assert.Null(GameObject.Find("ButtonGoToAward"));
-            Do("press GamePlayManager.GoToNextLevel", "press ButtonManager.GoToEvroRexSingle", "wait 1.5");
+            Do("press ButtonNextLevel", "wait 1.5");
             Assert.True(Printed("[scene] EvroRex_Single"));
             Assert.Equal(("STAGE 2", "City Girl 1"), (Text("TextLevel"), Text("TextDifficulty")));
             Assert.Single(UnityEngine.Object.FindObjectsOfType<TournamentInformation>());
@@ -162,18 +159,26 @@ namespace Tests
         public void PauseStopsTheGameAndDropOutClearsTheRun()
         {
             Stage(stage: 2);
-            Do("press GamePlayManager.GamePause");
+            var crowd = Find<AudienceManager>("AudienceManager");
+            crowd.enabled = false;
+            Do("press ButtonPause");
             Assert.Equal(0, Time.timeScale);
             Assert.NotNull(GameObject.Find("CanvasPause"));
+            Assert.False(Find<Pauser>("Stage").enabled);
+            Assert.True(Find<Light>("Directional Light").enabled);
             var at = p2.transform.position;
             Do("wait 2");
             Assert.Equal(at, p2.transform.position);
-            Do("press GamePlayManager.GameResume");
+            Do("press ButtonResume");
             Assert.Equal(1, Time.timeScale);
             Assert.Null(GameObject.Find("CanvasPause"));
-            Do("press GamePlayManager.GamePause", "press GamePlayManager.GameDropOut");
+            Assert.True(Find<Pauser>("Stage").enabled);
+            Assert.False(crowd.enabled);
+            Do("press ButtonPause", "press ButtonDropOut");
             Assert.Equal((1, 1, false, 1f), (GamePlayManager.StageNo, GamePlayManager.RoundNo, GamePlayManager.NowPlaying, Time.timeScale));
             Assert.Equal("STAGE 1", Text("TextLevel"));
+            Do("wait 1.5");
+            Assert.True(Printed("[scene] EvroRex_Lobby"));
         }
 
         [Fact]
@@ -184,7 +189,9 @@ namespace Tests
             Assert.Equal(1, GamePlayManager.NowCameraIndex);
             Assert.True(Find<Camera>("CameraSide").enabled);
             Assert.False(Find<Camera>("CameraCenter").enabled);
-            Do("press GamePlayManager.GameRestart");
+            BigHit();
+            Until(() => Shown("ButtonNextRound"));
+            Do("press ButtonNextRound");
             Assert.True(Find<Camera>("CameraSide").enabled);
             Until(() => GamePlayManager.NowPlaying, 5);
             Do("wait 1");

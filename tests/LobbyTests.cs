@@ -23,13 +23,15 @@ namespace Tests
             Do("wait 0.1");
             Assert.True(Find<Button>("ButtonReward").interactable);
             int money = StatusManager.GetMoney();
-            Do("press BonusManager.ShowRewardAd");
+            Do("press ButtonReward");
             Assert.Equal(money + 5000, StatusManager.GetMoney());
             Assert.Equal("Get 5000money", Text("TextRewardResult"));
             var wait = DateTime.Parse(PlayerPrefs.GetString("rewardGetDateTime")) - DateTime.Now;
             Assert.InRange(wait.TotalMinutes, 4.9, 5);
             Do("wait 0.1");
             Assert.False(Find<Button>("ButtonReward").interactable);
+            Do("press ButtonReward", "press BonusManager.ShowRewardAd");
+            Assert.Equal(money + 5000, StatusManager.GetMoney());
             Do("wait 5");
             Assert.Equal("", Text("TextRewardResult"));
         }
@@ -43,7 +45,7 @@ namespace Tests
             Do("wait 0.1");
             Advertisement.NextResult = result;
             int money = StatusManager.GetMoney();
-            Do("press BonusManager.ShowRewardAd");
+            Do("press ButtonReward");
             Assert.Equal(line, Text("TextRewardResult"));
             Assert.Equal(money, StatusManager.GetMoney());
             Assert.True(StatusManager.CanGetReward());
@@ -107,7 +109,8 @@ namespace Tests
                 Do("press LevelSelector.Start" + d);
                 Assert.Equal(d, Find<TournamentInformation>("TournamentInformationManager").Difficulty);
             }
-            Do("press LevelSelector.StartHard", "scene EvroRex_Gacha", "wait 0.05");
+            PlayerPrefs.SetInt("UnLockHard", 1);
+            Do("scene EvroRex_Lobby", "wait 0.05", "press ButtonHard", "scene EvroRex_Gacha", "wait 0.05");
             Assert.Equal(TournamentInformation.DifficultyType.Hard, Find<TournamentInformation>("TournamentInformationManager").Difficulty);
         }
 
@@ -119,15 +122,17 @@ namespace Tests
             Start("EvroRex_Lobby");
             Do("wait 0.05");
             int money = StatusManager.GetMoney();
-            Do("press Purchaser.Buy_Money_30K", "press Purchaser.BuyNonConsumable", "press MyIAPManager.OnPurchaseClicked consumable");
+            Do("press ButtonMoney30K", "press Purchaser.BuyNonConsumable", "press MyIAPManager.OnPurchaseClicked consumable");
             Assert.True(Printed("OnPurchaseFailed: FAIL. Product: 'money_30k'") && Printed("OnPurchaseFailed: FAIL. Product: 'salon_unlimited'"));
+            Do("press Purchaser.SuccessReturn money_30k", "press MyIAPManager.ProcessPurchase");
+            Assert.True(Printed("[host] Purchaser.SuccessReturn can't be pressed") && Printed("[host] MyIAPManager.ProcessPurchase can't be pressed"));
             Assert.Equal(money, StatusManager.GetMoney());
             Assert.False(Printed("sePurchase"));
 
             foreach (var (pack, amount) in new[] { ("30K", 30000), ("100K", 100000), ("300K", 300000) })
             {
                 UnityPurchasing.ApproveNextPurchase();
-                Do("press Purchaser.Buy_Money_" + pack);
+                Do("press ButtonMoney" + pack);
                 Assert.Equal(money += amount, StatusManager.GetMoney());
             }
             Assert.Equal(3, Runner.Log.Count(l => l.StartsWith("[sound] sePurchase")));

@@ -13,16 +13,16 @@ namespace Tests
             Start("EvroRex_Lobby");
             Do("wait 0.1");
             Assert.Null(GameObject.Find("PanelHowTo"));
-            Do("press HowTo.ShowHowTo");
+            Do("press ButtonHowTo");
             Assert.NotNull(GameObject.Find("ImageHowTo1"));
             Assert.NotNull(GameObject.Find("TextHowTo1"));
             Assert.Null(GameObject.Find("TextHowTo2"));
-            Do("press HowTo.ShowNextHowTo");
+            Do("press ButtonHowToNext");
             Assert.Null(GameObject.Find("ImageHowTo1"));
             Assert.Equal("How to play (2/3)", Find<Text>("TextHowTo2").text);
-            Do("press HowTo.ShowNextHowTo");
+            Do("press ButtonHowToNext");
             Assert.NotNull(GameObject.Find("ImageHowTo3"));
-            Do("press HowTo.ShowNextHowTo");
+            Do("press ButtonHowToNext");
             Assert.Null(GameObject.Find("PanelHowTo"));
         }
 
@@ -37,20 +37,6 @@ namespace Tests
             Do("press GameMusicManager.PlayAfterPlayingMusic", "press GameMusicManager.StopMusic");
             Assert.True(Printed("[sound] AfterPlayingMusic (GameMusicManager, volume"));
             Assert.False(Find<AudioSource>("GameMusicManager").isPlaying);
-        }
-
-        [Fact]
-        public void PauseTurnsOffTheGroupButItsLightAndResumeTurnsTheSameBackOn()
-        {
-            Start("EvroRex_Single");
-            var crowd = Find<AudienceManager>("AudienceManager");
-            crowd.enabled = false;
-            Do("wait 0.1", "press Pauser.DoPause");
-            Assert.False(Find<Pauser>("Stage").enabled);
-            Assert.True(Find<Light>("Directional Light").enabled);
-            Do("press Stage:Pauser.Resume");
-            Assert.True(Find<Pauser>("Stage").enabled);
-            Assert.False(crowd.enabled);
         }
 
         [Fact]

@@ -47,6 +47,13 @@ namespace Tests
         protected static bool In(GameObject fighter, string state) => fighter.GetComponent<Animator>().GetCurrentAnimatorStateInfo(1).IsName(state);
         protected static bool Shown(string name) => GameObject.Find(name) != null;
 
+        /// <summary>The player's power gauge fills, its button shows at the next frame and is tapped.</summary>
+        protected void BigAttack()
+        {
+            Find<StaminaManager>("StaminaSlider1P").IncreaseStamina(100);
+            Do("wait 0.0167", "press ButtonBigAttack");
+        }
+
         /// <summary>The player fills the power gauge and lands a big hip attack (again if the CPU got away):
         /// the CPU flies off the ring into the water. A CPU that dodges every big attack is stunned first,
         /// as the player's hits would leave it.</summary>
@@ -56,9 +63,9 @@ namespace Tests
             {
                 Assert.True(tries < 5, "no big hit landed");
                 Until(() => p1.GetComponent<EvroRexAction>().IsIdling());
-                Find<StaminaManager>("StaminaSlider1P").IncreaseStamina(100);
                 if (stun) Cpu.DamageOfStun(100, 0);
-                Do("press Player1:EvroRexAction.HipAttackBig", "wait 2");
+                BigAttack();
+                Do("wait 2");
             }
             Until(() => p2.GetComponent<PlayerStatusManager>().OnTheWater());
         }
@@ -72,7 +79,7 @@ namespace Tests
                 if (round > 1)
                 {
                     Until(() => Shown("ButtonNextRound"));
-                    Do("press GamePlayManager.GameRestart");
+                    Do("press ButtonNextRound");
                     Until(() => GamePlayManager.NowPlaying, 8);
                 }
                 if (win) BigHit(stun);

@@ -20,15 +20,15 @@ namespace Tests
         public void PanelsShowAndTheOthersComeBackHalfASecondAfterHiding()
         {
             Start();
-            Do("wait 0.1", "press TitleMenuController.ShowPanelPlayMode");
+            Do("wait 0.1", "press ButtonPlay");
             Assert.NotNull(GameObject.Find("PanelPlayMode"));
             Assert.Null(GameObject.Find("Logo"));
-            Do("press TitleMenuController.HidePanelPlayMode", "wait 0.4");
+            Do("press ButtonBack", "wait 0.4");
             Assert.Null(GameObject.Find("Logo"));
             Do("wait 0.2");
             Assert.NotNull(GameObject.Find("Logo"));
 
-            Do("press TitleMenuController.ShowPanelOption");
+            Do("press ButtonOption");
             Assert.NotNull(GameObject.Find("PanelOption"));
             Assert.Null(GameObject.Find("PanelStart"));
         }
@@ -70,19 +70,19 @@ namespace Tests
         public void OptionsSaveQualityAndSwitchSoundOpenReviewAndQuit()
         {
             Start();
-            Do("wait 0.1", "press ButtonManager.SetResolution_This");
+            Do("wait 0.1", "press ButtonOption", "press ButtonQualityHigh");
             Assert.Equal((int)StatusManager.QualityLevel.High, PlayerPrefs.GetInt("QualityLevel"));
             Assert.Equal(1080, Screen.width);
 
-            Do("press ButtonManager.SetDisableBgm", "press ButtonManager.SetDisableVoice", "wait 0.1");
+            Do("press ButtonBgmOff", "press ButtonVoiceOff", "wait 0.1");
             Assert.False(StatusManager.IsVoiceEnable);
             Assert.Equal(0, Find<AudioSource>("BgmManager").volume);
-            Do("press ButtonManager.SetEnableBgm", "wait 0.1");
+            Do("press ButtonBgmOn", "wait 0.1");
             Assert.Equal(1, Find<AudioSource>("BgmManager").volume);
 
-            Do("press ButtonManager.GoToReview");
+            Do("press ButtonReview");
             Assert.True(Printed("[url] https://play.google.com/store/apps/details?id=ralroro.evrorex"));
-            Do("press ButtonManager.GameQuit");
+            Do("press ButtonQuit");
             Assert.True(Engine.QuitRequested);
         }
     }

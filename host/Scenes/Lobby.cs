@@ -14,23 +14,24 @@ namespace Host
         static void Lobby()
         {
             Common();
-            Buttons();
+            var buttons = Buttons();
             Tournament();
             var canvas = Obj("Canvas");
             HowToAndMusic(canvas);
 
             var select = Obj("PanelLevelSelect", canvas);
-            Set(Add<LevelSelector>(select),
-                ("m_button_Easy", Add<Button>("ButtonEasy", select)),
-                ("m_button_Normal", Add<Button>("ButtonNormal", select)),
-                ("m_button_Hard", Add<Button>("ButtonHard", select)),
+            var levels = Add<LevelSelector>(select);
+            Set(levels,
+                ("m_button_Easy", On(Add<Button>("ButtonEasy", select), levels.StartEasy, buttons.GoToEvroRexSingleWithAds)),
+                ("m_button_Normal", On(Add<Button>("ButtonNormal", select), levels.StartNormal, buttons.GoToEvroRexSingleWithAds)),
+                ("m_button_Hard", On(Add<Button>("ButtonHard", select), levels.StartHard, buttons.GoToEvroRexSingleWithAds)),
                 ("m_imgLock_Easy", Pic("ImageLockEasy", select)),
                 ("m_imgLock_Normal", Pic("ImageLockNormal", select)),
                 ("m_imgLock_Hard", Pic("ImageLockHard", select)));
-            Add<Button>("ButtonEndless", select);
+            On(Add<Button>("ButtonEndless", select), levels.StartEndless, buttons.GoToEvroRexSingleWithAds);
 
-            Set(Add<BonusManager>("BonusManager", canvas),
-                ("m_buttonReward", Add<Button>("ButtonReward", canvas)), ("m_textResult", Txt("TextRewardResult", canvas)));
+            var bonus = Add<BonusManager>("BonusManager", canvas);
+            Set(bonus, ("m_buttonReward", On(Add<Button>("ButtonReward", canvas), bonus.ShowRewardAd)), ("m_textResult", Txt("TextRewardResult", canvas)));
             Set(Add<EarnMoney>("EarnMoney", canvas), ("textMoney", Txt("TextEarnMoney", canvas)));
 
             var status = Obj("PanelStatus", canvas);
@@ -47,8 +48,12 @@ namespace Host
 
             var se = Obj("SoundEffectManager");
             Add<AudioSource>(se);
-            Set(Add<CompleteProject.Purchaser>("Purchaser"), ("soundMgr", Add<SoundEffectManager>(se)));
+            var purchaser = Set(Add<CompleteProject.Purchaser>("Purchaser"), ("soundMgr", Add<SoundEffectManager>(se)));
             Add<MyIAPManager>("MyIAPManager");
+            var shop = Obj("PanelShop", canvas);
+            On(Add<Button>("ButtonMoney30K", shop), purchaser.Buy_Money_30K);
+            On(Add<Button>("ButtonMoney100K", shop), purchaser.Buy_Money_100K);
+            On(Add<Button>("ButtonMoney300K", shop), purchaser.Buy_Money_300K);
         }
     }
 }

@@ -10,7 +10,8 @@ namespace Host
         /// and "GameMusicManager" with its three tracks.</summary>
         static void HowToAndMusic(GameObject canvas)
         {
-            Add<Button>("ButtonHowTo", canvas);
+            var howTo = Add<HowTo>("HowTo", canvas);
+            On(Add<Button>("ButtonHowTo", canvas), howTo.ShowHowTo);
             var panel = Obj("PanelHowTo", canvas);
             var pages = new HowTo.HowToData[3];
             for (int i = 0; i < pages.Length; i++)
@@ -21,8 +22,8 @@ namespace Host
                 text.text = $"How to play ({i + 1}/{pages.Length})";
                 pages[i] = new HowTo.HowToData { img = img.gameObject, text = text.gameObject };
             }
-            Add<Button>("ButtonHowToNext", panel);
-            Set(Add<HowTo>("HowTo", canvas), ("m_panel", panel), ("m_howToDatas", pages));
+            On(Add<Button>("ButtonHowToNext", panel), howTo.ShowNextHowTo);
+            Set(howTo, ("m_panel", panel), ("m_howToDatas", pages));
 
             var music = Add<GameMusicManager>("GameMusicManager");
             Add<AudioSource>(music.gameObject);

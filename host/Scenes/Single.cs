@@ -185,7 +185,7 @@ namespace Host
                 ("m_object_UnityMaskSuper", Cpu("Unity Mask Super", "ユニティマスク・スーパー", fx)));
 
             var stage = Obj("Stage");
-            PauseAndFps(play, stage);
+            var pauser = PauseAndFps(play, stage);
             var audience = Set(Add<AudienceManager>("AudienceManager", stage), ("m_audiences", Enumerable.Range(1, 4).Select(i => Obj("Audience" + i)).ToArray()));
             // the podium, set up on the ring for the ceremony: its three steps, the confetti it shows and
             // the ropes it hides
@@ -195,7 +195,7 @@ namespace Host
                 ("m_standPosition_1st", Step("Stand1st", 0)), ("m_standPosition_2nd", Step("Stand2nd", -1)), ("m_standPosition_3rd", Step("Stand3rd", 1)),
                 ("m_showObjects", new[] { Obj("AwardConfetti") }), ("m_hideObjects", new[] { Obj("RingRopes") }));
             Add<AudioSource>(award.gameObject);
-            Buttons();
+            var buttons = Buttons();
 
             // the game's canvases: base (names, stage, round, result, stars, round buttons), menu, pause,
             // continue, the stage result board and the final board
@@ -227,7 +227,7 @@ namespace Host
             Texts(resultLine, ("m_textResult", ""));
             fields.Add(("m_player1_WinStarMgr", Stars("WinStars1P", baseCanvas, 2)));
             fields.Add(("m_player2_WinStarMgr", Stars("WinStars2P", baseCanvas, 2)));
-            UiButtons(baseCanvas, "m_buttonNextRound", "m_buttonNextLevel", "m_buttonRetry", "m_buttonBack");
+            UiButtons(baseCanvas, "m_buttonNextRound", "m_buttonRetry", "m_buttonBack");
             var fade = UiImage("ImageFade", baseCanvas, "fade");
             Add<Animator>(fade.gameObject);
             fields.Add(("m_imageFade", fade));
@@ -243,8 +243,8 @@ namespace Host
                 ("m_textResultMaxCombo", ""), ("m_labelResultTechnique", "Technique"), ("m_textResultTechniqueRank", ""), ("m_labelResultTotal", "Total"),
                 ("m_textResultTotalValue", ""), ("m_textResultTotal", ""), ("m_textResultTotalClearCount", ""));
             fields.Add(("m_resultStarMgr", Stars("ResultStars", result, 5)));
-            // the way to the ceremony shows under the board and goes with it when the ceremony starts
-            UiButtons(result, "m_buttonGoToAward");
+            // the ways to the next stage and to the ceremony show under the board (the base canvas is off then)
+            UiButtons(result, "m_buttonNextLevel", "m_buttonGoToAward");
             Texts(result.transform.Find("ButtonGoToAward").gameObject, ("m_labelGoToAward", "Go to the award"));
             var all = CanvasObj("m_canvasResultAll", false);
             Texts(all, ("m_textRanking", ""), ("m_labelLastResultTime", "Clear Time"), ("m_textLastResultTime", ""), ("m_labelLastResultTotal", "Total Score"),
@@ -263,7 +263,7 @@ namespace Host
             lookAtStart.transform.position = new Vector3(0, 1.5f, -5);
             var gpm = Obj("GamePlayManager");
             Add<AudioSource>(gpm);
-            Set(Add<GamePlayManager>(gpm), fields.Concat(new (string, object)[]
+            var game = Set(Add<GamePlayManager>(gpm), fields.Concat(new (string, object)[]
             {
                 ("m_cpuMgr", cpuMgr),
                 ("m_awardMgr", award), ("m_bgmMgr", bgm), ("m_seMgr", se), ("m_audienceMgr", audience),
@@ -272,6 +272,26 @@ namespace Host
                 ("m_dohyoCenterPosition", center), ("m_lookAtStartGame1P", lookAtStart),
                 ("m_effectCountDown", Prefab("EffectCountDown")), ("m_effectCountDownPosition", countDownAt),
             }).ToArray());
+
+            // what a tap on each button runs
+            Button B(string field) => ((GameObject)fields.First(f => f.Item1 == field).Item2).GetComponent<Button>();
+            var p1Act = p1.GetComponent<EvroRexAction>();
+            On(attackButton, p1Act.HipAttack, 0f);
+            On(bigButton.GetComponent<Button>(), p1Act.HipAttackBig);
+            On(B("m_buttonNextRound"), game.GameRestart);
+            On(B("m_buttonNextLevel"), game.GoToNextLevel, buttons.GoToEvroRexSingle);
+            On(B("m_buttonRetry"), buttons.GoToEvroRexSingle);
+            On(B("m_buttonBack"), buttons.GoToEvroRexLobby);
+            On(B("m_buttonContinue"), buttons.GoToEvroRexSingle);
+            On(B("m_buttonContinueYes_AD"), game.ContinueYes_AD);
+            On(B("m_buttonContinueYes_Money"), game.ContinueYes_Money);
+            On(B("m_buttonContinueNo"), game.ContinueNo);
+            On(B("m_buttonGoToAward"), game.GoToAward);
+            On(B("m_buttonHome"), game.ClearGameStatus, buttons.GoToEvroRexLobby);
+            var pause = (GameObject)fields.First(f => f.Item1 == "m_canvasPause").Item2;
+            On(Add<Button>("ButtonPause", play), game.GamePause, pauser.DoPause);
+            On(Add<Button>("ButtonResume", pause), game.GameResume, Pauser.Resume);
+            On(Add<Button>("ButtonDropOut", pause), game.GameDropOut, buttons.GoToEvroRexLobby);
         }
     }
 }

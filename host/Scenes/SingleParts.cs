@@ -7,14 +7,12 @@ namespace Host
     public static partial class Scenes
     {
         /// <summary>The stage becomes the pause group (a Pauser, its "Directional Light" stays on while
-        /// paused) with "ButtonPause"/"ButtonResume"; "ShowFPS" writes to "TextFPS".</summary>
-        static void PauseAndFps(GameObject canvas, GameObject stage)
+        /// paused); "ShowFPS" writes to "TextFPS".</summary>
+        static Pauser PauseAndFps(GameObject canvas, GameObject stage)
         {
-            Add<Pauser>(stage);
             Add<Light>("Directional Light", stage);
-            Add<Button>("ButtonPause", canvas);
-            Add<Button>("ButtonResume", canvas);
             Set(Add<ShowFPS>("ShowFPS", canvas), ("targetFramerate", 60), ("m_fpsLabel", Txt("TextFPS", canvas)));
+            return Add<Pauser>(stage);
         }
     }
 }

@@ -24,11 +24,19 @@ namespace Host
                 ("_loadingMessage", Txt("LoadingMessage", loading)));
         }
 
+        /// <summary>A menu panel's Animator: the Show and Hide triggers take it to those states, where it stays.</summary>
+        static AnimatorStates ShowHide()
+        {
+            var s = new AnimatorStates();
+            foreach (var state in new[] { "Show", "Hide" }) { s.Add(0, "Base Layer." + state, 0.5f, ""); s.Triggers[state] = "Base Layer." + state; }
+            return s;
+        }
+
         [Scene("title")]
         static void Title()
         {
             Common();
-            Buttons();
+            var buttons = Buttons();
             Add<AudioSource>(Add<BgmManager>("BgmManager").gameObject);
 
             var girl = Girl();
@@ -37,18 +45,30 @@ namespace Host
             var canvas = Obj("Canvas");
             var logo = Obj("Logo", canvas);
             var start = Obj("PanelStart", canvas);
-            Add<Button>("ButtonPlay", start);
-            Add<Button>("ButtonOption", start);
             var playMode = Obj("PanelPlayMode", canvas, null, false);
-            foreach (var b in new[] { "ButtonSingle", "ButtonMulti", "ButtonCloset", "ButtonGacha", "ButtonBack" }) Add<Button>(b, playMode);
             var option = Obj("PanelOption", canvas, null, false);
-            foreach (var b in new[] { "ButtonQualityLow", "ButtonQualityMid", "ButtonQualityHigh", "ButtonBgmOn", "ButtonBgmOff", "ButtonVoiceOn", "ButtonVoiceOff", "ButtonReview", "ButtonQuit" })
-                Add<Button>(b, option);
-            Set(Add<TitleMenuController>(canvas),
-                ("m_panelPlayMode", playMode), ("m_animPlayModePanel", Anim(playMode)),
-                ("m_panelOption", option), ("m_animOptionPanel", Anim(option)),
+            var menu = Set(Add<TitleMenuController>(canvas),
+                ("m_panelPlayMode", playMode), ("m_animPlayModePanel", Anim(playMode, ShowHide())),
+                ("m_panelOption", option), ("m_animOptionPanel", Anim(option, ShowHide())),
                 ("m_hidePanelsWhenPlayModeShown", new[] { logo, start }),
                 ("m_hidePanelsWhenOptionShown", new[] { logo, start }));
+            On(Add<Button>("ButtonPlay", start), menu.ShowPanelPlayMode);
+            On(Add<Button>("ButtonOption", start), menu.ShowPanelOption);
+            On(Add<Button>("ButtonSingle", playMode), buttons.GoToEvroRexLobby);
+            On(Add<Button>("ButtonMulti", playMode), buttons.GoToEvroRexMulti);
+            On(Add<Button>("ButtonCloset", playMode), buttons.GoToEvroRexCloset);
+            On(Add<Button>("ButtonGacha", playMode), buttons.GoToEvroRexGacha);
+            On(Add<Button>("ButtonBack", playMode), menu.HidePanelPlayMode);
+            On(Add<Button>("ButtonQualityLow", option), buttons.SetResolution_Low);
+            On(Add<Button>("ButtonQualityMid", option), buttons.SetResolution_Mid);
+            On(Add<Button>("ButtonQualityHigh", option), buttons.SetResolution_This);
+            On(Add<Button>("ButtonBgmOn", option), buttons.SetEnableBgm);
+            On(Add<Button>("ButtonBgmOff", option), buttons.SetDisableBgm);
+            On(Add<Button>("ButtonVoiceOn", option), buttons.SetEnableVoice);
+            On(Add<Button>("ButtonVoiceOff", option), buttons.SetDisableVoice);
+            On(Add<Button>("ButtonReview", option), buttons.GoToReview);
+            On(Add<Button>("ButtonQuit", option), buttons.GameQuit);
+            On(Add<Button>("ButtonClose", option), menu.HidePanelOption);
 
             var lockPanel = Obj("PanelLock", canvas);
             Set(Add<PreLoading>(canvas), ("textMessage", Txt("TextPleaseWait", lockPanel)), ("lockPanel", lockPanel));
