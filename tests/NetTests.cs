@@ -18,15 +18,15 @@ namespace Tests
         void HostAndJoin(bool play = true)
         {
             Start("EvroRex_Multi");
-            Do("wait 0.1", "press EvroRex_title.OnHostButton", "wait 0.1", "press EvroRex_title.OnClientButton", "wait 0.1");
-            if (play) Do("press GamePlayManager4Net.GameStart", "wait 4.1");
+            Do("wait 0.1", "press ButtonHost", "wait 0.1", "press NetworkManager.StartClient", "wait 0.1");
+            if (play) Do("press ButtonStart", "wait 4.1");
         }
 
         [Fact]
         public void HostWaitsAndTheJoinedClientsFighterGetsRedHair()
         {
             Start("EvroRex_Multi");
-            Do("press EvroRex_title.OnHostButton", "wait 0.1");
+            Do("press ButtonHost", "wait 0.1");
             Assert.Null(GameObject.Find("CanvasTitle"));
             Assert.Equal("プレイヤー待ち受け中…", Info);
             var host = GameObject.Find("Player_4");
@@ -34,7 +34,7 @@ namespace Tests
             Assert.True(host.GetComponent<PlayerControlManager>().enabled);
             Assert.True(host.transform.Find("PlayerCamera").GetComponent<Camera>().enabled);
 
-            Do("press EvroRex_title.OnClientButton", "wait 0.1");
+            Do("press NetworkManager.StartClient", "wait 0.1");
             Assert.False(GameObject.Find("Player_5").GetComponent<NetworkIdentity>().isLocalPlayer);
             Assert.Equal(Color.red, Hair("Player_5"));
             Assert.Equal(Color.white, Hair("Player_4"));
@@ -44,7 +44,7 @@ namespace Tests
         public void ServerRunsWithoutALocalPlayer()
         {
             Start("EvroRex_Multi");
-            Do("press EvroRex_title.OnServerButton", "wait 0.1");
+            Do("press ButtonServer", "wait 0.1");
             Assert.Equal("プレイヤー待ち受け中…", Info);
             Assert.Empty(GameObject.FindGameObjectsWithTag("Player1"));
             Assert.Empty(ClientScene.localPlayers);
@@ -54,7 +54,7 @@ namespace Tests
         public void GameStartSetsUpTheOwnFighterAndPlaysAfterTheCountdown()
         {
             HostAndJoin(play: false);
-            Do("press GamePlayManager4Net.GameStart");
+            Do("press ButtonStart");
             Assert.Equal("[player]Player_4", Info);
             Do("wait 1.1");
             Assert.NotNull(GameObject.Find("EffectCountDown(Clone)"));
@@ -69,7 +69,7 @@ namespace Tests
         public void GameStartWithOnePlayerWaitsForTheOther()
         {
             Start("EvroRex_Multi");
-            Do("press EvroRex_title.OnHostButton", "wait 0.1", "press GamePlayManager4Net.GameStart", "wait 4.5");
+            Do("press ButtonHost", "wait 0.1", "press ButtonStart", "wait 4.5");
             Assert.Equal("プレイヤーが揃っていません。", Info);
             Assert.False(Game.NowPlaying);
         }
@@ -83,19 +83,19 @@ namespace Tests
             Assert.True(In("Player_5", "EvroRex_Idle"));
             Do("wait 1.1", "key F");
             Assert.True(In("Player_4", "DodgeRight"));
-            Do("wait 0.9", "press ButtonAction.Guard");
+            Do("wait 0.9", "press ButtonGuard");
             Assert.True(In("Player_4", "EvroRex_Guard"));
-            Do("wait 0.6", "press ButtonAction.Attack");
+            Do("wait 0.6", "press ButtonAttack");
             Assert.True(In("Player_4", "HipAttack"));
-            Do("wait 1.1", "press ButtonAction.BigAttack");
+            Do("wait 1.1", "press ButtonBigAttack");
             Assert.True(In("Player_4", "EvroRex_Idle"));
             Assert.True(Printed("[sound] m_error"));
             Find<Slider>("StaminaSlider1P").value = 100;
-            Do("press ButtonAction.BigAttack");
+            Do("press ButtonBigAttack");
             Assert.True(In("Player_4", "HipAttackBig_Ready"));
-            Do("wait 3", "press ButtonAction.BigAttackFaint");
+            Do("wait 3", "press ButtonBigAttackFaint");
             Assert.True(In("Player_4", "AttackBigFaint"));
-            Do("wait 1.8", "press ButtonAction.Dodge");
+            Do("wait 1.8", "press ButtonDodge");
             Assert.True(In("Player_4", "DodgeRight"));
             Do("wait 0.7", "press Player_5:PlayerControlManager.Guard");
             Assert.True(In("Player_5", "EvroRex_Idle"));
@@ -129,7 +129,7 @@ namespace Tests
             other.HipGuardOFF();
             Find<Slider>("StaminaSlider1P").value = 100;
             // the other's attack starts so that it meets the charged one just before it shoots
-            Do("wait 1", "press ButtonAction.BigAttack", "wait 0.72");
+            Do("wait 1", "press ButtonBigAttack", "wait 0.72");
             other.HipAttack(0);
             Do("wait 0.6");
             Assert.True(Printed("[log] [Counter Hit!!]"));
@@ -153,7 +153,7 @@ namespace Tests
             Assert.False(Find<EvroRexAction4Net>("Player_4").IsPlayerAlive());
             Assert.True(other.IsPlayerAlive());
 
-            Do("press GamePlayManager4Net.Finish", "wait 0.4");
+            Do("press ButtonFinish", "wait 0.4");
             Assert.EndsWith(" You Loose...", Info);
             Assert.True(In("Player_4", "Loose"));
         }
@@ -164,7 +164,7 @@ namespace Tests
             HostAndJoin();
             var me = GameObject.Find("Player_4").transform;
             var spawn = me.position;
-            Do("press GamePlayManager4Net.Finish", "wait 0.4");
+            Do("press ButtonFinish", "wait 0.4");
             Assert.EndsWith(" You Win!", Info);
             Assert.True(In("Player_4", "Win"));
             Assert.True(Find<Camera>("FinishCamera").enabled);
@@ -172,7 +172,7 @@ namespace Tests
             Assert.True(Find<Camera>("FinishCamera").fieldOfView < 25);
 
             me.position = new Vector3(3, 0, 0);
-            Do("press GamePlayManager4Net.GameRestart", "wait 0.1");
+            Do("press ButtonRestart", "wait 0.1");
             Assert.Equal("プレイ中", Info);
             Assert.Equal(spawn, me.position);
             Assert.False(Game.NowPlaying);
@@ -188,18 +188,18 @@ namespace Tests
             var cams = Find<CameraManager4Net>("CameraManager");
             Assert.True(Find<Camera>("Camera0").enabled);
             Assert.False(Find<Camera>("Camera1").enabled);
-            Do("press CameraManager4Net.SwitchCamera");
+            Do("press ButtonCamera");
             Assert.True(Find<Camera>("Camera1").enabled);
             Assert.False(Find<Camera>("Camera0").enabled);
             var sent = new NetworkWriter();
             Assert.True(cams.OnSerialize(sent, false));
 
             Start("EvroRex_Multi");
-            Do("press EvroRex_title.OnClientButton", "wait 0.1");
+            Do("press ButtonClient", "wait 0.1");
             Assert.True(Find<Camera>("Camera1").enabled);
             Assert.False(Find<Camera>("Camera0").enabled);
             var client = Find<CameraManager4Net>("CameraManager");
-            Do("press CameraManager4Net.SwitchCamera");
+            Do("press ButtonCamera");
             Assert.Equal("Camera0", client.GetActiveCamera().name);
             client.OnDeserialize(new NetworkReader(sent), false);
             Assert.Equal("Camera1", client.GetActiveCamera().name);

@@ -14,11 +14,11 @@ namespace Tests
             Assert.Null(GameObject.Find("PanelGameOver"));
             Assert.NotNull(GameObject.Find("PanelMenu"));
             Assert.Null(GameObject.Find("PanelMain"));
-            Do("press GameManager.OpenMain");
+            Do("press ButtonStart");
             Assert.NotNull(GameObject.Find("PanelMain"));
             Assert.Null(GameObject.Find("PanelMenu"));
             Assert.Null(GameObject.Find("PanelMenuButton"));
-            Do("press GameManager.OpenMenu");
+            Do("press ButtonMenu");
             Assert.NotNull(GameObject.Find("PanelMenuButton"));
             Assert.Null(GameObject.Find("PanelMain"));
 

@@ -1,7 +1,8 @@
 // The two-player network match (EvroRex_Multi): the Host/Client/Server title, the NetworkManager with
 // the fighter prefab (the stage's fighter body with the network scripts) and two start positions on the
 // stage's ring, the networked scene objects (held inactive until the network starts, as a built scene
-// holds them), the cameras, the play canvas with its texts, gauges and the five action buttons.
+// holds them), the cameras, the play canvas with its texts, gauges, the five action buttons (ButtonAction
+// adds their listeners) and the match's start, finish, restart and camera buttons.
 using EvroRex;
 using UnityEngine;
 using UnityEngine.Networking;
@@ -35,7 +36,7 @@ namespace Host
             Add<NetworkIdentity>(finish);
             var camMgr = Obj("CameraManager", null, null, false);
             Add<NetworkIdentity>(camMgr);
-            Set(Add<CameraManager4Net>(camMgr), ("m_cameras", cams), ("m_finishCamera", finish.GetComponent<Camera>()));
+            var camera = Set(Add<CameraManager4Net>(camMgr), ("m_cameras", cams), ("m_finishCamera", finish.GetComponent<Camera>()));
 
             // the play canvas
             var canvas = Obj("CanvasPlay");
@@ -62,13 +63,19 @@ namespace Host
 
             var game = Obj("GameManager", null, null, false);
             Add<NetworkIdentity>(game);
-            None(Set(Add<GamePlayManager4Net>(game), ("m_text", text), ("m_textLevel", level),
+            var play = None(Set(Add<GamePlayManager4Net>(game), ("m_text", text), ("m_textLevel", level),
                 ("m_effectCountDown", Prefab("EffectCountDown"))), "m_Player_EvroRexAct", "m_playerCtrlMgr");
+            On(Add<Button>("ButtonStart", canvas), play.GameStart);
+            On(Add<Button>("ButtonFinish", canvas), play.Finish);
+            On(Add<Button>("ButtonRestart", canvas), play.GameRestart);
+            On(Add<Button>("ButtonCamera", canvas), camera.SwitchCamera);
 
             // the title: host, join or serve
             var title = Obj("CanvasTitle");
-            foreach (var b in new[] { "ButtonHost", "ButtonClient", "ButtonServer" }) Add<Button>(b, title);
-            Set(Add<EvroRex_title>("Title"), ("canvas", Add<Canvas>(title)));
+            var roles = Set(Add<EvroRex_title>("Title"), ("canvas", Add<Canvas>(title)));
+            On(Add<Button>("ButtonHost", title), roles.OnHostButton);
+            On(Add<Button>("ButtonClient", title), roles.OnClientButton);
+            On(Add<Button>("ButtonServer", title), roles.OnServerButton);
         }
 
         /// <summary>The fighter prefab the NetworkManager spawns for each connection.</summary>

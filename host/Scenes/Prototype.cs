@@ -48,13 +48,14 @@ namespace Host
             var canvas = Obj("Canvas");
             var main = Obj("PanelMain", canvas);
             var menu = Obj("PanelMenu", canvas);
-            Add<Button>("ButtonStart", menu);
             var menuButton = Obj("PanelMenuButton", canvas);
-            Add<Button>("ButtonMenu", menuButton);
             var gameOver = Obj("PanelGameOver", canvas);
             Txt("TextGameOver", gameOver).text = "GAME OVER";
-            Set(Add<GameManager>("GameManager"), ("panelGameOver", gameOver), ("panelMenu", menu),
+            var game = Set(Add<GameManager>("GameManager"), ("panelGameOver", gameOver), ("panelMenu", menu),
                 ("panelMenuButton", menuButton), ("panelMain", main));
+            // the menu's start opens the main panel; the main panel's menu button (OpenMain hides the rest) opens the menu
+            On(Add<Button>("ButtonStart", menu), game.OpenMain);
+            On(Add<Button>("ButtonMenu", main), game.OpenMenu);
         }
     }
 }
