@@ -30,11 +30,11 @@ namespace Tests
             Assert.Equal("9,000", Shown("TextItemPrice"));
             Assert.True(Part("HairBack_Short").activeSelf);
 
-            Do("press ClosetManager.PurchaseOrEquipItem");
+            Do("press ButtonBuy");
             Assert.Equal("money is Not enough.", Shown("TextInformation"));
             Assert.Equal(0, PlayerPrefs.GetInt("has_3005"));
 
-            Do("press ClosetManager.MoreMoney", "press ClosetManager.PurchaseOrEquipItem", "wait 0.1");
+            Do("press ClosetManager.MoreMoney", "press ButtonBuy", "wait 0.1");
             Assert.Equal(91000, StatusManager.GetMoney());
             Assert.Equal("91,000", Shown("TextHasMoney"));
             Assert.Equal(1, PlayerPrefs.GetInt("has_3005"));
@@ -57,7 +57,7 @@ namespace Tests
             Assert.Equal(1, ListButtons);
 
             Host.Scenes.Set(Find<ClosetManager>("GameManager"), ("m_isRentalMode", true));
-            Do("press ClosetManager.ShowItem 2", "press ClosetManager.PurchaseOrEquipItem");
+            Do("press ClosetManager.ShowItem 2", "press ButtonBuy");
             Assert.Equal(10002, PlayerPrefs.GetInt("equip_EyeWare"));
             Assert.Equal(0, PlayerPrefs.GetInt("has_10002"));
             Assert.Equal(50000 - 30000, StatusManager.GetMoney());
@@ -82,7 +82,7 @@ namespace Tests
             Assert.Equal(0f, GameObject.Find("Girl_Player").transform.eulerAngles.y, 0);
             var targeting = Find<EvroRex.Targeting>("Girl_Player");
 
-            Do("press ClosetManager.EnableViewMode");
+            Do("press ButtonEnableViewMode");
             Assert.True(GameObject.Find("PanelViewMode") != null && GameObject.Find("PanelNormalMode") == null);
             Assert.False(targeting.isLockOnReverse);
 
@@ -93,7 +93,7 @@ namespace Tests
             Do("press ClosetManager.OnValueChangedLookAt 2");
             Assert.False(eye.enabled);
 
-            Do("press ClosetManager.DisableViewMode");
+            Do("press ButtonDisableViewMode");
             Assert.True(targeting.isLockOnReverse && GameObject.Find("ItemGroup") != null);
             Do("press ClosetManager.ToggleViewMode");
             Assert.False(targeting.isLockOnReverse || GameObject.Find("ItemGroup") != null);
@@ -104,23 +104,23 @@ namespace Tests
         {
             Closet(("has_10000", 1), ("isUnlock_10000", 1), ("equip_EyeWare", 10000));
             var glasses = Part("Glasses").transform;
-            Do("press ClosetManager.SelectKind_EyeWare", "press MenuController.MoveControllerAction", "press ClosetManager.ModeMovePosition");
+            Do("press ClosetManager.SelectKind_EyeWare", "press ButtonMove", "press ButtonPosition");
             Assert.Equal("[Mode Move]", Shown("TextMode"));
             Assert.Equal("Confirm", Shown("LabelMoveConfirm"));
 
             var face = new Vector3(0, 1.45f, 0.08f);
-            Do("press ClosetManager.MoveUp", "press ClosetManager.MoveLeft", "press ClosetManager.MoveCancel");
+            Do("press ClosetManager.MoveUp", "press ClosetManager.MoveLeft", "press ButtonMoveCancel");
             Assert.Equal(face, glasses.localPosition);
 
-            Do("press MenuController.MoveControllerAction", "press ClosetManager.ModeMoveRotate", "press ClosetManager.RotateLeft",
-                "press ClosetManager.ModeMovePosition", "press ClosetManager.MoveUp", "press ClosetManager.MoveUp", "press ClosetManager.MoveConfirm");
+            Do("press ButtonMove", "press ButtonRotate", "press ClosetManager.RotateLeft",
+                "press ButtonPosition", "press ClosetManager.MoveUp", "press ClosetManager.MoveUp", "press ButtonMoveConfirm");
             Assert.Equal("Move", Shown("LabelMove"));
             Do("scene EvroRex_Closet", "wait 0.1");
             glasses = Part("Glasses").transform;
             Assert.Equal(0.09f, glasses.localPosition.z, 4);
             Assert.Equal(3f, glasses.localEulerAngles.y, 2);
 
-            Do("press ClosetManager.SelectKind_EyeWare", "press ClosetManager.ModeMovePosition", "press ClosetManager.ResetDefaultPosition");
+            Do("press ClosetManager.SelectKind_EyeWare", "press ClosetManager.ShowItem 0", "press ButtonMove", "press ButtonPosition", "press ButtonReset");
             Assert.Equal(face, glasses.localPosition);
             Assert.Equal(0f, glasses.localEulerAngles.y, 2);
         }
@@ -129,12 +129,12 @@ namespace Tests
         public void HairRecolourIsKeptOrResetAndOnlyHairColoursTheHair()
         {
             Closet(("equip_Hair", 104));
-            Do("press MenuController.ColorPalletAction");
+            Do("press ButtonColor");
             Assert.Equal("FixColor", Shown("LabelColor"));
 
             Do("press PickupColor.set_changeColor 1,0,0,1", "press EquipItemOperator.DoneChangeHairColor", "press PickupColor.set_changeColor 0,0,1,1");
             Assert.Equal(new Color(0, 0, 1), Part("HairFrontA").GetComponent<Renderer>().material.color);
-            Do("press PickupColor.ResetHairColor", "press MenuController.ColorPalletAction");
+            Do("press PickupColor.ResetHairColor", "press ButtonColor");
             Assert.Equal("HairColor", Shown("LabelColor"));
             Assert.Equal("1,0,0,1", PlayerPrefs.GetString("customColor_104"));
 

@@ -16,10 +16,10 @@ namespace Tests
         public void DrawSpendsThreeThousandShowsTheItemOfItsRarityAndUnlocksIt()
         {
             Start("EvroRex_Gacha");
-            StatusManager.IncreaseMoney(3500);
+            StatusManager.IncreaseMoney(6500);
             var before = PlayerPrefs.All().Select(kv => kv.Key).ToHashSet();
-            Do("wait 0.1", "press GachaManager.PlayGacha");
-            Assert.Equal(500, StatusManager.GetMoney());
+            Do("wait 0.1", "press ButtonGacha", "press ButtonGacha");
+            Assert.Equal(3500, StatusManager.GetMoney());
             Assert.Equal(1, StatusManager.GetGachaCount());
             Assert.Null(GameObject.Find("ButtonGacha"));
 
@@ -48,14 +48,14 @@ namespace Tests
             Start("EvroRex_Gacha");
             StatusManager.IncreaseMoney(6000);
             PlayerPrefs.SetInt("gachaCount", 9);
-            Do("wait 0.1", "press GachaManager.PlayGacha", "wait 0.6");
+            Do("wait 0.1", "press ButtonGacha", "wait 0.6");
             var dic = Find<EquipItemDictionary>("CostumeManager");
             var legs = dic.GetItemsSkinBottom()[5];
             Assert.Equal(legs.ItemName, Find<Text>("TextItemName").text);
             Assert.True(legs.IsUnlock && GameObject.Find("PanelGekiRare") && GameObject.Find("ImageNew") && Stars == 3);
 
             PlayerPrefs.SetInt("gachaCount", 19);
-            Do("wait 3", "press GachaManager.PlayGacha", "wait 0.6");
+            Do("wait 3", "press ButtonGacha", "wait 0.6");
             Assert.Contains(dic.GetListRarerityGekiRare(), i => i.ItemName == Find<Text>("TextItemName").text);
             Assert.Equal(3, Stars);
         }
@@ -67,7 +67,7 @@ namespace Tests
         {
             Start("EvroRex_Gacha", lang);
             StatusManager.IncreaseMoney(2999);
-            Do("wait 0.1", "press GachaManager.PlayGacha", "wait 0.5");
+            Do("wait 0.1", "press ButtonGacha", "wait 0.5");
             Assert.Equal(line, Find<Text>("TextGachaInfo").text);
             Assert.True(Printed("m_soundDeny"));
             Assert.Equal(2999, StatusManager.GetMoney());

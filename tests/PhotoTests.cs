@@ -16,16 +16,16 @@ namespace Tests
         public void CaptureConfirmsAndSaveWritesTheFileAndUploadsIt()
         {
             Start("PhotoSpace");
-            Do("wait 0.1", "press PhotoCameraController.Capture", "wait 0.1");
+            Do("wait 0.1", "press ButtonCapture", "wait 0.1");
             Assert.True(Printed("[sound] seCameraShutter"));
             Assert.Equal("Do you save this picture?", Find<Text>("TextConfirmMsg").text);
             Assert.NotNull(Find<Image>("ImageCapture").sprite);
             Assert.Null(GameObject.Find("CanvasMain"));
-            Do("press PhotoCameraController.CancelSave");
+            Do("press ButtonCancel");
             Assert.NotNull(GameObject.Find("CanvasMain"));
             Assert.False(Directory.Exists(SdCard));
 
-            Do("press PhotoCameraController.Capture", "wait 0.1", "press Toggle.set_isOn true", "press PhotoCameraController.SaveScreenshot", "wait 0.1");
+            Do("press ButtonCapture", "wait 0.1", "press Toggle.set_isOn true", "press ButtonSave", "wait 0.1");
             var saved = Directory.GetFiles(SdCard, "sweetdevil_*.png").Single();
             Assert.True(File.Exists(Path.Combine(Data, "NCMB", Path.GetFileName(saved))));
             Assert.Equal("Upload picture success!", Find<Text>("TextLoadInfo").text);
@@ -42,7 +42,7 @@ namespace Tests
             Do("wait 0.1", "drag 0 960 1080 960", "drag 0 960 1080 960");
             Assert.Equal(new Vector3(0f, 2f, 2f), cam.transform.position);
 
-            Do("press PhotoCameraController.ChangeMode", "drag 540 960 540 1920");
+            Do("press ButtonChangeMode", "drag 540 960 540 1920");
             Assert.Equal(new Vector3(0f, 2f, 2f), cam.transform.position);
             Assert.Equal((Quaternion.Euler(9f, 0f, 0f) * start).eulerAngles, cam.transform.rotation.eulerAngles);
 
@@ -59,7 +59,7 @@ namespace Tests
             Start("PhotoSpace");
             var shown = Enumerable.Range(0, 4).Select(_ =>
             {
-                Do("press PhotoSpace.ChangeBackGround");
+                Do("press ButtonBackGround");
                 return Find<Image>("BackGround").sprite.name;
             });
             Assert.Equal(new[] { "BackGroundRoom", "BackGroundTown", "BackGroundBeach", "BackGroundRoom" }, shown);
@@ -73,17 +73,17 @@ namespace Tests
             foreach (var name in new[] { "a.png", "b.png" }) Find<CloudPictures>("Canvas").SaveToCloud(Png(), name);
             Sprite Shown() => GameObject.Find("List").transform.GetChild(0).GetComponent<Image>().sprite;
 
-            Do("press CloudPictures.PictureRefresh", "wait 0.1");
+            Do("press ButtonRefresh", "wait 0.1");
             var newest = Shown();
-            Do("press CloudPictures.LoadNextPictures", "wait 0.1");
+            Do("press ButtonNext", "wait 0.1");
             Assert.NotSame(newest, Shown());
 
             Runner.Log.Clear();
-            Do("press CloudPictures.LoadPreviousPictures", "wait 0.1");
+            Do("press ButtonPrevious", "wait 0.1");
             Assert.Same(newest, Shown());
             Assert.False(Printed("No cache picture."));
 
-            Do("press CloudPictures.LoadPreviousPictures");
+            Do("press ButtonPrevious");
             Assert.Equal("This is Latest picture.", Find<Text>("TextLoadInfo").text);
             Do("wait 2.1");
             Assert.Equal("", Find<Text>("TextLoadInfo").text);
@@ -100,7 +100,7 @@ namespace Tests
             Do("wait 0.1");
 
             File.Delete(Path.Combine(Data, "NCMB", "a.png"));
-            Do("press CloudPictures.PictureRefresh", "wait 0.1");
+            Do("press ButtonRefresh", "wait 0.1");
             Assert.Equal("Get failed...", info.text);
             Do("wait 2.1");
             Assert.Equal("", info.text);
@@ -108,7 +108,7 @@ namespace Tests
             var index = Path.Combine(Data, "NCMB", "createDate.txt");
             File.Delete(index);
             Directory.CreateDirectory(index);
-            Do("press CloudPictures.PictureRefresh", "wait 0.1");
+            Do("press ButtonRefresh", "wait 0.1");
             Assert.Equal("Search failed...", info.text);
             gallery.SaveToCloud(Png(), "b.png");
             Do("wait 0.1");

@@ -4,6 +4,7 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 using static EquipItemManager;
 
@@ -120,6 +121,12 @@ namespace Host
                 ("m_LookAtCtrl", girl.GetComponent<FinalIKLookAtController>()),
                 ("m_objLookAtMe", lookAtMe), ("m_objLookAtRandom", GameObject.Find("LookAtRandom")));
             Set(list, ("m_closetMgr", closet));
+            var menu = manager.GetComponent<MenuController>();
+            foreach (var (button, call) in new (string, UnityAction)[] {
+                ("ButtonEnableViewMode", closet.EnableViewMode), ("ButtonDisableViewMode", closet.DisableViewMode), ("ButtonBuy", closet.PurchaseOrEquipItem),
+                ("ButtonMove", menu.MoveControllerAction), ("ButtonColor", menu.ColorPalletAction), ("ButtonPosition", closet.ModeMovePosition),
+                ("ButtonRotate", closet.ModeMoveRotate), ("ButtonReset", closet.ResetDefaultPosition), ("ButtonMoveConfirm", closet.MoveConfirm), ("ButtonMoveCancel", closet.MoveCancel) })
+                On(canvas.FindDeep(button).GetComponent<Button>(), call);
         }
     }
 }

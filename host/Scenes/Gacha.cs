@@ -34,14 +34,15 @@ namespace Host
 
             var gacha = Obj("GachaManager");
             Add<AudioSource>(gacha);
-            Set(Add<GachaManager>(gacha),
+            var draw = Add<GachaManager>(gacha);
+            Set(draw,
                 ("m_anim", Anim(girl)),
                 ("m_textGachaInfo", Txt("TextGachaInfo", canvas)),
                 ("m_textItemName", Txt("TextItemName", panel)),
                 ("m_getItemPanel", panel),
                 ("m_goSoundEffect", soundEffect),
                 ("m_imgItemIcon", Add<Image>("ImageItemIcon", panel).gameObject),
-                ("m_buttonGacha", Add<Button>("ButtonGacha", canvas).gameObject),
+                ("m_buttonGacha", On(Add<Button>("ButtonGacha", canvas), draw.PlayGacha).gameObject),
                 ("m_imgPanelNormal", Pic("PanelNormal", panel)), ("m_imgPanelRare", Pic("PanelRare", panel)),
                 ("m_imgPanelGekiRare", Pic("PanelGekiRare", panel)), ("m_imgPanelChoGekiRare", Pic("PanelChoGekiRare", panel)),
                 ("m_imgNew", Pic("ImageNew", panel)),

@@ -2,6 +2,7 @@
 // the confirm panel with the upload toggle, the background image PhotoSpace cycles, and the cloud
 // upload's info line.
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace Host
@@ -41,12 +42,15 @@ namespace Host
             var cloud = Set(Add<CloudPictures>("CloudPictures", canvas), ("textTitle", noTitle),
                 ("textWarning", Txt("TextWarning", confirm)), ("textLoadInfo", Txt("TextLoadInfo", canvas)));
 
-            Set(Add<PhotoCameraController>("PhotoCameraController"),
+            var photo = Set(Add<PhotoCameraController>("PhotoCameraController"),
                 ("_camera", camera), ("_cloudPictures", cloud), ("_screenCapture", capture),
                 ("_soundMgr", Add<SoundEffectManager>(Add<AudioSource>("SoundEffectManager").gameObject)),
                 ("_zoomSlider", zoom), ("_tglUploadCloud", Add<Toggle>("ToggleUploadCloud", confirm)),
                 ("m_img", Add<Image>("ImageCapture", confirm)), ("m_textConfirmMsg", msg), ("m_textConfirmUlSNS", upload),
                 ("m_panelConfirm", confirm), ("m_mainCanvas", main), ("maxFov", 20f), ("minFov", 60f));
+            foreach (var (button, call) in new (string, UnityAction)[] { ("ButtonCapture", photo.Capture), ("ButtonChangeMode", photo.ChangeMode),
+                ("ButtonBackGround", canvas.GetComponent<PhotoSpace>().ChangeBackGround), ("ButtonSave", photo.SaveScreenshot), ("ButtonCancel", photo.CancelSave) })
+                On(canvas.FindDeep(button).GetComponent<Button>(), call);
         }
     }
 }

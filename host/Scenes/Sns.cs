@@ -17,10 +17,13 @@ namespace Host
             var canvas = Obj("Canvas");
             var picture = Prefab("Picture");
             Add<Image>(picture);
-            Set(Add<CloudPictures>(canvas),
+            var gallery = Set(Add<CloudPictures>(canvas),
                 ("textTitle", Txt("TextTitle", canvas)), ("textWarning", Txt("TextWarning", canvas)), ("textLoadInfo", Txt("TextLoadInfo", canvas)),
                 ("picturePrefab", picture), ("list", Obj("List", canvas)));
-            foreach (var b in new[] { "ButtonRefresh", "ButtonNext", "ButtonPrevious", "ButtonBack" }) Add<Button>(b, canvas);
+            On(Add<Button>("ButtonRefresh", canvas), gallery.PictureRefresh);
+            On(Add<Button>("ButtonNext", canvas), gallery.LoadNextPictures);
+            On(Add<Button>("ButtonPrevious", canvas), gallery.LoadPreviousPictures);
+            Add<Button>("ButtonBack", canvas);
         }
     }
 }
