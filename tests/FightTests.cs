@@ -156,6 +156,11 @@ namespace Tests
             Assert.Equal(("STAGE 2", "City Girl 1"), (Text("TextLevel"), Text("TextDifficulty")));
             Assert.Single(UnityEngine.Object.FindObjectsOfType<TournamentInformation>());
             Assert.Equal(new[] { first, "City Girl 1" }, GamePlayManager.lstAppearanceCPU);
+            (p1, p2) = (GameObject.FindGameObjectWithTag("Player1"), GameObject.FindGameObjectWithTag("Player2"));
+            Until(() => GamePlayManager.NowPlaying, 8);
+            Assert.Equal("", Text("TextResult"));
+            BigHit();
+            Until(() => Text("TextResult") == "You Win!");
         }
 
         [Fact]

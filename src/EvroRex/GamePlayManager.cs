@@ -105,6 +105,7 @@ public partial class GamePlayManager : MonoBehaviour {
         m_textPlayerName.text = Common.StatusManager.GetMainCharacterName();
 
         RoundNo = 1;
+        IsGameFinish = false;
         m_isWinner1P = false;
         m_isWinner2P = false;
 
