@@ -9,8 +9,7 @@ using Difficulty = EvroRex.TournamentInformation.DifficultyType;
 namespace Tests
 {
     /// <summary>The endings of a hip-sumo stage and of the tournament (EvroRex_Single): the continue, the
-    /// result boards, losing the tournament, the award ceremony with the final board, and the star rows.
-    /// The stopwatch is the wall clock, so times and time ranks are read from the screen, not expected.</summary>
+    /// result boards, losing the tournament, the award ceremony with the final board, and the star rows.</summary>
     public class EndingTests : SumoPlay
     {
         static int Pref(string key) => PlayerPrefs.GetInt(key);
@@ -150,7 +149,10 @@ namespace Tests
             Stage(difficulty, difficulty == Difficulty.Easy ? 4 : 5);
             PlayerPrefs.SetFloat("ClearTime" + difficulty, record);
             GamePlayManager.TotalRankInAllGame = 12; // as the earlier stages' boards left the run
+            float start = Time.realtimeSinceStartup;
+            Do("press GamePlayManager.GamePause", "wait 20", "press GamePlayManager.GameResume"); // the stage clock runs on in a pause
             Rounds(win: true, stun: difficulty != Difficulty.Easy);
+            float played = Time.realtimeSinceStartup - start;
             Until(() => Shown("ButtonGoToAward"), 10);
             Assert.Equal("You are Champion!!", Text("TextResult"));
             var finalist = Text("TextDifficulty").Replace(" ", "");
@@ -167,6 +169,7 @@ namespace Tests
             Until(() => Shown("ButtonHome"), 20);
             Assert.True(Shown("Img1st"));
             float time = float.Parse(Text("TextLastResultTime"), CultureInfo.InvariantCulture);
+            Assert.InRange(time, 20, played);
             Assert.Equal(record == 0, Shown("ImgNewRecordTime"));
             Assert.Equal(record == 0 ? time : record, PlayerPrefs.GetFloat("ClearTime" + difficulty));
             Assert.Equal((1, level), (Pref(unlocked), Pref("playerLevel")));
