@@ -15,8 +15,8 @@ namespace Tests
         [Fact]
         public void CaptureConfirmsAndSaveWritesTheFileAndUploadsIt()
         {
-            Start("PhotoSpace");
-            Do("wait 0.1", "press PhotoCameraController.Capture", "wait 0.1");
+            Start();
+            Do("press ButtonManager.GoToPhotoSpace", "wait 1.5", "press PhotoCameraController.Capture", "wait 0.1");
             Assert.True(Printed("[sound] seCameraShutter"));
             Assert.Equal("Do you save this picture?", Find<Text>("TextConfirmMsg").text);
             Assert.NotNull(Find<Image>("ImageCapture").sprite);

@@ -13,7 +13,7 @@ namespace Host
         {
             Common();
             Buttons();
-            var camera = GameObject.Find("Main Camera").GetComponent<Camera>();
+            var camera = Camera.main;
             camera.transform.position = new Vector3(-0.75f, 2f, 2f);
             camera.transform.rotation = Quaternion.Euler(0, 180, 0);
             var capture = Add<ScreenCapture>(camera.gameObject);
