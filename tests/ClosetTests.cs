@@ -48,7 +48,7 @@ namespace Tests
         [Fact]
         public void ClosetModeListsOwnedItemsAndRentalModeLendsForThePrice()
         {
-            Closet(("has_10001", 1), ("isUnlock_10001", 1), ("isUnlock_10002", 1), ("money", 50000));
+            Closet(("has_10001", 1), ("isUnlock_10001", 1), ("isUnlock_10002", 1), ("money", 70000));
             Do("press ClosetManager.SelectKind_EyeWare");
             Assert.Equal(6, ListButtons);   // the shop leaves out the two big-frame sunglasses
 
@@ -56,11 +56,13 @@ namespace Tests
             Do("press ClosetManager.SelectKind_EyeWare");
             Assert.Equal(1, ListButtons);
 
-            Host.Scenes.Set(Find<ClosetManager>("GameManager"), ("m_isRentalMode", true));
-            Do("press ClosetManager.ShowItem 2", "press ClosetManager.PurchaseOrEquipItem");
+            Do("press ButtonManager.GoToSalon", "wait 1.5", "press ClosetManager.SelectKind_EyeWare", "press ClosetManager.ShowItem 2", "press ClosetManager.PurchaseOrEquipItem");
+            Assert.Equal(("[Price for Rental]", "Already You borrowed."), (Shown("LabelItemPrice"), Shown("TextInformation")));
             Assert.Equal(10002, PlayerPrefs.GetInt("equip_EyeWare"));
             Assert.Equal(0, PlayerPrefs.GetInt("has_10002"));
-            Assert.Equal(50000 - 30000, StatusManager.GetMoney());
+            Do("press ClosetManager.ShowItem 1", "press ClosetManager.PurchaseOrEquipItem");
+            Assert.Equal(10001, PlayerPrefs.GetInt("equip_EyeWare"));
+            Assert.Equal(70000 - 30000 - 30000, StatusManager.GetMoney());
         }
 
         [Fact]

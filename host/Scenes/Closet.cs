@@ -121,5 +121,14 @@ namespace Host
                 ("m_objLookAtMe", lookAtMe), ("m_objLookAtRandom", GameObject.Find("LookAtRandom")));
             Set(list, ("m_closetMgr", closet));
         }
+
+        /// <summary>The salon: the closet in its rental mode.</summary>
+        [Scene("Salon")]
+        static void Salon()
+        {
+            Closet();
+            Set(GameObject.Find("GameManager").GetComponent<ClosetManager>(), ("m_isRentalMode", true));
+            GameObject.Find("ItemGroup").GetComponent<EquipItemButtonManager>().isSalon = true;
+        }
     }
 }
