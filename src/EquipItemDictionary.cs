@@ -546,6 +546,9 @@ public partial class EquipItemDictionary : MonoBehaviour
         LoadNowEquipItem(itemHats);
         LoadNowEquipItem(itemHairStyles);
         LoadNowEquipItem(itemHairs);
+        // A saved hair back takes the place of the hair's own.
+        if (Array.Exists(itemHairBacks, item => item.NowEquip)) HideAllHairBacks();
+        LoadNowEquipItem(itemHairBacks);
         LoadNowEquipItem(itemShoess);
         // When a saved one-piece is found and equipped, the saved upper and bottom are not loaded,
         // because the one-piece covers both slots. When no one-piece is saved, the upper and

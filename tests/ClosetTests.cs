@@ -46,6 +46,16 @@ namespace Tests
         }
 
         [Fact]
+        public void AWornHairBackIsWornAgainAfterARestart()
+        {
+            Closet();
+            Do("press ClosetManager.MoreMoney", "press ClosetManager.SelectKind_HairBack", "press ClosetManager.ShowItem 3", "press ClosetManager.PurchaseOrEquipItem");
+            Closet();
+            Assert.True(Part("HairBack_Short").activeSelf);
+            Assert.False(Part("HairBack_Middle").activeSelf);
+        }
+
+        [Fact]
         public void ClosetModeListsOwnedItemsAndRentalModeLendsForThePrice()
         {
             Closet(("has_10001", 1), ("isUnlock_10001", 1), ("isUnlock_10002", 1), ("money", 70000));
