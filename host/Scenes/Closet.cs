@@ -128,5 +128,14 @@ namespace Host
                 ("ButtonRotate", closet.ModeMoveRotate), ("ButtonReset", closet.ResetDefaultPosition), ("ButtonMoveConfirm", closet.MoveConfirm), ("ButtonMoveCancel", closet.MoveCancel) })
                 On(canvas.FindDeep(button).GetComponent<Button>(), call);
         }
+
+        /// <summary>The salon: the closet in its rental mode.</summary>
+        [Scene("Salon")]
+        static void Salon()
+        {
+            Closet();
+            Set(GameObject.Find("GameManager").GetComponent<ClosetManager>(), ("m_isRentalMode", true));
+            GameObject.Find("ItemGroup").GetComponent<EquipItemButtonManager>().isSalon = true;
+        }
     }
 }
