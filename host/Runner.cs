@@ -166,10 +166,15 @@ namespace Host
             Input.Touches.Clear();
         }
 
-        /// <summary>Under a switched-off canvas, or a panel whose Animator is in its Hide state.</summary>
-        static bool Hidden(Transform t) =>
+        /// <summary>Under a switched-off canvas, or a panel whose Animator is in its Hide state, or covered by
+        /// the loading canvas that ButtonManager shows over the whole screen.</summary>
+        static bool Hidden(Transform t) => Covered(t) || Under(t);
+
+        static bool Covered(Transform t) => GameObject.Find("CanvasLoading") is GameObject cover && !t.IsChildOf(cover.transform);
+
+        static bool Under(Transform t) =>
             t != null && (t.GetComponent<Canvas>() is Canvas canvas && !canvas.enabled
-                || t.GetComponent<Animator>() is Animator a && a.States != null && a.GetCurrentAnimatorStateInfo(0).IsName("Hide") || Hidden(t.parent));
+                || t.GetComponent<Animator>() is Animator a && a.States != null && a.GetCurrentAnimatorStateInfo(0).IsName("Hide") || Under(t.parent));
 
         /// <summary>Prints the screen: active texts, buttons and images (not hidden ones), and what was heard since the last show.</summary>
         public static void Show()

@@ -86,7 +86,7 @@ namespace Tests
             Assert.Equal(("", "受取り可能", "芦垣れい"), (Text("LabelLevel"), Text("TextNextRewardTime"), Text("TextCharacterName")));
             Assert.Equal("7人目\n撃 破!!", Text("TextClearCount_Endless"));
 
-            Do("scene title", "press TitleMenuController.ShowPanelOption", "wait 0.05");
+            Do("scene title", "wait 0.05", "press ButtonOption", "wait 0.05");
             Assert.Equal("1.0.0", Text("TextVersion"));
         }
 

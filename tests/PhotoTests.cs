@@ -57,6 +57,7 @@ namespace Tests
         public void ChangeBackGroundCyclesTheSprites()
         {
             Start("PhotoSpace");
+            Do("wait 0.05");
             var shown = Enumerable.Range(0, 4).Select(_ =>
             {
                 Do("press ButtonBackGround");
