@@ -61,11 +61,11 @@ namespace Host
             var color = Add<Button>("ButtonColor", normal).gameObject;
 
             var pallet = Obj("PanelColorPallet", canvas);
-            Anim(pallet);
+            Anim(pallet, ShowHide("TriggerShow", "TriggerClose", false));
             var picker = Obj("PanelColorPicker", pallet, null, false);
             var palletLock = Obj("PanelPalletLock", canvas);
             var mover = Obj("PanelMoveController", canvas);
-            Anim(mover);
+            Anim(mover, ShowHide("TriggerShow", "TriggerClose", false));
             var position = Obj("PanelPosition", mover);
             var rotate = Obj("PanelRotate", mover);
             var reset = Add<Button>("ButtonReset", mover).gameObject;

@@ -24,14 +24,6 @@ namespace Host
                 ("_loadingMessage", Txt("LoadingMessage", loading)));
         }
 
-        /// <summary>A menu panel's Animator: the Show and Hide triggers take it to those states, where it stays.</summary>
-        static AnimatorStates ShowHide()
-        {
-            var s = new AnimatorStates();
-            foreach (var state in new[] { "Show", "Hide" }) { s.Add(0, "Base Layer." + state, 0.5f, ""); s.Triggers[state] = "Base Layer." + state; }
-            return s;
-        }
-
         [Scene("title")]
         static void Title()
         {
