@@ -121,11 +121,11 @@ namespace Tests
             Assert.Equal("Confirm", Shown("LabelMoveConfirm"));
 
             var face = new Vector3(0, 1.45f, 0.08f);
-            Do("press ClosetManager.MoveUp", "press ClosetManager.MoveLeft", "press ButtonMoveCancel");
+            Do("press ButtonMoveUp", "press ButtonMoveLeft", "press ButtonMoveCancel");
             Assert.Equal(face, glasses.localPosition);
 
-            Do("press ButtonMove", "press ButtonRotate", "press ClosetManager.RotateLeft",
-                "press ButtonPosition", "press ClosetManager.MoveUp", "press ClosetManager.MoveUp", "press ButtonMoveConfirm");
+            Do("press ButtonMove", "press ButtonRotate", "press ButtonRotateLeft",
+                "press ButtonPosition", "press ButtonMoveUp", "press ButtonMoveUp", "press ButtonMoveConfirm");
             Assert.Equal("Move", Shown("LabelMove"));
             Do("scene EvroRex_Closet", "wait 0.1");
             glasses = Part("Glasses").transform;

@@ -127,6 +127,13 @@ namespace Host
                 ("ButtonMove", menu.MoveControllerAction), ("ButtonColor", menu.ColorPalletAction), ("ButtonPosition", closet.ModeMovePosition),
                 ("ButtonRotate", closet.ModeMoveRotate), ("ButtonReset", closet.ResetDefaultPosition), ("ButtonMoveConfirm", closet.MoveConfirm), ("ButtonMoveCancel", closet.MoveCancel) })
                 On(canvas.FindDeep(button).GetComponent<Button>(), call);
+            // the arrows of the position and angle panels
+            foreach (var (button, call) in new (string, UnityAction)[] { ("ButtonMoveUp", closet.MoveUp), ("ButtonMoveDown", closet.MoveDown),
+                ("ButtonMoveLeft", closet.MoveLeft), ("ButtonMoveRight", closet.MoveRight), ("ButtonMoveFront", closet.MoveFront), ("ButtonMoveBack", closet.MoveBack) })
+                On(Add<Button>(button, position), call);
+            foreach (var (button, call) in new (string, UnityAction)[] { ("ButtonRotateUp", closet.RotateUp), ("ButtonRotateDown", closet.RotateDown),
+                ("ButtonRotateLeft", closet.RotateLeft), ("ButtonRotateRight", closet.RotateRight) })
+                On(Add<Button>(button, rotate), call);
         }
 
         /// <summary>The salon: the closet in its rental mode.</summary>
