@@ -243,7 +243,8 @@ namespace Host
                 ("m_textResultMaxCombo", ""), ("m_labelResultTechnique", "Technique"), ("m_textResultTechniqueRank", ""), ("m_labelResultTotal", "Total"),
                 ("m_textResultTotalValue", ""), ("m_textResultTotal", ""), ("m_textResultTotalClearCount", ""));
             fields.Add(("m_resultStarMgr", Stars("ResultStars", result, 5)));
-            // the ways to the next stage and to the ceremony show under the board (the base canvas is off then)
+            // the ways to the next stage and to the ceremony show under the board (the base canvas is off then);
+            // the way to the ceremony goes with the board when the ceremony starts
             UiButtons(result, "m_buttonNextLevel", "m_buttonGoToAward");
             Texts(result.transform.Find("ButtonGoToAward").gameObject, ("m_labelGoToAward", "Go to the award"));
             var all = CanvasObj("m_canvasResultAll", false);
@@ -274,7 +275,8 @@ namespace Host
             }).ToArray());
 
             // what a tap on each button runs
-            Button B(string field) => ((GameObject)fields.First(f => f.Item1 == field).Item2).GetComponent<Button>();
+            GameObject Field(string field) => (GameObject)fields.First(f => f.Item1 == field).Item2;
+            Button B(string field) => Field(field).GetComponent<Button>();
             var p1Act = p1.GetComponent<EvroRexAction>();
             On(attackButton, p1Act.HipAttack, 0f);
             On(bigButton.GetComponent<Button>(), p1Act.HipAttackBig);
@@ -288,7 +290,7 @@ namespace Host
             On(B("m_buttonContinueNo"), game.ContinueNo);
             On(B("m_buttonGoToAward"), game.GoToAward);
             On(B("m_buttonHome"), game.ClearGameStatus, buttons.GoToEvroRexLobby);
-            var pause = (GameObject)fields.First(f => f.Item1 == "m_canvasPause").Item2;
+            var pause = Field("m_canvasPause");
             On(Add<Button>("ButtonPause", play), game.GamePause, pauser.DoPause);
             On(Add<Button>("ButtonResume", pause), game.GameResume, Pauser.Resume);
             On(Add<Button>("ButtonDropOut", pause), game.GameDropOut, buttons.GoToEvroRexLobby);

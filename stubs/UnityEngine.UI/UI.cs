@@ -49,10 +49,7 @@ namespace UnityEditor.Events
     public static class UnityEventTools
     {
         public static void AddPersistentListener(UnityEventBase e, UnityAction call) => Add(e, call, null);
-        public static void AddIntPersistentListener(UnityEventBase e, UnityAction<int> call, int arg) => Add(e, call, arg);
         public static void AddFloatPersistentListener(UnityEventBase e, UnityAction<float> call, float arg) => Add(e, call, arg);
-        public static void AddStringPersistentListener(UnityEventBase e, UnityAction<string> call, string arg) => Add(e, call, arg);
-        public static void AddObjectPersistentListener<T>(UnityEventBase e, UnityAction<T> call, T arg) where T : UnityEngine.Object => Add(e, call, arg);
         static void Add(UnityEventBase e, Delegate call, object arg) => e.persistent.Add(((UnityEngine.Object)call.Target, call.Method, arg));
     }
 }
