@@ -115,8 +115,9 @@ namespace Host
                     : $"[host] {name} is hidden: the tap does nothing");
                 return;
             }
+            // as the engine's event system: an exception from the tap's calls is logged and the frame goes on
             try { button.onClick.Invoke(); }
-            catch (TargetInvocationException e) { Engine.LogException(e.InnerException); }
+            catch (Exception e) { Engine.LogException(e is TargetInvocationException t ? t.InnerException : e); }
         }
 
         static bool Usable(Button b) => b.isActiveAndEnabled && b.interactable && !Hidden(b.transform);
@@ -167,10 +168,11 @@ namespace Host
         }
 
         /// <summary>Under a switched-off canvas, or a panel whose Animator is in its Hide state, or covered by
-        /// the loading canvas that ButtonManager shows over the whole screen.</summary>
+        /// the loading canvas that ButtonManager shows over the whole screen or the title's lock panel.</summary>
         static bool Hidden(Transform t) => Covered(t) || Under(t);
 
-        static bool Covered(Transform t) => GameObject.Find("CanvasLoading") is GameObject cover && !t.IsChildOf(cover.transform);
+        static bool Covered(Transform t) =>
+            new[] { "CanvasLoading", "PanelLock" }.Any(n => GameObject.Find(n) is GameObject cover && !t.IsChildOf(cover.transform));
 
         static bool Under(Transform t) =>
             t != null && (t.GetComponent<Canvas>() is Canvas canvas && !canvas.enabled

@@ -144,9 +144,10 @@ namespace Tests
             Do("press ButtonColor");
             Assert.Equal("FixColor", Shown("LabelColor"));
 
-            Do("press PickupColor.set_changeColor 1,0,0,1", "press EquipItemOperator.DoneChangeHairColor", "press PickupColor.set_changeColor 0,0,1,1");
+            // FixColor makes the picked colour the one the pallet's reset goes back to
+            Do("press PickupColor.set_changeColor 1,0,0,1", "press ButtonColor", "press ButtonColor", "press PickupColor.set_changeColor 0,0,1,1");
             Assert.Equal(new Color(0, 0, 1), Part("HairFrontA").GetComponent<Renderer>().material.color);
-            Do("press PickupColor.ResetHairColor", "press ButtonColor");
+            Do("press ButtonResetColor", "press ButtonColor");
             Assert.Equal("HairColor", Shown("LabelColor"));
             Assert.Equal("1,0,0,1", PlayerPrefs.GetString("customColor_104"));
 

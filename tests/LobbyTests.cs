@@ -83,10 +83,10 @@ namespace Tests
             PlayerPrefs.DeleteKey("rewardGetDateTime");
             Start("EvroRex_Lobby", "ja");
             Do("wait 0.05");
-            Assert.Equal(("", "受取り可能", "芦垣れい"), (Text("LabelLevel"), Text("TextNextRewardTime"), Text("TextCharacterName")));
+            Assert.Equal(("SweetDevilレベル", "受取り可能", "芦垣れい"), (Text("LabelLevel"), Text("TextNextRewardTime"), Text("TextCharacterName")));
             Assert.Equal("7人目\n撃 破!!", Text("TextClearCount_Endless"));
 
-            Do("scene title", "wait 0.05", "press ButtonOption", "wait 0.05");
+            Do("scene title", "wait 1.1", "press ButtonOption", "wait 0.05");
             Assert.Equal("1.0.0", Text("TextVersion"));
         }
 

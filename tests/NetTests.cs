@@ -26,7 +26,7 @@ namespace Tests
         public void HostWaitsAndTheJoinedClientsFighterGetsRedHair()
         {
             Start("EvroRex_Multi");
-            Do("press ButtonHost", "wait 0.1");
+            Do("wait 0.1", "press ButtonHost", "wait 0.1");
             Assert.Null(GameObject.Find("CanvasTitle"));
             Assert.Equal("プレイヤー待ち受け中…", Info);
             var host = GameObject.Find("Player_4");
@@ -44,10 +44,16 @@ namespace Tests
         public void ServerRunsWithoutALocalPlayer()
         {
             Start("EvroRex_Multi");
-            Do("press ButtonServer", "wait 0.1");
+            Do("wait 0.1", "press ButtonServer", "wait 0.1");
             Assert.Equal("プレイヤー待ち受け中…", Info);
             Assert.Empty(GameObject.FindGameObjectsWithTag("Player1"));
             Assert.Empty(ClientScene.localPlayers);
+
+            // with no fighter of its own, a tap on ButtonAttack throws: the engine logs it and goes on
+            Do("press ButtonAttack", "press ButtonGuard");
+            Assert.Equal(2, Engine.Errors.Count);
+            Assert.True(Printed("[exception] NullReferenceException") && Printed("Guard Button"));
+            Engine.Errors.Clear();
         }
 
         [Fact]
@@ -69,7 +75,7 @@ namespace Tests
         public void GameStartWithOnePlayerWaitsForTheOther()
         {
             Start("EvroRex_Multi");
-            Do("press ButtonHost", "wait 0.1", "press ButtonStart", "wait 4.5");
+            Do("wait 0.1", "press ButtonHost", "wait 0.1", "press ButtonStart", "wait 4.5");
             Assert.Equal("プレイヤーが揃っていません。", Info);
             Assert.False(Game.NowPlaying);
         }
@@ -195,7 +201,7 @@ namespace Tests
             Assert.True(cams.OnSerialize(sent, false));
 
             Start("EvroRex_Multi");
-            Do("press ButtonClient", "wait 0.1");
+            Do("wait 0.1", "press ButtonClient", "wait 0.1");
             Assert.True(Find<Camera>("Camera1").enabled);
             Assert.False(Find<Camera>("Camera0").enabled);
             var client = Find<CameraManager4Net>("CameraManager");

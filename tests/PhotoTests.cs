@@ -16,7 +16,7 @@ namespace Tests
         public void CaptureConfirmsAndSaveWritesTheFileAndUploadsIt()
         {
             Start();
-            Do("press ButtonManager.GoToPhotoSpace", "wait 1.5", "press ButtonCapture", "wait 0.1");
+            Do("wait 1.1", "press ButtonPlay", "press ButtonPhotoSpace", "wait 1.5", "press ButtonCapture", "wait 0.1");
             Assert.True(Printed("[sound] seCameraShutter"));
             Assert.Equal("Do you save this picture?", Find<Text>("TextConfirmMsg").text);
             Assert.NotNull(Find<Image>("ImageCapture").sprite);

@@ -20,7 +20,7 @@ namespace Tests
         public void PanelsShowAndTheOthersComeBackHalfASecondAfterHiding()
         {
             Start();
-            Do("wait 0.1", "press ButtonPlay");
+            Do("wait 1.1", "press ButtonPlay");
             Assert.NotNull(GameObject.Find("PanelPlayMode"));
             Assert.Null(GameObject.Find("Logo"));
             Do("press ButtonBack", "wait 0.4");
@@ -70,7 +70,7 @@ namespace Tests
         public void OptionsSaveQualityAndSwitchSoundOpenReviewAndQuit()
         {
             Start();
-            Do("wait 0.1", "press ButtonOption", "press ButtonQualityHigh");
+            Do("wait 1.1", "press ButtonOption", "press ButtonQualityHigh");
             Assert.Equal((int)StatusManager.QualityLevel.High, PlayerPrefs.GetInt("QualityLevel"));
             Assert.Equal(1080, Screen.width);
 

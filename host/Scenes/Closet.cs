@@ -22,7 +22,7 @@ namespace Host
         static void Closet()
         {
             Common();
-            Buttons();
+            var buttons = Buttons();
 
             var girl = Girl();
             foreach (var mesh in ClosetMeshes) Add<SkinnedMeshRenderer>(mesh, girl);
@@ -77,14 +77,14 @@ namespace Host
 
             var manager = Obj("GameManager");
             Add<AudioSource>(manager);
-            Set(Add<PickupColor>(manager), ("characterGameObject", girl));
+            var pickup = Set(Add<PickupColor>(manager), ("characterGameObject", girl));
             Set(Add<MenuController>(manager),
                 ("labelMoveButton", Txt("LabelMove", move)), ("labelMoveConfirmButton", Txt("LabelMoveConfirm", confirm)),
                 ("labelMoveCancelButton", Txt("LabelMoveCancel", cancel)), ("labelColorButton", Txt("LabelColor", color)),
                 ("panelColorPallet", pallet), ("panelColorPicker", picker), ("panelMoveController", mover), ("panelPalletLock", palletLock),
                 ("buttonMovePanelOpen", move), ("buttonMoveConfirm", confirm), ("buttonMoveCancel", cancel), ("buttonViewMode", enableView));
             Add<ObjectSwipeController>(manager);
-            Set(Add<EquipItemOperator>(manager),
+            var itemOperator = Set(Add<EquipItemOperator>(manager),
                 ("textMode", textMode), ("labelButtonPosition", labelPosition), ("labelButtonRotate", labelRotate),
                 ("panelPosition", position), ("panelRotate", rotate), ("buttonReset", reset));
             var closet = Set(Add<ClosetManager>(manager),
@@ -127,6 +127,10 @@ namespace Host
                 ("ButtonMove", menu.MoveControllerAction), ("ButtonColor", menu.ColorPalletAction), ("ButtonPosition", closet.ModeMovePosition),
                 ("ButtonRotate", closet.ModeMoveRotate), ("ButtonReset", closet.ResetDefaultPosition), ("ButtonMoveConfirm", closet.MoveConfirm), ("ButtonMoveCancel", closet.MoveCancel) })
                 On(canvas.FindDeep(button).GetComponent<Button>(), call);
+            // the colour button fixes the picked colour as it closes the pallet; the pallet's reset goes back to the fixed one
+            On(color.GetComponent<Button>(), itemOperator.DoneChangeHairColor);
+            On(Add<Button>("ButtonResetColor", pallet), pickup.ResetHairColor);
+            On(Add<Button>("ButtonBack", normal), buttons.GoToTitle);
             // the arrows of the position and angle panels
             foreach (var (button, call) in new (string, UnityAction)[] { ("ButtonMoveUp", closet.MoveUp), ("ButtonMoveDown", closet.MoveDown),
                 ("ButtonMoveLeft", closet.MoveLeft), ("ButtonMoveRight", closet.MoveRight), ("ButtonMoveFront", closet.MoveFront), ("ButtonMoveBack", closet.MoveBack) })

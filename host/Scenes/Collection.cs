@@ -11,7 +11,7 @@ namespace Host
         static void Collection()
         {
             Common();
-            Buttons();
+            var buttons = Buttons();
             var dictionary = Costumes(Girl(), false);
 
             var canvas = Obj("Canvas");
@@ -23,6 +23,7 @@ namespace Host
                 Add<Image>("ImageLockMark", icons[i]);
                 Txt("Text", icons[i]);
             }
+            On(Add<Button>("ButtonBack", canvas), buttons.GoToTitle);
             var rate = Txt("TextCorrectionRate", canvas);
             Set(Add<ItemCollectionManager>(canvas),
                 ("m_equipItemDic", dictionary),

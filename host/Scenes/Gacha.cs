@@ -19,13 +19,14 @@ namespace Host
         static void Gacha()
         {
             Common();
-            Buttons();
+            var buttons = Buttons();
             var girl = Girl();
             Costumes(girl);
 
             var canvas = Obj("Canvas");
             Set(Add<SetTextOfRecord>(Txt("TextMoney", canvas).gameObject), ("type", SetTextOfRecord.SetType.HasMoney));
             Set(Add<SetTextOfRecord>(Txt("TextGachaPrice", canvas).gameObject), ("type", SetTextOfRecord.SetType.GachaPrice));
+            On(Add<Button>("ButtonBack", canvas), buttons.GoToTitle);
             var panel = Obj("PanelGetItem", canvas);
             Anim(panel);
             var soundEffect = Prefab("EvroRexSoundEffectManager");

@@ -18,6 +18,7 @@ namespace Host
             Tournament();
             var canvas = Obj("Canvas");
             HowToAndMusic(canvas);
+            On(Add<Button>("ButtonBack", canvas), buttons.GoToTitle);
 
             var select = Obj("PanelLevelSelect", canvas);
             var levels = Add<LevelSelector>(select);
@@ -36,9 +37,9 @@ namespace Host
 
             var status = Obj("PanelStatus", canvas);
             Set(Add<ShowPlayerStatus>(status),
-                ("labelLevel", Txt("LabelLevel", status)), ("textLevel", Txt("TextLevel", status)),
-                ("labelNextExp", Txt("LabelNextExp", status)), ("textNextExp", Txt("TextNextExp", status)),
-                ("labelTotalEarnMoney", Txt("LabelTotalEarnMoney", status)), ("textTotalEarnMoney", Txt("TextTotalEarnMoney", status)),
+                ("labelLevel", Txt("LabelLevel", status, "SweetDevilレベル")), ("textLevel", Txt("TextLevel", status)),
+                ("labelNextExp", Txt("LabelNextExp", status, "次のレベルまでの経験値")), ("textNextExp", Txt("TextNextExp", status)),
+                ("labelTotalEarnMoney", Txt("LabelTotalEarnMoney", status, "メンズ送金の合計")), ("textTotalEarnMoney", Txt("TextTotalEarnMoney", status)),
                 ("labelTotalEarnMoneyUnit", Txt("LabelTotalEarnMoneyUnit", status)));
 
             // Every record but the version, which sits in the title's option panel.

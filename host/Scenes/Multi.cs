@@ -76,6 +76,8 @@ namespace Host
             On(Add<Button>("ButtonHost", title), roles.OnHostButton);
             On(Add<Button>("ButtonClient", title), roles.OnClientButton);
             On(Add<Button>("ButtonServer", title), roles.OnServerButton);
+            Add<AdvertiseManager>("AdvertiseManager");
+            On(Add<Button>("ButtonBack", title), Buttons().GoToTitle);
         }
 
         /// <summary>The fighter prefab the NetworkManager spawns for each connection.</summary>

@@ -13,7 +13,7 @@ namespace Host
         static void PhotoSpace()
         {
             Common();
-            Buttons();
+            var buttons = Buttons();
             var camera = Camera.main;
             camera.transform.position = new Vector3(-0.75f, 2f, 2f);
             camera.transform.rotation = Quaternion.Euler(0, 180, 0);
@@ -49,7 +49,8 @@ namespace Host
                 ("m_img", Add<Image>("ImageCapture", confirm)), ("m_textConfirmMsg", msg), ("m_textConfirmUlSNS", upload),
                 ("m_panelConfirm", confirm), ("m_mainCanvas", main), ("maxFov", 20f), ("minFov", 60f));
             foreach (var (button, call) in new (string, UnityAction)[] { ("ButtonCapture", photo.Capture), ("ButtonChangeMode", photo.ChangeMode),
-                ("ButtonBackGround", canvas.GetComponent<PhotoSpace>().ChangeBackGround), ("ButtonSave", photo.SaveScreenshot), ("ButtonCancel", photo.CancelSave) })
+                ("ButtonBackGround", canvas.GetComponent<PhotoSpace>().ChangeBackGround), ("ButtonSave", photo.SaveScreenshot), ("ButtonCancel", photo.CancelSave),
+                ("ButtonBack", buttons.GoToTitle) })
                 On(canvas.FindDeep(button).GetComponent<Button>(), call);
         }
     }

@@ -11,7 +11,7 @@ namespace Host
         static void Sns()
         {
             Common();
-            Buttons();
+            var buttons = Buttons();
             Add<CachePictures>("CachePictures");
 
             var canvas = Obj("Canvas");
@@ -23,7 +23,7 @@ namespace Host
             On(Add<Button>("ButtonRefresh", canvas), gallery.PictureRefresh);
             On(Add<Button>("ButtonNext", canvas), gallery.LoadNextPictures);
             On(Add<Button>("ButtonPrevious", canvas), gallery.LoadPreviousPictures);
-            Add<Button>("ButtonBack", canvas);
+            On(Add<Button>("ButtonBack", canvas), buttons.GoToTitle);
         }
     }
 }

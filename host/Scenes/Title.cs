@@ -50,6 +50,10 @@ namespace Host
             On(Add<Button>("ButtonMulti", playMode), buttons.GoToEvroRexMulti);
             On(Add<Button>("ButtonCloset", playMode), buttons.GoToEvroRexCloset);
             On(Add<Button>("ButtonGacha", playMode), buttons.GoToEvroRexGacha);
+            On(Add<Button>("ButtonCollection", playMode), buttons.GoToEvroRexCollection);
+            On(Add<Button>("ButtonPhotoSpace", playMode), buttons.GoToPhotoSpace);
+            On(Add<Button>("ButtonSNS", playMode), buttons.GoToSNS);
+            On(Add<Button>("ButtonSalon", playMode), buttons.GoToSalon);
             On(Add<Button>("ButtonBack", playMode), menu.HidePanelPlayMode);
             On(Add<Button>("ButtonQualityLow", option), buttons.SetResolution_Low);
             On(Add<Button>("ButtonQualityMid", option), buttons.SetResolution_Mid);
