@@ -1,4 +1,4 @@
-// The two-player network match (EvroRex_Multi): the Host/Client/Server title, the NetworkManager with
+// The two-player network match (EvroRex_Multi): the Host/Client/Server title (and ButtonBack to the game's title), the NetworkManager with
 // the fighter prefab (the stage's fighter body with the network scripts) and two start positions on the
 // stage's ring, the networked scene objects (held inactive until the network starts, as a built scene
 // holds them), the cameras, the play canvas with its texts, gauges, the five action buttons (ButtonAction
