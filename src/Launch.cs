@@ -18,6 +18,7 @@ public class Launch : MonoBehaviour
 
 			//お金配布
 			Common.StatusManager.IncreaseMoney(5000);
+			Common.StatusManager.SetInitLevel();
 			Common.StatusManager.LaunchCountUp();
 		}
 		

@@ -42,7 +42,7 @@ namespace Tests
             Do("wait 0.0167");
             Assert.False(Shown("ButtonBigAttack"));
             float stamina = Gauge("StaminaSlider1P");
-            Do("press ButtonAttack", "press Player1:EvroRexAction.HipDodgeRight", "wait 0.1");
+            Do("press ButtonAttack", "press ButtonDodge", "wait 0.1");
             Assert.True(In(p1, "HipAttack"));
             Do("wait 0.4");
             Assert.Equal("1 <size=25><color=yellow>COMBO!</color></size>", Text("TextCombo1P"));
@@ -57,12 +57,12 @@ namespace Tests
         {
             Stage();
             Until(() => In(p2, "HipAttack"));
-            Do("press Player1:EvroRexAction.HipGuardON", "wait 0.7", "press Player1:EvroRexAction.HipGuardOFF");
+            Do("press ButtonGuard", "wait 0.7");
             Assert.True(Printed("[sound] m_guard"));
             Assert.Equal("<size=30>コンボ継続</size>", Text("TextCombo1P"));
             Assert.Equal(95, Gauge("StunSlider2P"));
             Until(() => In(p2, "HipAttack") && p2.GetComponent<Animator>().GetCurrentAnimatorStateInfo(1).normalizedTime < 0.1f);
-            Do("press Player1:EvroRexAction.HipDodgeRight", "wait 0.5");
+            Do("press ButtonDodge", "wait 0.5");
             Assert.True(Printed("[sound] m_audienceVoice2"));
             Assert.True(Find<CameraFilterPack_Drawing_Manga_FlashWhite>("CameraCenter").enabled);
             Assert.Equal(100, Gauge("StaminaSlider1P"));

@@ -131,7 +131,7 @@ namespace Host
             var cameras = SumoCameras();
             var fx = new SumoEffects();
 
-            // the play canvas: gauges, the attack buttons, the combo and gauge texts, the stopwatch
+            // the play canvas: gauges, the attack buttons (guard and dodge below), the combo and gauge texts, the stopwatch
             var play = Obj("CanvasPlay");
             var stun1P = Gauges("1P", play, se);
             Gauges("2P", play, se);
@@ -280,6 +280,8 @@ namespace Host
             var p1Act = p1.GetComponent<EvroRexAction>();
             On(attackButton, p1Act.HipAttack, 0f);
             On(bigButton.GetComponent<Button>(), p1Act.HipAttackBig);
+            On(Add<Button>("ButtonGuard", play), p1Act.HipGuard);
+            On(Add<Button>("ButtonDodge", play), p1Act.HipDodgeRight);
             On(B("m_buttonNextRound"), game.GameRestart);
             On(B("m_buttonNextLevel"), game.GoToNextLevel, buttons.GoToEvroRexSingle);
             On(B("m_buttonRetry"), buttons.GoToEvroRexSingle);
