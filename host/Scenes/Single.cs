@@ -131,7 +131,7 @@ namespace Host
             var cameras = SumoCameras();
             var fx = new SumoEffects();
 
-            // the play canvas: gauges, the attack buttons (guard and dodge below), the combo and gauge texts, the stopwatch
+            // the play canvas: gauges, the attack buttons, the combo and gauge texts, the stopwatch
             var play = Obj("CanvasPlay");
             var stun1P = Gauges("1P", play, se);
             Gauges("2P", play, se);

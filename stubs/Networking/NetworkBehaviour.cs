@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine.Networking
 {
-    [AttributeUsage(AttributeTargets.Field)] public sealed partial class SyncVarAttribute : Attribute { public string hook; }
+    [AttributeUsage(AttributeTargets.Field)] public sealed partial class SyncVarAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.Method)] public sealed partial class CommandAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.Method)] public sealed partial class ClientRpcAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.Method)] public sealed partial class ServerAttribute : Attribute { }
