@@ -43,6 +43,7 @@ namespace Tests
             Assert.False(Shown("ButtonBigAttack"));
             float stamina = Gauge("StaminaSlider1P");
             Do("press ButtonAttack", "press ButtonDodge", "wait 0.1");
+            Assert.False(Printed("[host]"));
             Assert.True(In(p1, "HipAttack"));
             Do("wait 0.4");
             Assert.Equal("1 <size=25><color=yellow>COMBO!</color></size>", Text("TextCombo1P"));
