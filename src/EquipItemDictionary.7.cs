@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using Common;
 
@@ -178,9 +179,8 @@ public partial class EquipItemDictionary : MonoBehaviour
                     string itemColorStr = PlayerPrefs.GetString("customColor_" + itemID.ToString());
                     string[] allXYZ = itemColorStr.Split(',');
                     // The saved text must have four comma-separated floats, written as r,g,b,a.
-                    // Fewer parts, or text that float.Parse rejects under the current culture,
-                    // drops to the catch below.
-                    return new Vector4(float.Parse(allXYZ[0]), float.Parse(allXYZ[1]), float.Parse(allXYZ[2]), float.Parse(allXYZ[3]));
+                    // Fewer parts, or text that float.Parse rejects, drops to the catch below.
+                    return new Vector4(float.Parse(allXYZ[0], CultureInfo.InvariantCulture), float.Parse(allXYZ[1], CultureInfo.InvariantCulture), float.Parse(allXYZ[2], CultureInfo.InvariantCulture), float.Parse(allXYZ[3], CultureInfo.InvariantCulture));
                 }
                 catch
                 {
@@ -193,10 +193,9 @@ public partial class EquipItemDictionary : MonoBehaviour
             set
             {
                 this.itemColor = value;
-                // Each float is written with ToString() and later read with float.Parse, both
-                // under the current culture. A culture that uses ',' as the decimal mark splits
-                // into extra parts, so the read would no longer give back the values written here.
-                PlayerPrefs.SetString("customColor_" + itemID.ToString(), value.r.ToString() + "," + value.g.ToString() + "," + value.b.ToString() + "," + value.a.ToString());
+                // Each float is written and read in the invariant culture, so a device whose
+                // decimal mark is ',' reads back the values written here.
+                PlayerPrefs.SetString("customColor_" + itemID.ToString(), value.r.ToString(CultureInfo.InvariantCulture) + "," + value.g.ToString(CultureInfo.InvariantCulture) + "," + value.b.ToString(CultureInfo.InvariantCulture) + "," + value.a.ToString(CultureInfo.InvariantCulture));
             }
         }
         /// <summary>
@@ -207,7 +206,7 @@ public partial class EquipItemDictionary : MonoBehaviour
             set
             {
                 this.customItemPosition = value;
-                PlayerPrefs.SetString("customPosition_" + itemID.ToString(), value.x.ToString() + "," + value.y.ToString() + "," + value.z.ToString());
+                PlayerPrefs.SetString("customPosition_" + itemID.ToString(), value.x.ToString(CultureInfo.InvariantCulture) + "," + value.y.ToString(CultureInfo.InvariantCulture) + "," + value.z.ToString(CultureInfo.InvariantCulture));
             }
             get
             {
@@ -217,7 +216,7 @@ public partial class EquipItemDictionary : MonoBehaviour
                     string[] allXYZ = hatPos.Split(',');
                     // An empty or missing key splits into one part, so indexing [1] throws and the
                     // getter returns zero, which means "not moved".
-                    return new Vector3(float.Parse(allXYZ[0]), float.Parse(allXYZ[1]), float.Parse(allXYZ[2]));
+                    return new Vector3(float.Parse(allXYZ[0], CultureInfo.InvariantCulture), float.Parse(allXYZ[1], CultureInfo.InvariantCulture), float.Parse(allXYZ[2], CultureInfo.InvariantCulture));
                 }
                 catch
                 {
@@ -235,7 +234,7 @@ public partial class EquipItemDictionary : MonoBehaviour
                     string[] allXYZ = rot.Split(',');
                     // Four parts in x,y,z,w order are needed. Anything else returns
                     // default(Quaternion), which is all zeros and not the identity rotation.
-                    return new Quaternion(float.Parse(allXYZ[0]), float.Parse(allXYZ[1]), float.Parse(allXYZ[2]), float.Parse(allXYZ[3]));
+                    return new Quaternion(float.Parse(allXYZ[0], CultureInfo.InvariantCulture), float.Parse(allXYZ[1], CultureInfo.InvariantCulture), float.Parse(allXYZ[2], CultureInfo.InvariantCulture), float.Parse(allXYZ[3], CultureInfo.InvariantCulture));
                 }
                 catch
                 {
@@ -245,7 +244,7 @@ public partial class EquipItemDictionary : MonoBehaviour
             set
             {
                 this.customItemRotation = value;
-                PlayerPrefs.SetString("customRotation_" + itemID.ToString(), value.x.ToString() + "," + value.y.ToString() + "," + value.z.ToString() + "," + value.w.ToString());
+                PlayerPrefs.SetString("customRotation_" + itemID.ToString(), value.x.ToString(CultureInfo.InvariantCulture) + "," + value.y.ToString(CultureInfo.InvariantCulture) + "," + value.z.ToString(CultureInfo.InvariantCulture) + "," + value.w.ToString(CultureInfo.InvariantCulture));
             }
         }
 
@@ -419,7 +418,7 @@ public partial class EquipItemDictionary : MonoBehaviour
             {
                 this.defaultItemPosition = value;
                 // This is saved per item ID, so items sharing an ID also share one default pose.
-                PlayerPrefs.SetString("defaultPosition_" + itemID.ToString(), value.x.ToString() + "," + value.y.ToString() + "," + value.z.ToString());
+                PlayerPrefs.SetString("defaultPosition_" + itemID.ToString(), value.x.ToString(CultureInfo.InvariantCulture) + "," + value.y.ToString(CultureInfo.InvariantCulture) + "," + value.z.ToString(CultureInfo.InvariantCulture));
             }
             get
             {
@@ -427,7 +426,7 @@ public partial class EquipItemDictionary : MonoBehaviour
                 {
                     string hatPos = PlayerPrefs.GetString("defaultPosition_" + itemID.ToString());
                     string[] allXYZ = hatPos.Split(',');
-                    return new Vector3(float.Parse(allXYZ[0]), float.Parse(allXYZ[1]), float.Parse(allXYZ[2]));
+                    return new Vector3(float.Parse(allXYZ[0], CultureInfo.InvariantCulture), float.Parse(allXYZ[1], CultureInfo.InvariantCulture), float.Parse(allXYZ[2], CultureInfo.InvariantCulture));
                 }
                 catch
                 {
@@ -443,7 +442,7 @@ public partial class EquipItemDictionary : MonoBehaviour
                 {
                     string rot = PlayerPrefs.GetString("defaultRotation_" + itemID.ToString());
                     string[] allXYZ = rot.Split(',');
-                    return new Quaternion(float.Parse(allXYZ[0]), float.Parse(allXYZ[1]), float.Parse(allXYZ[2]), float.Parse(allXYZ[3]));
+                    return new Quaternion(float.Parse(allXYZ[0], CultureInfo.InvariantCulture), float.Parse(allXYZ[1], CultureInfo.InvariantCulture), float.Parse(allXYZ[2], CultureInfo.InvariantCulture), float.Parse(allXYZ[3], CultureInfo.InvariantCulture));
                 }
                 catch
                 {
@@ -453,7 +452,7 @@ public partial class EquipItemDictionary : MonoBehaviour
             set
             {
                 this.defaultItemRotation = value;
-                PlayerPrefs.SetString("defaultRotation_" + itemID.ToString(), value.x.ToString() + "," + value.y.ToString() + "," + value.z.ToString() + "," + value.w.ToString());
+                PlayerPrefs.SetString("defaultRotation_" + itemID.ToString(), value.x.ToString(CultureInfo.InvariantCulture) + "," + value.y.ToString(CultureInfo.InvariantCulture) + "," + value.z.ToString(CultureInfo.InvariantCulture) + "," + value.w.ToString(CultureInfo.InvariantCulture));
             }
         }
         /// <summary>

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Common;
 using RootMotion.FinalIK;
 using UnityEngine;
@@ -135,6 +136,22 @@ namespace Tests
             Do("press ClosetManager.SelectKind_EyeWare", "press ClosetManager.ShowItem 0", "press ButtonMove", "press ButtonPosition", "press ButtonReset");
             Assert.Equal(face, glasses.localPosition);
             Assert.Equal(0f, glasses.localEulerAngles.y, 2);
+        }
+
+        [Fact]
+        public void ADecimalCommaLocaleReadsBackTheSavedColourAndPlace()
+        {
+            Closet(("equip_Hair", 104), ("has_10000", 1), ("isUnlock_10000", 1), ("equip_EyeWare", 10000));
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Do("press ButtonColor", "press PickupColor.set_changeColor 0.5,0.25,0,1", "press ButtonColor", "press ClosetManager.SelectKind_EyeWare",
+                    "press ButtonMove", "press ButtonPosition", "press ButtonMoveUp", "press ButtonMoveConfirm", "scene EvroRex_Closet", "wait 0.1");
+                Assert.Equal(new Color(0.5f, 0.25f, 0), Part("HairFrontA").GetComponent<Renderer>().material.color);
+                Assert.Equal(new Vector3(0, 1.45f, 0.085f), Part("Glasses").transform.localPosition);
+            }
+            finally { CultureInfo.CurrentCulture = culture; }
         }
 
         [Fact]
