@@ -38,7 +38,7 @@ public class CachePictures : SingletonMonoBehaviour<CachePictures>
 
     public Sprite GetCloudPictures(int idx)
     {
-        if (!m_listPic.ContainsKey(idx) || m_listPic.Count <= idx)
+        if (!m_listPic.ContainsKey(idx))
         {
             Debug.Log("No cache picture.");
             return null;

@@ -102,14 +102,17 @@ public partial class CloudPictures : MonoBehaviour
         }
     }
 
-    public void SetPictureToList(Sprite sprite)
+    public void SetPictureToList(Sprite sprite, int index)
     {
+        m_cache.SetCloudPictures(index, sprite);
+        // A picture that arrives after the player has paged on is kept for its page, not shown.
+        if (index != _nowIndex)
+            return;
+
         GameObject beFilled = Instantiate(picturePrefab);
         beFilled.transform.SetParent(list.transform, false);
 
         beFilled.transform.GetComponent<Image>().sprite = sprite;
-
-        m_cache.SetCloudPictures(_nowIndex, sprite);
     }
 
     //新規のものを引っ張ってくる
@@ -127,7 +130,7 @@ public partial class CloudPictures : MonoBehaviour
         if (picture == null)
             LoadOneImage(index);
         else
-            SetPictureToList(picture);
+            SetPictureToList(picture, index);
 
     }
 
@@ -148,6 +151,14 @@ public partial class CloudPictures : MonoBehaviour
 				textLoadInfo.text = Common.StatusManager.LangJpn() ? "画像の検索に失敗しました。" : "Search failed...";
                 Invoke("ClearInfo", 2F);
             }
+            else if (objList.Count == 0 && 0 < index)
+            {
+                //一番古い画像の次：一番古い画像に戻す
+                _nowIndex = index - 1;
+                textLoadInfo.text = Common.StatusManager.LangJpn() ? "この画像が一番古い画像です。" : "This is the oldest picture.";
+                Invoke("ClearInfo", 2F);
+                LoadPictures(_nowIndex);
+            }
             else
             {
                 foreach (NCMBFile ncmbFile in objList)
@@ -166,7 +177,7 @@ public partial class CloudPictures : MonoBehaviour
                         {
                             //成功
                             textLoadInfo.text = string.Empty;
-							SetBytes(fileData);
+							SetBytes(fileData, index);
                         }
                     });
                 }
@@ -175,7 +186,7 @@ public partial class CloudPictures : MonoBehaviour
     }
 
     //バイトデータからSpriteに変換。格納
-    void SetBytes(byte[] b)
+    void SetBytes(byte[] b, int index)
     {
 
         Texture2D tex;
@@ -183,7 +194,7 @@ public partial class CloudPictures : MonoBehaviour
 
         tex.LoadImage(b);
         Sprite sprite = Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), Vector2.zero);
-        SetPictureToList(sprite);
+        SetPictureToList(sprite, index);
 
         Resources.UnloadUnusedAssets();
     }

@@ -91,6 +91,31 @@ namespace Tests
         }
 
         [Fact]
+        public void QuickPagingCachesEachPictureForItsPageAndNextStopsAtTheOldest()
+        {
+            Start("SNS");
+            Do("wait 0.1");
+            foreach (var name in new[] { "a.png", "b.png", "c.png" }) Find<CloudPictures>("Canvas").SaveToCloud(Png(), name);
+            var list = GameObject.Find("List").transform;
+            Sprite Shown() => list.GetChild(0).GetComponent<Image>().sprite;
+
+            Do("press ButtonRefresh", "wait 0.1", "press ButtonNext", "press ButtonNext", "wait 0.1");
+            Assert.Equal(1, list.childCount);
+            var oldest = Shown();
+            Runner.Log.Clear();
+            Do("press ButtonPrevious", "wait 0.1", "press ButtonNext", "wait 0.1");
+            Assert.False(Printed("No cache picture."));
+            Assert.Same(oldest, Shown());
+
+            Do("press ButtonNext", "wait 0.1");
+            Assert.Same(oldest, Shown());
+            Assert.Equal("This is the oldest picture.", Find<Text>("TextLoadInfo").text);
+
+            CachePictures.Instance.SetCloudPictures(9, oldest);
+            Assert.Same(oldest, CachePictures.Instance.GetCloudPictures(9));
+        }
+
+        [Fact]
         public void CloudFailuresShowTheirLineForTwoSeconds()
         {
             Start("SNS");
