@@ -31,9 +31,9 @@ public partial class BgmManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Runs every frame and sets the volume from the StatusManager setting alone, so the volume
-        // set by MusicON or MusicOFF lasts only until the next frame.
-        m_audio.volume = Common.StatusManager.IsBgmEnable ? 1 : 0;
+        // Runs every frame, so the music is heard only while both the options' BGM setting and the
+        // on/off toggle allow it.
+        m_audio.volume = Common.StatusManager.IsBgmEnable && IsPlayMusic ? 1 : 0;
     }
 
     /// <summary>

@@ -19,7 +19,7 @@ namespace Tests
         /// <summary>Starts the game at a scene on this test's data folder, as `dotnet run --project host` does.</summary>
         protected void Start(string scene = "title", string lang = "en")
         {
-            Common.StatusManager.IsBgmEnable = Common.StatusManager.IsVoiceEnable = true;
+            Common.StatusManager.IsBgmEnable = Common.StatusManager.IsVoiceEnable = BgmManager.IsPlayMusic = true;
             UnityEngine.Advertisements.Advertisement.NextResult = UnityEngine.Advertisements.ShowResult.Finished;
             Runner.Start(Data, lang, scene);
         }

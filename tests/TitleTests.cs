@@ -79,6 +79,10 @@ namespace Tests
             Assert.Equal(0, Find<AudioSource>("BgmManager").volume);
             Do("press ButtonBgmOn", "wait 0.1");
             Assert.Equal(1, Find<AudioSource>("BgmManager").volume);
+            Do("press BgmManager.MusicToggle", "wait 0.1");
+            Assert.Equal(0, Find<AudioSource>("BgmManager").volume);
+            Do("press BgmManager.MusicToggle", "wait 0.1");
+            Assert.Equal(1, Find<AudioSource>("BgmManager").volume);
 
             Do("press ButtonReview");
             Assert.True(Printed("[url] https://play.google.com/store/apps/details?id=ralroro.evrorex"));
