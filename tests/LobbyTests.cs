@@ -36,6 +36,17 @@ namespace Tests
             Assert.Equal("", Text("TextRewardResult"));
         }
 
+        [Fact]
+        public void NoRewardWhileWholeMinutesAreLeft()
+        {
+            Start("EvroRex_Lobby");
+            for (int pass = 0; pass < 3; pass++)   // warm passes check within the millisecond
+            {
+                PlayerPrefs.SetString("rewardGetDateTime", DateTime.Now.AddMinutes(3).AddTicks(9999).ToString("o"));
+                Assert.False(StatusManager.CanGetReward());
+            }
+        }
+
         [Theory]
         [InlineData(ShowResult.Skipped, "The ad was skipped before reaching the end.")]
         [InlineData(ShowResult.Failed, "The ad failed to be shown.")]

@@ -148,7 +148,7 @@ namespace Common
             if (string.IsNullOrEmpty(PlayerPrefs.GetString(StatusManager.REWARD_GET_DATETIME)))
                 return true;
             var val = DateTime.Parse(PlayerPrefs.GetString(StatusManager.REWARD_GET_DATETIME)).Subtract(DateTime.Now);
-            return (val.Seconds <= 0 && val.Milliseconds <= 0);
+            return val <= TimeSpan.Zero;
         }
         public static string GetNextRewardTime()
         {
