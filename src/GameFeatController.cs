@@ -113,16 +113,12 @@ public class GameFeatController : SingletonMonoBehaviour<GameFeatController>
     }
 
 
-    /// <summary>
-    /// This uses an instance Call on a class object, unlike the other methods, which use
-    /// CallStatic.
-    /// </summary>
     public void loadGF()
     {
         var unityClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         var context = unityClass.GetStatic<AndroidJavaObject>("currentActivity");
         var gfClass = new AndroidJavaClass("com.rentracks.gamefeatplugin.MainActivity");
-        gfClass.Call("show", context);
+        gfClass.CallStatic("show", context);
     }
 
     public void showWall()
