@@ -677,6 +677,7 @@ public partial class EquipItemDictionary : MonoBehaviour
         public ItemHat(string itemName, string itemNameEnglish, int itemPrice, EquipItemManager.ItemID_Hat itemId, Dictionary<string, Material> dicItemNames_Mat, bool canChangeColor = false, bool canMove = false, StatusManager.Rarerity rarerity = Common.StatusManager.Rarerity.Normal, EquipItemManager.FashionType fashionType = EquipItemManager.FashionType.All, int fashionTypeVal = 0)
         {
             this.itemID = (int)itemId;
+            this.rarerity = rarerity;
             // IsUnlock is read back from PlayerPrefs here, so a plain field copy only reflects
             // what was saved before this item was built.
             this.isUnlock = this.IsUnlock;
@@ -697,11 +698,12 @@ public partial class EquipItemDictionary : MonoBehaviour
                 // already exist in the scene. A missing child makes child.transform fail below.
                 GameObject child = equipItemDic.GetParentObject().FindDeep(kvp.Key, true);
                 // The default pose is recorded from the model only while the saved default equals
-                // the saved custom pose. Once the player has stored a different custom pose, the
+                // the saved custom pose; the rotations are compared exactly, so two unsaved (all-zero)
+                // ones count as equal. Once the player has stored a different custom pose, the
                 // saved default is left as it is. With several entries in the dictionary, each
                 // loop pass can overwrite the single per-item default, so the last matching child
                 // wins.
-                if (DefaultItemPosition == CustomItemPosition && DefaultItemRotation == CustomItemRotation)
+                if (DefaultItemPosition == CustomItemPosition && DefaultItemRotation.Equals(CustomItemRotation))
                 {
                     DefaultItemPosition = child.transform.localPosition;
                     DefaultItemRotation = child.transform.localRotation;
