@@ -977,8 +977,10 @@ public partial class ClosetManager : MonoBehaviour
 
     public void SelectKind_Hat()
     {
+        gobuttonMove.SetActive(false);
         PlaySelectKindSound();
         m_equipItemDic.LoadAllNowEquip();
+        textItemKind.text = GetKindName(PartsTypes.Hat);
         m_nowItemIndex = 0;
         m_nowKindIndex = 0;
         equipBtnMgr.SetButtonToList(GetNowKindItems(m_nowKindIndex));
@@ -1150,6 +1152,7 @@ public partial class ClosetManager : MonoBehaviour
 
     public void SelectKind_HandBag()
     {
+        gobuttonMove.SetActive(false);
         PlaySelectKindSound();
         m_equipItemDic.LoadAllNowEquip();
         textItemKind.text = GetKindName(PartsTypes.HandBag);
@@ -1203,7 +1206,6 @@ public partial class ClosetManager : MonoBehaviour
 
     /// <summary>
     /// Re-runs the selection for the current kind to refresh its button list and equip state.
-    /// Indices 8 and 16 have no case here, so nothing is refreshed for them.
     /// </summary>
     private void ReSelectNowParts()
     {
@@ -1254,6 +1256,12 @@ public partial class ClosetManager : MonoBehaviour
                 break;
             case 14:
                 SelectKind_Accessory();
+                break;
+            case 8:
+                SelectKind_HandBag();
+                break;
+            case 16:
+                SelectKind_HairStyle();
                 break;
             default:
                 break;

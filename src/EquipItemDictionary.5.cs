@@ -459,7 +459,7 @@ public partial class EquipItemDictionary : MonoBehaviour
 	ItemHairBack CreateItem_HairBack_LongStraight()								//	ロングストレート
 	{
 		var itemNameJap = "ロングストレートヘア";
-		var itemNameEng = "HairBack Middle";
+		var itemNameEng = "HairBack Long Straight";
 		int price = 10000;
 		var itemID = EquipItemManager.ItemID_HairBack.HairBack_LongStraight;
 		var mesh = new Dictionary<string, Material>()
