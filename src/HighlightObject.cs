@@ -65,7 +65,7 @@ public partial class HighlightObject : MonoBehaviour
         {
             OnCompletionHalfRoundHandlerY();
         }
-        else if (autoUpDown)
+        if (autoUpDown)
         {
             UpDown();
         }
@@ -101,9 +101,9 @@ public partial class HighlightObject : MonoBehaviour
     void OnCompletionHalfRoundHandler()
     {
         float _setAngle = 180;
-        // localRotation is a quaternion, so its y component never exceeds 1 for a unit quaternion;
+        // localRotation is a quaternion, so its z component never exceeds 1 for a unit quaternion;
         // it reaches 1 only at exactly 180 degrees, which switches the target to 360.
-        if (gameObject.transform.localRotation.y >= 1)
+        if (gameObject.transform.localRotation.z >= 1)
         {
             _setAngle = 360;
         }

@@ -199,6 +199,7 @@ public partial class ItemCollectionManager : MonoBehaviour
             // final value of i.
             int index = i;
             // タップ処理
+            m_itemIcons[btnIndex].GetComponent<Button>().onClick.RemoveAllListeners();
             m_itemIcons[btnIndex].GetComponent<Button>().onClick.AddListener(() => OnClick_CollectionItem(items[index]));
             btnIndex++;
         }

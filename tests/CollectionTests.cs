@@ -32,9 +32,11 @@ namespace Tests
         public void HighlightedObjectsPulseSpinAndBob()
         {
             Start("EvroRex_Collection");
-            Do("wait 2.1");
-            Assert.Equal(new Vector3(1.1f, 1.1f, 0), GameObject.Find("TextCorrectionRate").transform.localScale);
+            Do("wait 1");
             Assert.Equal(180f, GameObject.Find("ImageCrown").transform.localEulerAngles.z, 2);
+            Do("wait 1.1");   // the half turn done, the crown goes on to the full turn
+            Assert.Equal(new Vector3(1.1f, 1.1f, 0), GameObject.Find("TextCorrectionRate").transform.localScale);
+            Assert.Equal(0f, GameObject.Find("ImageCrown").transform.localEulerAngles.z, 2);
             Assert.Equal(-2f, GameObject.Find("ImageArrowNext").transform.position.x, 4);
         }
     }
