@@ -54,16 +54,16 @@ public class SetTextOfRecord : MonoBehaviour {
 		case SetType.ClearTime_Easy:
 			m_text.text = Common.StatusManager.GetClearTime (EvroRex.TournamentInformation.DifficultyType.Easy).ToString ("F");
 			// A stored clear time of zero means never cleared; "F" gives two decimals, so 0 prints
-			// as "0.00".
-			m_text.text = m_text.text == "0.00" ? "Not Clear" : m_text.text;
+			// as "0.00" (or "0,00" where the decimal mark is a comma).
+			m_text.text = m_text.text == 0f.ToString ("F") ? "Not Clear" : m_text.text;
 			break;
 		case SetType.ClearTime_Normal:
 			m_text.text = Common.StatusManager.GetClearTime (EvroRex.TournamentInformation.DifficultyType.Normal).ToString ("F");
-			m_text.text = m_text.text == "0.00" ? "Not Clear" : m_text.text;
+			m_text.text = m_text.text == 0f.ToString ("F") ? "Not Clear" : m_text.text;
 			break;
 		case SetType.ClearTime_Hard:
 			m_text.text = Common.StatusManager.GetClearTime (EvroRex.TournamentInformation.DifficultyType.Hard).ToString ("F");
-			m_text.text = m_text.text == "0.00" ? "Not Clear" : m_text.text;
+			m_text.text = m_text.text == 0f.ToString ("F") ? "Not Clear" : m_text.text;
 			break;
 		case SetType.ClearCount_Endless:
 			// Japanese shows the count first, e.g. 5人目 撃 破!!; English shows Beat down the 5
