@@ -51,9 +51,8 @@ public class ReiVoiceManager : MonoBehaviour {
 	/// ゲーム開始に入った時の声
 	/// </summary>
 	public void PlayGameStartVoice () {
-		// A null array is skipped, but an empty array still reaches Random.Range(0, 0), which
-		// returns 0 and makes the index throw.
-		if (m_audio == null || m_gameStartVoices == null) {
+		// A null or empty array (a list left unassigned in the inspector) is skipped.
+		if (m_audio == null || m_gameStartVoices == null || m_gameStartVoices.Length == 0) {
 			return;
 		}
 		// The int overload of Random.Range excludes the upper bound, so any index from 0 to Length
@@ -65,7 +64,7 @@ public class ReiVoiceManager : MonoBehaviour {
 	/// アタックボタンを押したときプレイする
 	/// </summary>
 	public void PlayAttackVoice() {
-		if (m_audio == null || m_attackVoices == null) {
+		if (m_audio == null || m_attackVoices == null || m_attackVoices.Length == 0) {
 			return;
 		}
 		m_audio.PlayOneShot (m_attackVoices [Random.Range (0, m_attackVoices.Length)], 1f);
@@ -75,7 +74,7 @@ public class ReiVoiceManager : MonoBehaviour {
 	/// スペシャルアタックボタンを押したときプレイする
 	/// </summary>
 	public void PlaySpecialAttackVoice() {
-		if (m_audio == null || m_specialAttackVoices == null) {
+		if (m_audio == null || m_specialAttackVoices == null || m_specialAttackVoices.Length == 0) {
 			return;
 		}
 		m_audio.PlayOneShot (m_specialAttackVoices [Random.Range (0, m_specialAttackVoices.Length)], 1f);
@@ -85,7 +84,7 @@ public class ReiVoiceManager : MonoBehaviour {
 	/// ガードボタンを押した時プレイする
 	/// </summary>
 	public void PlayGuardVoice() {
-		if (m_audio == null || m_guardVoices == null) {
+		if (m_audio == null || m_guardVoices == null || m_guardVoices.Length == 0) {
 			return;
 		}
 		m_audio.PlayOneShot (m_guardVoices [Random.Range (0, m_guardVoices.Length)], 1f);
@@ -95,7 +94,7 @@ public class ReiVoiceManager : MonoBehaviour {
 	/// ダメージを受けたときプレイする
 	/// </summary>
 	public void PlayDamageVoice() {
-		if (m_audio == null || m_damageVoices == null) {
+		if (m_audio == null || m_damageVoices == null || m_damageVoices.Length == 0) {
 			return;
 		}
 		m_audio.PlayOneShot (m_damageVoices [Random.Range (0, m_damageVoices.Length)], 1f);
@@ -105,7 +104,7 @@ public class ReiVoiceManager : MonoBehaviour {
 	/// 麗が Stan 状態になったときプレイする
 	/// </summary>
 	public void PlayStanVoice() {
-		if (m_audio == null || m_stanVoices == null) {
+		if (m_audio == null || m_stanVoices == null || m_stanVoices.Length == 0) {
 			return;
 		}
 		m_audio.PlayOneShot (m_stanVoices [Random.Range (0, m_stanVoices.Length)], 1f);
@@ -115,7 +114,7 @@ public class ReiVoiceManager : MonoBehaviour {
 	/// ドッジボタンを押した時プレイする
 	/// </summary>
 	public void PlayDodgeVoice() {
-		if (m_audio == null || m_dodgeVoices == null) {
+		if (m_audio == null || m_dodgeVoices == null || m_dodgeVoices.Length == 0) {
 			return;
 		}
 		m_audio.PlayOneShot (m_dodgeVoices [Random.Range (0, m_dodgeVoices.Length)], 1f);
@@ -125,7 +124,7 @@ public class ReiVoiceManager : MonoBehaviour {
 	/// 勝利演出に入る前プレイする
 	/// </summary>
 	public void PlayWinVoice() {
-		if (m_audio == null || m_winVoices == null) {
+		if (m_audio == null || m_winVoices == null || m_winVoices.Length == 0) {
 			return;
 		}
 		m_audio.PlayOneShot (m_winVoices [Random.Range (0, m_winVoices.Length)], 1f);
@@ -135,7 +134,7 @@ public class ReiVoiceManager : MonoBehaviour {
 	/// 麗が土俵外に出されそうになった時プレイされる
 	/// </summary>
 	public void PlayLooseVoice() {
-		if (m_audio == null || m_looseVoices == null) {
+		if (m_audio == null || m_looseVoices == null || m_looseVoices.Length == 0) {
 			return;
 		}
 		m_audio.PlayOneShot (m_looseVoices [Random.Range (0, m_looseVoices.Length)], 1f);
@@ -145,13 +144,13 @@ public class ReiVoiceManager : MonoBehaviour {
 	/// 通常の場外際
 	/// </summary>
 	public void PlayTouchVoice() {
-		if (m_audio == null || m_touchVoices == null) {
+		if (m_audio == null || m_touchVoices == null || m_touchVoices.Length == 0) {
 			return;
 		}
 		m_audio.PlayOneShot (m_touchVoices [Random.Range (0, m_touchVoices.Length)], 1f);
 	}
 	public void PlayTouchDangerousVoice(int i) {
-		if (m_audio == null || m_touchDangerousVoices == null) {
+		if (m_audio == null || m_touchDangerousVoices == null || m_touchDangerousVoices.Length == 0) {
 			return;
 		}
 		// An index past the end falls back to the first clip; a negative index is not clamped.
@@ -162,7 +161,7 @@ public class ReiVoiceManager : MonoBehaviour {
 	/// 怒り状態
 	/// </summary>
 	public void PlayAngryVoice() {
-		if (m_audio == null || m_angryVoices == null) {
+		if (m_audio == null || m_angryVoices == null || m_angryVoices.Length == 0) {
 			return;
 		}
 		m_audio.PlayOneShot (m_angryVoices [Random.Range (0, m_angryVoices.Length)], 1f);
