@@ -252,6 +252,7 @@ public partial class PhotoCameraController : MonoBehaviour
 		_soundMgr.PlaySound_Cancel();
 
 		//撮影した画像を削除
+		Destroy(m_img.sprite);
 		m_img.sprite = null;
 		m_img.enabled = false;
 
