@@ -451,7 +451,7 @@ public partial class EquipItemDictionary : MonoBehaviour
 		{
 			IsUnlock = true ,
 			ItemUnlockLevel = 1 ,
-			Icon = m_icon.hairBack_middle ,
+			Icon = m_icon.hairBack_short ,
 		};
 
 		return item;

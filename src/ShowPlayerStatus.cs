@@ -35,6 +35,7 @@ public class ShowPlayerStatus : MonoBehaviour {
         // screen stays open.
         textLevel.text = StatusManager.GetLevel().ToString();
         textNextExp.text = StatusManager.GetNextExp().ToString();
+        textTotalEarnMoney.text = StatusManager.GetTotalEarnMoney().ToString("#,##0");
 
     }
 

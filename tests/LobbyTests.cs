@@ -81,11 +81,13 @@ namespace Tests
             StatusManager.SetHighScore(TournamentInformation.DifficultyType.Easy, 1200);
             StatusManager.SetClearTime(TournamentInformation.DifficultyType.Normal, 95.5f);
             StatusManager.SetEndlessClearCount(7);
+            StatusManager.IncreaseMoney(1200);   // with the lobby's first 100 of income, 1,300 earned in all
+            StatusManager.DecreaseMoney(200);
             StatusManager.IsBgmEnable = false;
             PlayerPrefs.SetString("rewardGetDateTime", DateTime.Now.AddMinutes(3).ToString());
             Do("scene EvroRex_Lobby", "wait 0.05");
             Assert.Equal(("SweetDevil Level", "3"), (Text("LabelLevel"), Text("TextLevel")));
-            Assert.Equal("Exp for Next Level", Text("LabelNextExp"));
+            Assert.Equal(("Exp for Next Level", "1,300"), (Text("LabelNextExp"), Text("TextTotalEarnMoney")));
             Assert.Equal(new[] { "1200", "0", "Not Clear", "95.50", "Beat down the\n7 persons!", "[OFF]", "[ON]", "money", "3,000", "REI ASHIGAKI" },
                 new[] { "HighScore_Easy", "HighScore_Hard", "ClearTime_Easy", "ClearTime_Normal", "ClearCount_Endless", "BgmEnable", "VoiceEnable", "MoneyUnit", "GachaPrice", "CharacterName" }.Select(t => Text("Text" + t)));
             Assert.Equal(StatusManager.GetMoney().ToString("#,##0"), Text("TextHasMoney"));

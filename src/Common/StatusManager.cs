@@ -566,9 +566,15 @@ namespace Common
             return UnityEngine.PlayerPrefs.GetInt(MONEY);
         }
 
+        public static int GetTotalEarnMoney()
+        {
+            return UnityEngine.PlayerPrefs.GetInt(TOTAL_EARN_MONEY);
+        }
+
         public static void IncreaseMoney(int val)
         {
             UnityEngine.PlayerPrefs.SetInt(MONEY, GetMoney() + val);
+            UnityEngine.PlayerPrefs.SetInt(TOTAL_EARN_MONEY, GetTotalEarnMoney() + val);
         }
 
         public static void DecreaseMoney(int val)
