@@ -69,6 +69,10 @@ namespace Tests
             Do("wait 0.5");
             Assert.True(Game.NowPlaying);
             Assert.True(In("Player_4", "EvroRex_Idle"));
+            // the host set up once: one countdown, gone after it
+            Assert.Single(Host.Runner.Log.FindAll(l => l.StartsWith("[log] player =>")));
+            Do("wait 2.5");
+            Assert.Null(GameObject.Find("EffectCountDown(Clone)"));
         }
 
         [Fact]
@@ -78,6 +82,16 @@ namespace Tests
             Do("wait 0.1", "press ButtonHost", "wait 0.1", "press ButtonStart", "wait 4.5");
             Assert.Equal("プレイヤーが揃っていません。", Info);
             Assert.False(Game.NowPlaying);
+        }
+
+        [Fact]
+        public void RestartAfterTheOtherLeftKeepsWaitingForThem()
+        {
+            HostAndJoin();
+            Object.Destroy(GameObject.Find("Player_5"));
+            Do("wait 0.1", "press ButtonRestart", "wait 0.1");
+            Assert.Equal("プレイヤーが揃っていません。", Info);
+            Assert.True(Game.NowPlaying);
         }
 
         [Fact]
@@ -184,6 +198,8 @@ namespace Tests
             Assert.False(Game.NowPlaying);
             Do("wait 4.1");
             Assert.True(Game.NowPlaying);
+            Do("wait 2.5");
+            Assert.Null(GameObject.Find("EffectCountDown(Clone)"));
         }
 
         [Fact]

@@ -92,10 +92,9 @@ namespace EvroRex
         {
             m_cameraMgr.Init();
             //プレイヤーを配置
+            // The Command checks the players and only then sends the Rpc that sets up each side,
+            // so a host runs SetUpPlayer once.
             CmdDoGameStart();
-            // The Command and the Rpc both call SetUpPlayer, so a host runs it twice and starts
-            // two StartGame coroutines.
-            RpcDoGameStart();
         }
         // ゲームのリスタート
         public void GameRestart()
@@ -107,17 +106,16 @@ namespace EvroRex
             m_cameraMgr.RpcInit();
 
             DoGameRestart();
-            RpcDoGameRestart();
         }
 
         [Server]
         void DoGameRestart()
         {
             // Needs at least two objects tagged "Player1"; with fewer the server only shows a
-            // waiting message.
+            // waiting message, and no side restarts.
             if (CheckCanStart())
             {
-                SetUpPlayerRestart();
+                RpcDoGameRestart();
             }
             else
             {
@@ -151,7 +149,7 @@ namespace EvroRex
         {
             if (CheckCanStart())
             {
-                SetUpPlayer();
+                RpcDoGameStart();
             }
             else
             {
