@@ -185,7 +185,7 @@ namespace Tests
             var me = GameObject.Find("Player_4").transform;
             var spawn = me.position;
             Do("press ButtonFinish", "wait 0.4");
-            Assert.EndsWith(" You Win!", Info);
+            Assert.Equal("プレイ終了[Server] You Win!", Info);
             Assert.True(In("Player_4", "Win"));
             Assert.True(Find<Camera>("FinishCamera").enabled);
             Do("wait 2");

@@ -73,8 +73,8 @@ namespace EvroRex
         // ゲームの終了
         public void Finish()
         {
-            // The server runs the finish sequence locally, then the Rpc repeats it on every client
-            // so each shows its own result.
+            // The server runs the finish sequence locally, then the Rpc runs it on every client
+            // that has not yet, so each shows its own result once.
             GameFinish();
             RpcGameFinishClient();
         }
@@ -276,6 +276,8 @@ namespace EvroRex
         [ClientRpc]
         public void RpcGameFinishClient()
         {
+            // A host is also the server, whose GameFinish already ran.
+            if (_nowFinishing) return;
             m_text.text += " プレイ終了[ClientRpc]";
             _nowFinishing = true;
             StartCoroutine(FinishGame());
