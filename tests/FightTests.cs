@@ -54,6 +54,16 @@ namespace Tests
         }
 
         [Fact]
+        public void AnAttackUnderWayRefusesAnother()
+        {
+            Stage();
+            Cpu.HipAttack(0);
+            Do("wait 0.2");
+            Cpu.HipAttack(0);
+            Assert.Single(Runner.Log.FindAll(l => l.StartsWith("[sound] m_attackSwing")));
+        }
+
+        [Fact]
         public void AGuardAndACleanDodgeAnswerTheCpusAttacks()
         {
             Stage();

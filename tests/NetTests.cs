@@ -101,7 +101,9 @@ namespace Tests
             Do("key Space");
             Assert.True(In("Player_4", "HipAttack"));
             Assert.True(In("Player_5", "EvroRex_Idle"));
-            Do("wait 1.1", "key F");
+            Do("wait 0.2", "key Space");
+            Assert.Single(Host.Runner.Log.FindAll(l => l.StartsWith("[sound] m_attackSwing")));
+            Do("wait 0.9", "key F");
             Assert.True(In("Player_4", "DodgeRight"));
             Do("wait 0.9", "press ButtonGuard");
             Assert.True(In("Player_4", "EvroRex_Guard"));

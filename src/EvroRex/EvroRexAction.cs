@@ -494,8 +494,8 @@ namespace EvroRex
 		public void HipAttack(float impact = 0)
 		{
 			// The attack still goes through when input is closed, as long as the slow-motion
-			// special window is open or an attack is already being handled.
-			if (!CanInput() && !_nowSpecialInputTime && !HandlingInput_Attack)
+			// special window is open, but never while an attack is already being handled.
+			if (!CanInput() && !_nowSpecialInputTime || HandlingInput_Attack)
 				return;
 			HandlingInput_Attack = true;
 			DoHipAttack(impact == 0 ? m_baseAttackPower : impact);

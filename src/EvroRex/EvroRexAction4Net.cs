@@ -170,8 +170,8 @@ namespace EvroRex
 
 		public void HipAttack(float impact = 0)
 		{
-			// A press while an attack is being handled still goes through.
-			if (!CanInput() && !HandlingInput_Attack)
+			// A press while an attack is being handled is refused.
+			if (!CanInput() || HandlingInput_Attack)
 				return;
 			HandlingInput_Attack = true;
 			m_seMgr.PlayAttackSwing();
