@@ -113,6 +113,19 @@ namespace Tests
         }
 
         [Fact]
+        public void TheTopCpuWaitsOnlyOneAndAHalfSecondsForABigAttackThatNeverReadies()
+        {
+            Stage(TournamentInformation.DifficultyType.Hard, 5, play: false);
+            var me = p1.GetComponent<EvroRexAction>();
+            me.HandlingInput_AttackBig = true;
+            Until(() => GamePlayManager.NowPlaying);
+            Do("wait 2");
+            Assert.True(Cpu.IsIdling());
+            me.HandlingInput_AttackBig = false;
+            Until(() => !Cpu.IsIdling(), 2);
+        }
+
+        [Fact]
         public void ARingOutEndsTheRound()
         {
             Stage();

@@ -563,6 +563,7 @@ namespace EvroRex
 
 				} else if (3 <= rnd) {
 					HipAttackBig_OR_Attack();
+					yield return new WaitForSeconds(0.7f);
 
 				} else {
 					m_AI_SumoAct.HipAttack(500);
@@ -590,9 +591,9 @@ namespace EvroRex
 		// 回避動作を行う間を設定
 		protected IEnumerator WaitForDodge()
 		{
-			// time counts passes in 0.01 steps, so without a big attack the loop gives up after
-			// about 150 passes.
-			float time = 0;
+			// time is when the wait began, so without a big attack the loop gives up 1.5 seconds
+			// later, however long each pass takes.
+			float time = Time.time;
 			while (true) {
 				yield return new WaitForSeconds(0.01f);
 
@@ -609,10 +610,9 @@ namespace EvroRex
 				} else {
 					// ビッグアタックではない場合なら、
 					// 最大1.50秒の間で回避を待つ
-					if (1.50f <= time) {
+					if (1.50f <= Time.time - time) {
 						break;
 					}
-					time += 0.01f;
 				}
 
 
