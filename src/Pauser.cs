@@ -14,7 +14,8 @@ public class Pauser : MonoBehaviour {
     void Start() {
     }
 
-    void OnDestory() {
+    void OnDestroy() {
+        targets.Remove(this);
     }
 
     void OnPause() {
@@ -53,9 +54,10 @@ public class Pauser : MonoBehaviour {
     }
 
     public void DoPause() {
-        // The list is static and allows duplicates. The guard in OnPause makes a repeated entry do
-        // nothing.
-        targets.Add(this);
+        // The list is static: each Pauser is in it once, and leaves it when destroyed.
+        if (!targets.Contains(this)) {
+            targets.Add(this);
+        }
 
         foreach (var item in targets) {
             item.OnPause();
