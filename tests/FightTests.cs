@@ -94,6 +94,19 @@ namespace Tests
         }
 
         [Fact]
+        public void AFighterHighAboveTheRingIsBlownOffOnce()
+        {
+            Stage();
+            for (int frame = 0; frame < 10; frame++)
+            {
+                p2.transform.position = new Vector3(0.35f, 0.5f, 0);
+                Do("wait 0.0167");
+            }
+            Assert.True(In(p2, "BlowOff"));
+            Assert.True(p2.GetComponent<Animator>().GetCurrentAnimatorStateInfo(1).normalizedTime > 0.1f);
+        }
+
+        [Fact]
         public void TheTopCpuDodgesEveryBigAttack()
         {
             Stage(TournamentInformation.DifficultyType.Hard, 5);

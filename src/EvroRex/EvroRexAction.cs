@@ -192,14 +192,15 @@ namespace EvroRex
 
 					if (!m_isBlowingOff)
 					{
-						// The character counts as blown off once its local height reaches 0.4.
+						// The character counts as blown off once its local height reaches 0.4,
+						// and until it is back below that height.
 						if (0.4f <= m_character.transform.localPosition.y)
 						{
 							m_anim.SetTrigger(_stateTrigBlowOff);
 							m_isBlowingOff = true;
 						}
 					}
-					else
+					else if (m_character.transform.localPosition.y < 0.4f)
 					{
 						m_isBlowingOff = false;
 					}
