@@ -207,7 +207,7 @@ namespace Tests
         [Fact]
         public void CamerasShowZeroOnTheHostOneOnAClientAndSwitch()
         {
-            GamePlayManager.NowCameraIndex = 0;
+            GamePlayManager4Net.NowCameraIndex = 0;
             HostAndJoin(play: false);
             var cams = Find<CameraManager4Net>("CameraManager");
             Assert.True(Find<Camera>("Camera0").enabled);
@@ -217,6 +217,11 @@ namespace Tests
             Assert.False(Find<Camera>("Camera0").enabled);
             var sent = new NetworkWriter();
             Assert.True(cams.OnSerialize(sent, false));
+
+            // a later match on the host shows the camera its index names
+            Start("EvroRex_Multi");
+            Do("wait 0.1", "press ButtonHost", "wait 0.1");
+            Assert.True(Find<CameraManager4Net>("CameraManager").GetActiveCamera().enabled);
 
             Start("EvroRex_Multi");
             Do("wait 0.1", "press ButtonClient", "wait 0.1");

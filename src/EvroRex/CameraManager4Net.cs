@@ -33,9 +33,9 @@ namespace EvroRex {
         // Use this for initialization
         void Start () {
 			m_finishCam = m_finishCamera.GetComponent<FinishCamera4Net>();
-			// Writing through the property marks the index dirty for sync. Init does not read it:
-			// the server shows camera 0 and clients show camera 1.
-			Networkm_activeCameraIdx = GamePlayManager.NowCameraIndex;
+			// Writing through the property marks the index dirty for sync. Init shows the camera
+			// at this index on the server; clients show camera 1.
+			Networkm_activeCameraIdx = GamePlayManager4Net.NowCameraIndex;
 			Init();
 		}
 
@@ -46,7 +46,7 @@ namespace EvroRex {
             AllDisable();
 
             if(isServer == true) {
-			    m_cameras[0].enabled = true;
+			    m_cameras[m_activeCameraIdx].enabled = true;
             }
             else {
 			    m_cameras[1].enabled = true;
@@ -73,8 +73,9 @@ namespace EvroRex {
 				Networkm_activeCameraIdx = 0;
 			}
 
-            // Kept in a static so that Start on a later instance resumes from the same camera.
-            GamePlayManager.NowCameraIndex = m_activeCameraIdx;
+            // Kept in the match's own static so that Start on a later instance resumes from the
+            // same camera.
+            GamePlayManager4Net.NowCameraIndex = m_activeCameraIdx;
 
 			m_cameras[m_activeCameraIdx].enabled = true;
 		}
