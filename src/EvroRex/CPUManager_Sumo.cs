@@ -330,16 +330,16 @@ namespace EvroRex {
         }
 
         /// <summary>
-        /// Tints every renderer on the current character whose name contains "Hair". It does
-        /// nothing before a character has been chosen. Reading .material gives each renderer its
-        /// own material instance.
+        /// Tints every renderer on the sister whose name contains "Hair", whichever character is
+        /// current. It does nothing before a character has been chosen. Reading .material gives
+        /// each renderer its own material instance.
         /// </summary>
         private void ChangeHairColor_ForSister() {
             if(m_NowCharacterData == null) {
                 return;
             }
 
-            Renderer[] currentShirtMaterial = m_NowCharacterData.CharObj.GetComponentsInChildren<Renderer>();
+            Renderer[] currentShirtMaterial = m_object_Sister.CharObj.GetComponentsInChildren<Renderer>();
                                 
             foreach(Renderer item in currentShirtMaterial) {
                 if(item.name.Contains("Hair")) {
