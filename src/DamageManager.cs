@@ -28,9 +28,8 @@ public partial class DamageManager : MonoBehaviour {
     }
 
     public void ApplyDamageToPlayer(GameObject attacker, int damage) {
-        // The player's own position is passed as both the hit point and the direction argument, so
-        // the hit carries no direction.
-        m_health.Damage(damage, gameObject.transform.position, gameObject.transform.position, attacker);
+        // The player's own position is the hit point; the hit carries no force.
+        m_health.Damage(damage, gameObject.transform.position, Vector3.zero, attacker);
     }
 
     void OnTriggerEnter(Collider col) {
