@@ -35,9 +35,9 @@ public partial class EnemyDamageManager : MonoBehaviour {
         if (col.tag.Equals("Player")) {
             PlaySound();
             ShowEffect();
-            // Damage happens on every trigger entry by the player, with no cooldown, and the
-            // player's own object is passed as the attacker.
-            m_health.Damage(damage, gameObject.transform.position, gameObject.transform.position, col.transform.gameObject);
+            // Damage happens on every trigger entry by the player, with no cooldown; this enemy is
+            // the attacker, and the hit carries no force.
+            m_health.Damage(damage, gameObject.transform.position, Vector3.zero, gameObject);
         }
     }
 
