@@ -28,7 +28,7 @@ namespace EvroRex
 			m_IE_Wait4Dodge = WaitForDodge();
 
 			// Cases 3 and 4 both choose big-or-attack, which gives it double weight.
-			switch (Random.Range(1, 5)) {
+			switch (Random.Range(1, 6)) {
 			case 1: // アタック
 				m_AI_SumoAct.HipAttack(0);
 				break;
