@@ -30,33 +30,33 @@ public class ButtonAction : NetworkBehaviour {
 
 	private void Attack() {
 		Debug.Log("Attack Button");
-		GetCtrl().AttackNormal();
+		if (GetCtrl() != null) GetCtrl().AttackNormal();
 	}
 
 	private void BigAttack() {
 		Debug.Log("BigAttack Button");
-		GetCtrl().AttackBig();
+		if (GetCtrl() != null) GetCtrl().AttackBig();
 	}
 
 	private void BigAttackFaint() {
 		Debug.Log("BigAttackFaint Button");
-		GetCtrl().AttackBigFaint();
+		if (GetCtrl() != null) GetCtrl().AttackBigFaint();
 	}
 
 	private void Guard() {
 		Debug.Log("Guard Button");
-		GetCtrl().Guard();
+		if (GetCtrl() != null) GetCtrl().Guard();
 	}
 
 	private void Dodge() {
 		Debug.Log("Dodge Button");
-		GetCtrl().Dodge();
+		if (GetCtrl() != null) GetCtrl().Dodge();
 	}
 
 	/// <summary>
 	/// Looks up the local player's PlayerControlManager among objects tagged "Player1" and caches
-	/// it. Until a local player has spawned this finds nothing and returns null, and the search
-	/// repeats on the next press.
+	/// it. Until a local player has spawned this finds nothing and returns null, the press does
+	/// nothing, and the search repeats on the next press.
 	/// </summary>
 	private PlayerControlManager GetCtrl() {
 		if(m_playerCtrlMgr != null) {

@@ -49,11 +49,9 @@ namespace Tests
             Assert.Empty(GameObject.FindGameObjectsWithTag("Player1"));
             Assert.Empty(ClientScene.localPlayers);
 
-            // with no fighter of its own, a tap on ButtonAttack throws: the engine logs it and goes on
+            // with no fighter of its own, a tap on ButtonAttack does nothing
             Do("press ButtonAttack", "press ButtonGuard");
-            Assert.Equal(2, Engine.Errors.Count);
-            Assert.True(Printed("[exception] NullReferenceException") && Printed("Guard Button"));
-            Engine.Errors.Clear();
+            Assert.True(Printed("Guard Button"));
         }
 
         [Fact]
