@@ -70,6 +70,8 @@ namespace EvroRex
             {
                 _isAttackCharging = true;
                 _nowChargingValue = m_chargeSlider.minValue;
+                // A charge or drain still in its wait would otherwise run on beside the new one.
+                StopAllCoroutines();
                 StartCoroutine(DoCharge(m_interval, m_valuePerCharge));
             }
         }
@@ -81,6 +83,7 @@ namespace EvroRex
                 _isAttackCharging = false;
                 // The drain only lowers the Slider, so GetChargeValue keeps reporting the peak
                 // reached during the charge.
+                StopAllCoroutines();
                 StartCoroutine(DoDisCharge(this.m_interval, 50.0f));
             }
         }
