@@ -572,6 +572,9 @@ namespace EvroRex
 			m_anim.ResetTrigger(_stateTrigAttackBig);
 			m_anim.ResetTrigger(_stateTrigAttackBigFaint);
 			m_anim.ResetTrigger(_stateTrigStun);
+			m_anim.ResetTrigger(_stateTrigDodgeLeft);
+			m_anim.ResetTrigger(_stateTrigBlowOff);
+			m_anim.ResetTrigger(_stateTrigKnockBack);
 		}
 		private void CutSceneBigAttack()
 		{
@@ -1150,12 +1153,13 @@ namespace EvroRex
 		private void ShowEffectBlowOff()
         {
 			m_nowEffect = GameObject.Instantiate(m_blowEffect,this.gameObject.transform);
-			Invoke("DestroyEffect", 3);
+			// Each effect is destroyed on its own timer, as a later one takes m_nowEffect.
+			Destroy(m_nowEffect, 3 + 1.5f);
 		}
 		private void ShowEffectStun()
 		{
 			m_nowEffect = GameObject.Instantiate(m_stunEffect, this.gameObject.transform);
-			Invoke("DestroyEffect", 1);
+			Destroy(m_nowEffect, 1 + 1.5f);
 		}
 		private void DestroyEffect()
         {
