@@ -80,6 +80,24 @@ namespace Tests
         }
 
         [Fact]
+        public void TheCpuHoldsEachGuardAgainstTheAttacksItSees()
+        {
+            Stage();
+            var me = p1.GetComponent<EvroRexAction>();
+            Find<StaminaManager>("StaminaSlider1P").IncreaseStamina(100);
+            me.HipGuardON();
+            me.HandlingInput_Attack = true; // an attack that lands on nothing, seen on every pass
+            Func<bool> guarding = () => p2.GetComponent<Animator>().GetBool("Guard");
+            for (int guard = 1; guard <= 2; guard++)
+            {
+                Until(guarding, 3);
+                Do("wait 0.6");
+                Assert.True(guarding());
+                Until(() => !guarding(), 1);
+            }
+        }
+
+        [Fact]
         public void AStunShowsItsMessageAndWearsOff()
         {
             Stage();
