@@ -54,6 +54,16 @@ namespace Tests
         }
 
         [Fact]
+        public void AnAttackUnderWayRefusesAnother()
+        {
+            Stage();
+            Cpu.HipAttack(0);
+            Do("wait 0.2");
+            Cpu.HipAttack(0);
+            Assert.Single(Runner.Log.FindAll(l => l.StartsWith("[sound] m_attackSwing")));
+        }
+
+        [Fact]
         public void AGuardAndACleanDodgeAnswerTheCpusAttacks()
         {
             Stage();
@@ -70,6 +80,24 @@ namespace Tests
         }
 
         [Fact]
+        public void TheCpuHoldsEachGuardAgainstTheAttacksItSees()
+        {
+            Stage();
+            var me = p1.GetComponent<EvroRexAction>();
+            Find<StaminaManager>("StaminaSlider1P").IncreaseStamina(100);
+            me.HipGuardON();
+            me.HandlingInput_Attack = true; // an attack that lands on nothing, seen on every pass
+            Func<bool> guarding = () => p2.GetComponent<Animator>().GetBool("Guard");
+            for (int guard = 1; guard <= 2; guard++)
+            {
+                Until(guarding, 3);
+                Do("wait 0.6");
+                Assert.True(guarding());
+                Until(() => !guarding(), 1);
+            }
+        }
+
+        [Fact]
         public void AStunShowsItsMessageAndWearsOff()
         {
             Stage();
@@ -81,6 +109,19 @@ namespace Tests
             Assert.True(Printed("[sound] m_pinch"));
             Until(() => !In(p2, "Stun"), 6);
             Assert.Equal(100, Gauge("StunSlider2P"));
+        }
+
+        [Fact]
+        public void AFighterHighAboveTheRingIsBlownOffOnce()
+        {
+            Stage();
+            for (int frame = 0; frame < 10; frame++)
+            {
+                p2.transform.position = new Vector3(0.35f, 0.5f, 0);
+                Do("wait 0.0167");
+            }
+            Assert.True(In(p2, "BlowOff"));
+            Assert.True(p2.GetComponent<Animator>().GetCurrentAnimatorStateInfo(1).normalizedTime > 0.1f);
         }
 
         [Fact]
@@ -100,6 +141,19 @@ namespace Tests
                 BigAttack();
                 Until(() => In(p2, "DodgeRight"), 3);
             }
+        }
+
+        [Fact]
+        public void TheTopCpuWaitsOnlyOneAndAHalfSecondsForABigAttackThatNeverReadies()
+        {
+            Stage(TournamentInformation.DifficultyType.Hard, 5, play: false);
+            var me = p1.GetComponent<EvroRexAction>();
+            me.HandlingInput_AttackBig = true;
+            Until(() => GamePlayManager.NowPlaying);
+            Do("wait 2");
+            Assert.True(Cpu.IsIdling());
+            me.HandlingInput_AttackBig = false;
+            Until(() => !Cpu.IsIdling(), 2);
         }
 
         [Fact]

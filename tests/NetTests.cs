@@ -49,11 +49,9 @@ namespace Tests
             Assert.Empty(GameObject.FindGameObjectsWithTag("Player1"));
             Assert.Empty(ClientScene.localPlayers);
 
-            // with no fighter of its own, a tap on ButtonAttack throws: the engine logs it and goes on
+            // with no fighter of its own, a tap on ButtonAttack does nothing
             Do("press ButtonAttack", "press ButtonGuard");
-            Assert.Equal(2, Engine.Errors.Count);
-            Assert.True(Printed("[exception] NullReferenceException") && Printed("Guard Button"));
-            Engine.Errors.Clear();
+            Assert.True(Printed("Guard Button"));
         }
 
         [Fact]
@@ -69,6 +67,10 @@ namespace Tests
             Do("wait 0.5");
             Assert.True(Game.NowPlaying);
             Assert.True(In("Player_4", "EvroRex_Idle"));
+            // the host set up once: one countdown, gone after it
+            Assert.Single(Host.Runner.Log.FindAll(l => l.StartsWith("[log] player =>")));
+            Do("wait 2.5");
+            Assert.Null(GameObject.Find("EffectCountDown(Clone)"));
         }
 
         [Fact]
@@ -81,13 +83,25 @@ namespace Tests
         }
 
         [Fact]
+        public void RestartAfterTheOtherLeftKeepsWaitingForThem()
+        {
+            HostAndJoin();
+            Object.Destroy(GameObject.Find("Player_5"));
+            Do("wait 0.1", "press ButtonRestart", "wait 0.1");
+            Assert.Equal("プレイヤーが揃っていません。", Info);
+            Assert.True(Game.NowPlaying);
+        }
+
+        [Fact]
         public void KeysAndTheFiveButtonsDriveOnlyTheLocalFighter()
         {
             HostAndJoin();
             Do("key Space");
             Assert.True(In("Player_4", "HipAttack"));
             Assert.True(In("Player_5", "EvroRex_Idle"));
-            Do("wait 1.1", "key F");
+            Do("wait 0.2", "key Space");
+            Assert.Single(Host.Runner.Log.FindAll(l => l.StartsWith("[sound] m_attackSwing")));
+            Do("wait 0.9", "key F");
             Assert.True(In("Player_4", "DodgeRight"));
             Do("wait 0.9", "press ButtonGuard");
             Assert.True(In("Player_4", "EvroRex_Guard"));
@@ -171,7 +185,7 @@ namespace Tests
             var me = GameObject.Find("Player_4").transform;
             var spawn = me.position;
             Do("press ButtonFinish", "wait 0.4");
-            Assert.EndsWith(" You Win!", Info);
+            Assert.Equal("プレイ終了[Server] You Win!", Info);
             Assert.True(In("Player_4", "Win"));
             Assert.True(Find<Camera>("FinishCamera").enabled);
             Do("wait 2");
@@ -184,12 +198,14 @@ namespace Tests
             Assert.False(Game.NowPlaying);
             Do("wait 4.1");
             Assert.True(Game.NowPlaying);
+            Do("wait 2.5");
+            Assert.Null(GameObject.Find("EffectCountDown(Clone)"));
         }
 
         [Fact]
         public void CamerasShowZeroOnTheHostOneOnAClientAndSwitch()
         {
-            GamePlayManager.NowCameraIndex = 0;
+            GamePlayManager4Net.NowCameraIndex = 0;
             HostAndJoin(play: false);
             var cams = Find<CameraManager4Net>("CameraManager");
             Assert.True(Find<Camera>("Camera0").enabled);
@@ -199,6 +215,11 @@ namespace Tests
             Assert.False(Find<Camera>("Camera0").enabled);
             var sent = new NetworkWriter();
             Assert.True(cams.OnSerialize(sent, false));
+
+            // a later match on the host shows the camera its index names
+            Start("EvroRex_Multi");
+            Do("wait 0.1", "press ButtonHost", "wait 0.1");
+            Assert.True(Find<CameraManager4Net>("CameraManager").GetActiveCamera().enabled);
 
             Start("EvroRex_Multi");
             Do("wait 0.1", "press ButtonClient", "wait 0.1");

@@ -192,14 +192,15 @@ namespace EvroRex
 
 					if (!m_isBlowingOff)
 					{
-						// The character counts as blown off once its local height reaches 0.4.
+						// The character counts as blown off once its local height reaches 0.4,
+						// and until it is back below that height.
 						if (0.4f <= m_character.transform.localPosition.y)
 						{
 							m_anim.SetTrigger(_stateTrigBlowOff);
 							m_isBlowingOff = true;
 						}
 					}
-					else
+					else if (m_character.transform.localPosition.y < 0.4f)
 					{
 						m_isBlowingOff = false;
 					}
@@ -494,8 +495,8 @@ namespace EvroRex
 		public void HipAttack(float impact = 0)
 		{
 			// The attack still goes through when input is closed, as long as the slow-motion
-			// special window is open or an attack is already being handled.
-			if (!CanInput() && !_nowSpecialInputTime && !HandlingInput_Attack)
+			// special window is open, but never while an attack is already being handled.
+			if (!CanInput() && !_nowSpecialInputTime || HandlingInput_Attack)
 				return;
 			HandlingInput_Attack = true;
 			DoHipAttack(impact == 0 ? m_baseAttackPower : impact);
@@ -571,6 +572,9 @@ namespace EvroRex
 			m_anim.ResetTrigger(_stateTrigAttackBig);
 			m_anim.ResetTrigger(_stateTrigAttackBigFaint);
 			m_anim.ResetTrigger(_stateTrigStun);
+			m_anim.ResetTrigger(_stateTrigDodgeLeft);
+			m_anim.ResetTrigger(_stateTrigBlowOff);
+			m_anim.ResetTrigger(_stateTrigKnockBack);
 		}
 		private void CutSceneBigAttack()
 		{
@@ -1149,12 +1153,13 @@ namespace EvroRex
 		private void ShowEffectBlowOff()
         {
 			m_nowEffect = GameObject.Instantiate(m_blowEffect,this.gameObject.transform);
-			Invoke("DestroyEffect", 3);
+			// Each effect is destroyed on its own timer, as a later one takes m_nowEffect.
+			Destroy(m_nowEffect, 3 + 1.5f);
 		}
 		private void ShowEffectStun()
 		{
 			m_nowEffect = GameObject.Instantiate(m_stunEffect, this.gameObject.transform);
-			Invoke("DestroyEffect", 1);
+			Destroy(m_nowEffect, 1 + 1.5f);
 		}
 		private void DestroyEffect()
         {
