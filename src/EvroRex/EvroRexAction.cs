@@ -496,7 +496,7 @@ namespace EvroRex
 		{
 			// The attack still goes through when input is closed, as long as the slow-motion
 			// special window is open, but never while an attack is already being handled.
-			if (!CanInput() && !_nowSpecialInputTime || HandlingInput_Attack)
+			if ((!CanInput() && !_nowSpecialInputTime) || HandlingInput_Attack)
 				return;
 			HandlingInput_Attack = true;
 			DoHipAttack(impact == 0 ? m_baseAttackPower : impact);
@@ -1154,17 +1154,12 @@ namespace EvroRex
         {
 			m_nowEffect = GameObject.Instantiate(m_blowEffect,this.gameObject.transform);
 			// Each effect is destroyed on its own timer, as a later one takes m_nowEffect.
-			Destroy(m_nowEffect, 3 + 1.5f);
+			Destroy(m_nowEffect, 4.5f);
 		}
 		private void ShowEffectStun()
 		{
 			m_nowEffect = GameObject.Instantiate(m_stunEffect, this.gameObject.transform);
-			Destroy(m_nowEffect, 1 + 1.5f);
-		}
-		private void DestroyEffect()
-        {
-			if (m_nowEffect == null) return;
-			Destroy(m_nowEffect, 1.5f);
+			Destroy(m_nowEffect, 2.5f);
 		}
 
 		public void KnockBack()
