@@ -83,8 +83,7 @@ public class ButtonAction : NetworkBehaviour {
     /// no change to send.
     /// </summary>
     public override bool OnSerialize(NetworkWriter writer, bool forceAll) {
-        bool wrote = false;
-        return wrote;
+        return false;
     }
 
     public override void OnDeserialize(NetworkReader reader, bool initialState) {

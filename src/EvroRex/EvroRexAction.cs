@@ -617,7 +617,6 @@ namespace EvroRex
 			KnockForward();
 			m_anim.SetTrigger(_stateTrigAttack);
 			m_targeting.LockOnTargetFast();
-			var dir = Vector3.forward;
 			if (_nowSpecialInputTime)
 			{
 				Debug.Log("Special Attack!");

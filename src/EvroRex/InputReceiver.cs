@@ -32,8 +32,7 @@ namespace EvroRex
 		/// </summary>
 		public override bool OnSerialize(NetworkWriter writer, bool forceAll)
 		{
-			bool writeVariable_ = false;
-			return writeVariable_;
+			return false;
 		}
 		
 		public override void OnDeserialize(NetworkReader reader, bool initialState)
