@@ -89,9 +89,9 @@ namespace EvroRex
 
             // The player's own object is reused for its rank; the others are instantiated copies,
             // which this class does not destroy.
-            GameObject go1st = (playerRanking == Ranking.First) ? m_player_1st : (GameObject)Instantiate(m_player_1st, m_standPosition_1st.transform.position, Quaternion.identity);
-            GameObject go2nd = (playerRanking == Ranking.Second) ? m_player_2nd : (GameObject)Instantiate(m_player_2nd, m_standPosition_2nd.transform.position, Quaternion.identity);
-            GameObject go3rd = (playerRanking == Ranking.Third) ? m_player_3rd : (GameObject)Instantiate(m_player_3rd, m_standPosition_3rd.transform.position, Quaternion.identity);
+            GameObject go1st = (playerRanking == Ranking.First) ? m_player_1st : Instantiate(m_player_1st, m_standPosition_1st.transform.position, Quaternion.identity);
+            GameObject go2nd = (playerRanking == Ranking.Second) ? m_player_2nd : Instantiate(m_player_2nd, m_standPosition_2nd.transform.position, Quaternion.identity);
+            GameObject go3rd = (playerRanking == Ranking.Third) ? m_player_3rd : Instantiate(m_player_3rd, m_standPosition_3rd.transform.position, Quaternion.identity);
 
             // Only the reused original is moved here; the clones were already placed at their
             // stands when created.

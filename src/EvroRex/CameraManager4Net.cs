@@ -157,14 +157,14 @@ namespace EvroRex {
             // The handler acts only where a client is active. A server without a client logs the
             // call and ignores it.
             if (!NetworkClient.active) {
-                Debug.LogError((object)"RPC RpcInit called on server.");
+                Debug.LogError("RPC RpcInit called on server.");
                 return;
             }
             ((CameraManager4Net)obj).RpcInit();
         }
         protected static void InvokeRpcRpcGameFinishCamera_Target(NetworkBehaviour obj, NetworkReader reader){
             if (!NetworkClient.active) {
-                Debug.LogError((object)"RPC RpcGameFinishCamera_Target called on server.");
+                Debug.LogError("RPC RpcGameFinishCamera_Target called on server.");
                 return;
             }
             ((CameraManager4Net)obj).RpcGameFinishCamera_Target();
@@ -172,7 +172,7 @@ namespace EvroRex {
 
         public void CallRpcInit(){
             if (!NetworkServer.active) {
-                Debug.LogError((object)"RPC Function RpcInit called on client.");
+                Debug.LogError("RPC Function RpcInit called on client.");
                 return;
             }
             // Layout: two shorts, the RPC hash registered in the static constructor, then this
@@ -186,7 +186,7 @@ namespace EvroRex {
         }
         public void CallRpcGameFinishCamera_Target(){
             if (!NetworkServer.active) {
-               Debug.LogError((object)"RPC Function RpcGameFinishCamera_Target called on client.");
+               Debug.LogError("RPC Function RpcGameFinishCamera_Target called on client.");
                 return;
             }
             NetworkWriter networkWriter = new NetworkWriter();

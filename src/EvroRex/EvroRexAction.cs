@@ -657,7 +657,7 @@ namespace EvroRex
 		}
 		public void ResetPositionY()
 		{
-			m_anim.SetFloat(_stateFloatPosY, (float)0);
+			m_anim.SetFloat(_stateFloatPosY, 0);
 		}
 		public void HipAvoid()
 		{
