@@ -61,7 +61,7 @@ public partial class GamePlayManager : MonoBehaviour {
     public static EvroRexAI.AI_LEVEL NowAILevel = EvroRexAI.AI_LEVEL.Level1;
 
     // true:ゲーム中
-    public static bool NowPlaying, NowPosing;
+    public static bool NowPlaying, NowPausing;
     public static List<string> lstAppearanceCPU;
     public static double TotalTimeInAllGame;
     public static int TotalScoreValueInAllGame;
@@ -203,7 +203,7 @@ public partial class GamePlayManager : MonoBehaviour {
     }
 
     public void GamePause(){
-        NowPosing = true;
+        NowPausing = true;
         m_canvasPause.SetActive(true);
         // A timeScale of 0 freezes scaled waits and physics. Resume and drop-out must restore it
         // to 1.
@@ -211,7 +211,7 @@ public partial class GamePlayManager : MonoBehaviour {
     }
 
     public void GameResume(){
-        NowPosing = false;
+        NowPausing = false;
         m_canvasPause.SetActive(false);
         Time.timeScale = 1f;
     }
@@ -552,7 +552,7 @@ public partial class GamePlayManager : MonoBehaviour {
         StageNo = 1;
         RoundNo = 1;
         NowPlaying = false;
-        NowPosing = false;
+        NowPausing = false;
         TotalRankInAllGame = 0;
         TotalScoreValueInAllGame = 0;
         TotalTimeInAllGame = 0.0d;

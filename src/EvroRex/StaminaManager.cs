@@ -78,7 +78,7 @@ namespace EvroRex {
 			// 自動回復はゲーム中のみ発動する
 			while (GamePlayManager.NowPlaying) {
 				// 投げ演出中は回復禁止
-				if (autoHealing && !GamePlayManager.NowPosing) {
+				if (autoHealing && !GamePlayManager.NowPausing) {
 					m_staminaSlider.value += m_healingPower;
 				}
 				// Realtime wait keeps healing at one step per 0.1 s even during slow motion.
