@@ -146,10 +146,10 @@ namespace EvroRex
         {
             // Each podium figure needs Targeting and EvroRexAction components; the FinalIK look-at
             // controller is optional.
-            Targeting m_targeting = go.GetComponent<Targeting>();
-            m_targeting.Init();
-            m_targeting.isLockOn = false;
-            m_targeting.LookingCamera();
+            Targeting targeting = go.GetComponent<Targeting>();
+            targeting.Init();
+            targeting.isLockOn = false;
+            targeting.LookingCamera();
 
             EvroRexAction playerAct = go.GetComponent<EvroRexAction>();
             playerAct.ComponentSetup();

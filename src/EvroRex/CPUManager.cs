@@ -339,9 +339,9 @@ namespace EvroRex {
                 return;
             }
 
-            Renderer[] currentShirtMaterial = m_object_Sister.CharObj.GetComponentsInChildren<Renderer>();
+            Renderer[] renderers = m_object_Sister.CharObj.GetComponentsInChildren<Renderer>();
                                 
-            foreach(Renderer item in currentShirtMaterial) {
+            foreach(Renderer item in renderers) {
                 if(item.name.Contains("Hair")) {
                     if(item.material != null) {
                         // Channels are written as 0–255 and divided by 255 because Color takes
