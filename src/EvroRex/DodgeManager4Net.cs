@@ -160,8 +160,8 @@ namespace EvroRex
                 this._dodging = reader.ReadBoolean();
                 return;
             }
-            int num = (int)reader.ReadPackedUInt32();
-            if ((num & 1) != 0)
+            int dirty = (int)reader.ReadPackedUInt32();
+            if ((dirty & 1) != 0)
             {
                 this._dodging = reader.ReadBoolean();
             }

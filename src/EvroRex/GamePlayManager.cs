@@ -1288,17 +1288,17 @@ public partial class GamePlayManager : MonoBehaviour {
         return 5 <= ret ? 5 : ret;
     }
     int GetBonusPrize(int allSumRank){
-        float motif = 0f;
+        float rate = 0f;
         switch (m_playerRank) {
-        case AwardManager.Ranking.First:  motif = 2f; break;
-        case AwardManager.Ranking.Second: motif = 1f; break;
-        case AwardManager.Ranking.Third:  motif = 0.5f; break;
+        case AwardManager.Ranking.First:  rate = 2f; break;
+        case AwardManager.Ranking.Second: rate = 1f; break;
+        case AwardManager.Ranking.Third:  rate = 0.5f; break;
         }
 
         // Bonus is the summed rank times 200, 100 or 50 for first, second or third place. Any
-        // other ranking leaves motif at 0 and gives no bonus. Example: summed rank 13 as champion
+        // other ranking leaves rate at 0 and gives no bonus. Example: summed rank 13 as champion
         // gives 2600.
-        int bonus = allSumRank * Mathf.FloorToInt (100f * motif);
+        int bonus = allSumRank * Mathf.FloorToInt (100f * rate);
         return bonus;
     }
 
