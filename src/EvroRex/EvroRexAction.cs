@@ -617,7 +617,6 @@ namespace EvroRex
 			KnockForward();
 			m_anim.SetTrigger(_stateTrigAttack);
 			m_targeting.LockOnTargetFast();
-			var dir = Vector3.forward;
 			if (_nowSpecialInputTime)
 			{
 				Debug.Log("Special Attack!");
@@ -658,7 +657,7 @@ namespace EvroRex
 		}
 		public void ResetPositionY()
 		{
-			m_anim.SetFloat(_stateFloatPosY, (float)0);
+			m_anim.SetFloat(_stateFloatPosY, 0);
 		}
 		public void HipAvoid()
 		{

@@ -61,7 +61,7 @@ public partial class GamePlayManager : MonoBehaviour {
     public static EvroRexAI.AI_LEVEL NowAILevel = EvroRexAI.AI_LEVEL.Level1;
 
     // true:ゲーム中
-    public static bool NowPlaying, NowPosing;
+    public static bool NowPlaying, NowPausing;
     public static List<string> lstAppearanceCPU;
     public static double TotalTimeInAllGame;
     public static int TotalScoreValueInAllGame;
@@ -203,7 +203,7 @@ public partial class GamePlayManager : MonoBehaviour {
     }
 
     public void GamePause(){
-        NowPosing = true;
+        NowPausing = true;
         m_canvasPause.SetActive(true);
         // A timeScale of 0 freezes scaled waits and physics. Resume and drop-out must restore it
         // to 1.
@@ -211,7 +211,7 @@ public partial class GamePlayManager : MonoBehaviour {
     }
 
     public void GameResume(){
-        NowPosing = false;
+        NowPausing = false;
         m_canvasPause.SetActive(false);
         Time.timeScale = 1f;
     }
@@ -552,7 +552,7 @@ public partial class GamePlayManager : MonoBehaviour {
         StageNo = 1;
         RoundNo = 1;
         NowPlaying = false;
-        NowPosing = false;
+        NowPausing = false;
         TotalRankInAllGame = 0;
         TotalScoreValueInAllGame = 0;
         TotalTimeInAllGame = 0.0d;
@@ -1288,17 +1288,17 @@ public partial class GamePlayManager : MonoBehaviour {
         return 5 <= ret ? 5 : ret;
     }
     int GetBonusPrize(int allSumRank){
-        float motif = 0f;
+        float rate = 0f;
         switch (m_playerRank) {
-        case AwardManager.Ranking.First:  motif = 2f; break;
-        case AwardManager.Ranking.Second: motif = 1f; break;
-        case AwardManager.Ranking.Third:  motif = 0.5f; break;
+        case AwardManager.Ranking.First:  rate = 2f; break;
+        case AwardManager.Ranking.Second: rate = 1f; break;
+        case AwardManager.Ranking.Third:  rate = 0.5f; break;
         }
 
         // Bonus is the summed rank times 200, 100 or 50 for first, second or third place. Any
-        // other ranking leaves motif at 0 and gives no bonus. Example: summed rank 13 as champion
+        // other ranking leaves rate at 0 and gives no bonus. Example: summed rank 13 as champion
         // gives 2600.
-        int bonus = allSumRank * Mathf.FloorToInt (100f * motif);
+        int bonus = allSumRank * Mathf.FloorToInt (100f * rate);
         return bonus;
     }
 
