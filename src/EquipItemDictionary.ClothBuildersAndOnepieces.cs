@@ -243,7 +243,7 @@ public partial class EquipItemDictionary : MonoBehaviour
 		return CreateItemBottom_OneItem_BASE(icon, unlockLv, "BodyBottomIn", objName, nameJpn, nameEng, id, price, textureBody, textureCloth, rarerity, type, fashionTypeVal);
 	}
 	/// <summary>
-	/// Hat with a hard-coded ItemID of 1005 instead of an enum value; it must not collide with
+	/// Hat with the ItemID ItemID_Hat.NurseCap (1005); it must not collide with
 	/// other hat IDs. Icon, Rarerity and FashionType are left at their defaults. CanMove is set
 	/// only on this item among those shown.
 	/// </summary>
@@ -253,7 +253,7 @@ public partial class EquipItemDictionary : MonoBehaviour
 		item.ItemNameJapanese = "ナースキャップ";
 		item.ItemNameEnglish = "NurseCap";
 		item.ItemPrice = 10000;
-		item.ItemID = 1005; 
+		item.ItemID = (int)EquipItemManager.ItemID_Hat.NurseCap;
 		Dictionary<string, Material> dicItem_NameAndMaterial = new Dictionary<string, Material>();
 		dicItem_NameAndMaterial.Add("NurseCap", null);
 		item.DicItem_NameAndMaterial = dicItem_NameAndMaterial;
@@ -517,7 +517,7 @@ public partial class EquipItemDictionary : MonoBehaviour
 	}
     #endregion
     /// <summary>
-    /// Suit jacket with a hard-coded ItemID of 4902. Rarerity stays at its default because it is
+    /// Suit jacket with the ItemID ItemID_Upper.Suits_TypeA (4902). Rarerity stays at its default because it is
     /// not assigned.
     /// </summary>
     private EquipItemDictionary.ItemUpper CreateItem_Suits_A()
@@ -526,7 +526,7 @@ public partial class EquipItemDictionary : MonoBehaviour
 		item.ItemNameJapanese = "スーツジャケット A";
 		item.ItemNameEnglish = "Suits Jacket A";
 		item.ItemPrice = 50000;
-		item.ItemID = 4902;
+		item.ItemID = (int)EquipItemManager.ItemID_Upper.Suits_TypeA;
 		Dictionary<string, Material> dicItem_NameAndMaterial = new Dictionary<string, Material>
 		{
 			{ "BodyUpperIn", null },
@@ -551,7 +551,7 @@ public partial class EquipItemDictionary : MonoBehaviour
 		item.ItemNameJapanese = "スーツジャケット B";
 		item.ItemNameEnglish = "Suits Jacket B";
 		item.ItemPrice = 70000;
-		item.ItemID = 4903;
+		item.ItemID = (int)EquipItemManager.ItemID_Upper.Suits_TypeB;
 		Dictionary<string, Material> dicItem_NameAndMaterial = new Dictionary<string, Material>
 		{
 			{ "BodyUpperIn", null },

@@ -21,7 +21,7 @@ public partial class EquipItemDictionary : MonoBehaviour
         handbagTypeBGreen.ItemPrice = 300000;
         // ItemID is the PlayerPrefs key suffix for unlock, ownership, colour and pose, so it must
         // be unique across every item type.
-        handbagTypeBGreen.ItemID = 12003;
+        handbagTypeBGreen.ItemID = (int)EquipItemManager.ItemID_HandBag.Bag_TypeB_Green;
         Dictionary<string, Material> dicItemMat = new Dictionary<string, Material>();
         // The keys must match child object names under the parent object. The first key is the bag
         // body with the blue material, the second is the cover with the green one.

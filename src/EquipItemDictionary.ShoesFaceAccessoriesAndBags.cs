@@ -447,7 +447,7 @@ public partial class EquipItemDictionary : MonoBehaviour
 				//アイテムの値段
 				Item.ItemPrice        = 3000;
 				//アイテムの一意なＩＤ
-				Item.ItemID = 20000;
+				Item.ItemID = (int)EquipItemManager.ItemID_FaceEyeShadow.EyeShadow_None;
 				//メッシュの名前とマテリアルを格納
 				Dictionary<string, Material> Dic_NameAndMaterial = new Dictionary<string, Material>();
 				Dic_NameAndMaterial.Add("FaceMorph_Main", faceEyeShadowNone);
@@ -474,7 +474,7 @@ public partial class EquipItemDictionary : MonoBehaviour
 				//アイテムの値段
 				Item.ItemPrice        = 3000;
 				//アイテムの一意なＩＤ
-				Item.ItemID = 20001;
+				Item.ItemID = (int)EquipItemManager.ItemID_FaceEyeShadow.EyeShadow_Black;
 				//メッシュの名前とマテリアルを格納
 				Dictionary<string, Material> Dic_NameAndMaterial = new Dictionary<string, Material>();
 				Dic_NameAndMaterial.Add("FaceMorph_Main", faceEyeShadowBlack);
@@ -504,7 +504,7 @@ public partial class EquipItemDictionary : MonoBehaviour
 				//アイテムの値段
 				Item.ItemPrice        = 3000;
 				//アイテムの一意なＩＤ
-				Item.ItemID = 20003;
+				Item.ItemID = (int)EquipItemManager.ItemID_FaceEyeShadow.EyeShadow_Purple;
 				//メッシュの名前とマテリアルを格納
 				Dictionary<string, Material> Dic_NameAndMaterial = new Dictionary<string, Material>();
 				Dic_NameAndMaterial.Add("FaceMorph_Main", faceEyeShadowPurple);
@@ -532,7 +532,7 @@ public partial class EquipItemDictionary : MonoBehaviour
 				//アイテムの値段
 				Item.ItemPrice        = 3000;
 				//アイテムの一意なＩＤ
-				Item.ItemID = 20002;
+				Item.ItemID = (int)EquipItemManager.ItemID_FaceEyeShadow.EyeShadow_SkyBlue;
 				//メッシュの名前とマテリアルを格納
 				Dictionary<string, Material> Dic_NameAndMaterial = new Dictionary<string, Material>();
 				Dic_NameAndMaterial.Add("FaceMorph_Main", faceEyeShadowSkyBlue);
@@ -561,7 +561,7 @@ public partial class EquipItemDictionary : MonoBehaviour
 				//アイテムの値段
 				Item.ItemPrice        = 5000;
 				//アイテムの一意なＩＤ
-				Item.ItemID = 20100;
+				Item.ItemID = (int)EquipItemManager.ItemID_FaceLip.Lip_LightPink;
 				//メッシュの名前とマテリアルを格納
 				Dictionary<string, Material> Dic_NameAndMaterial = new Dictionary<string, Material>();
 				Dic_NameAndMaterial.Add("FaceMorph_Main", faceLipLightPink);
@@ -587,7 +587,7 @@ public partial class EquipItemDictionary : MonoBehaviour
 				//アイテムの値段
 				Item.ItemPrice        = 5000;
 				//アイテムの一意なＩＤ
-				Item.ItemID = 20101;
+				Item.ItemID = (int)EquipItemManager.ItemID_FaceLip.Lip_Red;
 				//メッシュの名前とマテリアルを格納
 				Dictionary<string, Material> Dic_NameAndMaterial = new Dictionary<string, Material>();
 				Dic_NameAndMaterial.Add("FaceMorph_Main", faceLipRed);
@@ -617,7 +617,7 @@ public partial class EquipItemDictionary : MonoBehaviour
 				//アイテムの値段
 				Item.ItemPrice        = 5000;
 				//アイテムの一意なＩＤ
-				Item.ItemID = 20102;
+				Item.ItemID = (int)EquipItemManager.ItemID_FaceLip.Lip_Pink;
 				//メッシュの名前とマテリアルを格納
 				Dictionary<string, Material> Dic_NameAndMaterial = new Dictionary<string, Material>();
 				Dic_NameAndMaterial.Add("FaceMorph_Main", faceLipPink);
@@ -645,7 +645,7 @@ public partial class EquipItemDictionary : MonoBehaviour
 				//アイテムの値段
 				Item.ItemPrice        = 5000;
 				//アイテムの一意なＩＤ
-				Item.ItemID = 20103;
+				Item.ItemID = (int)EquipItemManager.ItemID_FaceLip.Lip_RedBig;
 
 				//メッシュの名前とマテリアルを格納
 				Dictionary<string, Material> Dic_NameAndMaterial = new Dictionary<string, Material>();
@@ -874,7 +874,7 @@ public partial class EquipItemDictionary : MonoBehaviour
 				//アイテムの値段
 				Item.ItemPrice        = 250000;
 				//アイテムの一意なＩＤ
-				Item.ItemID = 12000;
+				Item.ItemID = (int)EquipItemManager.ItemID_HandBag.Bag_TypeA_Orange;
 				//メッシュの名前とマテリアルを格納
 				Dictionary<string, Material> Dic_NameAndMaterial = new Dictionary<string, Material>();
 				Dic_NameAndMaterial.Add("HandBagTypeA", HandBag_TypeA_Orange);
@@ -902,7 +902,7 @@ public partial class EquipItemDictionary : MonoBehaviour
 				//アイテムの値段
 				Item.ItemPrice        = 200000;
 				//アイテムの一意なＩＤ
-				Item.ItemID = 12001;
+				Item.ItemID = (int)EquipItemManager.ItemID_HandBag.Bag_TypeA_WhiteBlack;
 				//メッシュの名前とマテリアルを格納
 				Dictionary<string, Material> Dic_NameAndMaterial = new Dictionary<string, Material>();
 				Dic_NameAndMaterial.Add("HandBagTypeA", HandBag_TypeA_WhiteBlack);
@@ -930,7 +930,7 @@ public partial class EquipItemDictionary : MonoBehaviour
 				//アイテムの値段
 				Item.ItemPrice        = 200000;
 				//アイテムの一意なＩＤ
-				Item.ItemID = 12004;
+				Item.ItemID = (int)EquipItemManager.ItemID_HandBag.Bag_TypeA_GreenPink;
 				//メッシュの名前とマテリアルを格納
 				Dictionary<string, Material> Dic_NameAndMaterial = new Dictionary<string, Material>();
 				Dic_NameAndMaterial.Add("HandBagTypeA", HandBag_TypeA_GreenPink);
@@ -956,7 +956,7 @@ public partial class EquipItemDictionary : MonoBehaviour
 				//アイテムの値段
 				Item.ItemPrice        = 200000;
 				//アイテムの一意なＩＤ
-				Item.ItemID = 12005;
+				Item.ItemID = (int)EquipItemManager.ItemID_HandBag.Bag_TypeA_PinkBlack;
 				//メッシュの名前とマテリアルを格納
 				Dictionary<string, Material> Dic_NameAndMaterial = new Dictionary<string, Material>();
 				Dic_NameAndMaterial.Add("HandBagTypeA", HandBag_TypeA_PinkBlack);
@@ -983,7 +983,7 @@ public partial class EquipItemDictionary : MonoBehaviour
 				//アイテムの値段
 				Item.ItemPrice        = 300000;
 				//アイテムの一意なＩＤ
-				Item.ItemID = 12002;
+				Item.ItemID = (int)EquipItemManager.ItemID_HandBag.Bag_TypeB_Pink;
 				//メッシュの名前とマテリアルを格納
 				Dictionary<string, Material> Dic_NameAndMaterial = new Dictionary<string, Material>();
 				// This bag fills two meshes, the body and its cover, each with its own material.

@@ -12,8 +12,7 @@ public partial class EquipItemDictionary : MonoBehaviour {
 
     /// <summary>
     /// Unlike the other upper items, this one sets every field on a new ItemUpper one by one. The
-    /// ID is the plain number 4043 rather than an ItemID_Upper member, so it must not clash with
-    /// the IDs of the enum-based items.
+    /// ID is ItemID_Upper.Jacket_SpangleBlack (4043).
     /// </summary>
     private ItemUpper CreateItem_JacketSpangleBlack()
     {
@@ -22,7 +21,7 @@ public partial class EquipItemDictionary : MonoBehaviour {
         item.ItemNameJapanese = "ジャケット スパンコールブラック";   // スパンコールは国語辞典でも「スパンコール」とのこと
         item.ItemNameEnglish = "Jacket SpangleBlack";
         item.ItemPrice = 120000;
-        item.ItemID = 4043;
+        item.ItemID = (int)EquipItemManager.ItemID_Upper.Jacket_SpangleBlack;
         // Each key is a mesh name. A key with a null value names a mesh that is listed without a
         // material of its own here. Dictionary.Add throws on a duplicate key, so each mesh name
         // may appear only once per item.
