@@ -971,7 +971,7 @@ public partial class ClosetManager : MonoBehaviour
 
         foreach (PartsTypes v in kinds)
         {
-            HideSelecteKindItem((PartsTypes)v);
+            HideSelecteKindItem(v);
         }
     }
 

@@ -66,7 +66,7 @@ public partial class EquipItemButtonManager : MonoBehaviour {
 			}
 
 			//ボタンを生成
-			GameObject _button = Instantiate(listButtonPrefab) as GameObject;
+			GameObject _button = Instantiate(listButtonPrefab);
 			_button.transform.SetParent(list.transform, false);
 
 			if (items[i].Icon == null)

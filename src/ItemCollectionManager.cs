@@ -352,7 +352,7 @@ public partial class ItemCollectionManager : MonoBehaviour
 
         for (int i = 0; i < items.Length; i++)
         {
-            GameObject button = (GameObject)Instantiate(listButtonPrefab);
+            GameObject button = Instantiate(listButtonPrefab);
             button.transform.SetParent(list.transform, false);
 
             if (items[i].Icon == null)
