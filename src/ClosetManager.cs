@@ -892,8 +892,6 @@ public partial class ClosetManager : MonoBehaviour
 
     private IItem[] GetNowKindItems(int nowKind)
     {
-        IItem[] retItems = null;
-
         // availableKinds is indexed by m_nowKindIndex, so the Inspector array must hold at least
         // 17 entries (indices 0 to 16) in the order the SelectKind_ methods assume. A missing
         // entry throws, and a kind outside these cases leaves the method returning null.
@@ -939,7 +937,7 @@ public partial class ClosetManager : MonoBehaviour
                 break;
         }
 
-        return retItems;
+        return null;
     }
 
     private void HideSelecteKindItem(PartsTypes k)

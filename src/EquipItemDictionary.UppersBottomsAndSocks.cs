@@ -153,10 +153,7 @@ public partial class EquipItemDictionary : MonoBehaviour {
     /// </summary>
     private ItemUpper CreateItem_DenimJacket_inSeries(EquipItemManager.ItemID_Upper itemId, Sprite icon, string name, string nameEng, Material matOut, Material matIn, Common.StatusManager.Rarerity rarerity = Common.StatusManager.Rarerity.Rare)
     {
-        string itemNameJpn = name;
-        string itemNameEng = nameEng;
         int itemPrice = 45000;
-        EquipItemManager.ItemID_Upper itemID = itemId;
         Dictionary<string, Material> tempDic = new Dictionary<string, Material>();
         tempDic.Add("BodyUpperIn", null);
         tempDic.Add("CasualJacket", matOut);
@@ -166,7 +163,7 @@ public partial class EquipItemDictionary : MonoBehaviour {
 
         // No fashion type or value is passed here, so these variants keep whatever the short
         // constructor overload sets.
-        return (new ItemUpper(itemNameJpn, itemNameEng, itemPrice, itemID, tempDic, false, false, rarerity) { IsUnlock = false, Icon = icon, ItemUnlockLevel = 10 });
+        return (new ItemUpper(name, nameEng, itemPrice, itemId, tempDic, false, false, rarerity) { IsUnlock = false, Icon = icon, ItemUnlockLevel = 10 });
     }
 
     private ItemUpper CreateItem_DenimJacket_LightBlue_inMulti()
@@ -387,8 +384,6 @@ public partial class EquipItemDictionary : MonoBehaviour {
         string itemNameEnglish = "None";
         Sprite icon = m_icon.Leg_NoTights;
         EquipItemManager.ItemID_SkinBottom itemID = EquipItemManager.ItemID_SkinBottom.None;
-        // This dictionary is not passed on; the series builder makes its own.
-        Dictionary<string, Material> tempDic = new Dictionary<string, Material>();
         // The "None" ID and English name mark bare legs as an entry in the same series as the
         // socks, built with the raw-leg material.
         return CreateItem_SkinBottomSeries(itemID, icon, itemName, itemNameEnglish, skinBottomRawLeg, Common.StatusManager.Rarerity.GekiRare);
@@ -400,8 +395,6 @@ public partial class EquipItemDictionary : MonoBehaviour {
         string itemNameEnglish = "KneeHighSox Black";
         Sprite icon = m_icon.kneeHigh_black;
         EquipItemManager.ItemID_SkinBottom itemID = EquipItemManager.ItemID_SkinBottom.KneeHigh_Black;
-        // This dictionary is not passed on either; the series builder makes its own.
-        Dictionary<string, Material> tempDic = new Dictionary<string, Material>();
         return CreateItem_SkinBottomSeries(itemID, icon, itemName, itemNameEnglish, skinBottomKneeHighBlack, Common.StatusManager.Rarerity.Normal);
     }
 

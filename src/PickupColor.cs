@@ -89,7 +89,6 @@ public partial class PickupColor : MonoBehaviour {
     /// </summary>
     public void SetChangeHairColor(EquipItemDictionary.IItem item) {
         m_nowHairColorChange = true;
-        int cnt = 0;
         m_item = item;
         // The list is replaced on each call, so only the most recently selected set of renderers
         // is recoloured.
@@ -106,7 +105,6 @@ public partial class PickupColor : MonoBehaviour {
             // stay in step.
             go.transform.GetComponentsInChildren(true, renderers);
             m_listRenderers.AddRange(renderers);
-            cnt++;
         }
     }
 
@@ -115,7 +113,6 @@ public partial class PickupColor : MonoBehaviour {
     /// </summary>
     public void SetTheChangeColorObject(EquipItemDictionary.IItem item, List<GameObject> changeTargets) {
         m_nowHairColorChange = false;
-        int cnt = 0;
         m_item = item;
         m_listRenderers = new List<Renderer>();
 
@@ -125,7 +122,6 @@ public partial class PickupColor : MonoBehaviour {
             // throw.
             changeGO.transform.GetComponentsInChildren(true, renderers);
             m_listRenderers.AddRange(renderers);
-            cnt++;
         }
     }
 
