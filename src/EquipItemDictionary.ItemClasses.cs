@@ -212,8 +212,8 @@ public partial class EquipItemDictionary : MonoBehaviour
             {
                 try
                 {
-                    string hatPos = PlayerPrefs.GetString("customPosition_" + itemID.ToString());
-                    string[] allXYZ = hatPos.Split(',');
+                    string pos = PlayerPrefs.GetString("customPosition_" + itemID.ToString());
+                    string[] allXYZ = pos.Split(',');
                     // An empty or missing key splits into one part, so indexing [1] throws and the
                     // getter returns zero, which means "not moved".
                     return new Vector3(float.Parse(allXYZ[0], CultureInfo.InvariantCulture), float.Parse(allXYZ[1], CultureInfo.InvariantCulture), float.Parse(allXYZ[2], CultureInfo.InvariantCulture));
@@ -424,8 +424,8 @@ public partial class EquipItemDictionary : MonoBehaviour
             {
                 try
                 {
-                    string hatPos = PlayerPrefs.GetString("defaultPosition_" + itemID.ToString());
-                    string[] allXYZ = hatPos.Split(',');
+                    string pos = PlayerPrefs.GetString("defaultPosition_" + itemID.ToString());
+                    string[] allXYZ = pos.Split(',');
                     return new Vector3(float.Parse(allXYZ[0], CultureInfo.InvariantCulture), float.Parse(allXYZ[1], CultureInfo.InvariantCulture), float.Parse(allXYZ[2], CultureInfo.InvariantCulture));
                 }
                 catch

@@ -152,6 +152,6 @@ public partial class EquipItemOperator : MonoBehaviour {
     private void SetCustomPosition(Vector3 pos) {
     }
 
-    private void SetCustomRotation(Quaternion pos) {
+    private void SetCustomRotation(Quaternion rot) {
     }
 }

@@ -27,10 +27,10 @@ public class EquipManager : MonoBehaviour {
     /// <summary>
     /// 衣装を所持しているかを返します
     /// </summary>
-    /// <param name = "im"></param>
-    public bool HasItem(int im) {
+    /// <param name = "itemId"></param>
+    public bool HasItem(int itemId) {
         // PlayerPrefs.GetInt returns 0 for an unknown key, so an item never acquired reads as Off.
-        if (replaceNull(PlayerPrefs.GetInt(Key_Item + im.ToString())) == On) {
+        if (replaceNull(PlayerPrefs.GetInt(Key_Item + itemId.ToString())) == On) {
             return true;
         }
         return false;
@@ -45,9 +45,9 @@ public class EquipManager : MonoBehaviour {
     /// <summary>
     /// 衣装を入手します
     /// </summary>
-    /// <param name = "im"></param>
-    public void GetItem(int im) {
-        PlayerPrefs.SetInt(Key_Item + im.ToString(), On);
+    /// <param name = "itemId"></param>
+    public void GetItem(int itemId) {
+        PlayerPrefs.SetInt(Key_Item + itemId.ToString(), On);
     }
 
     /// <summary>
