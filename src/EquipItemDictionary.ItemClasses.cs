@@ -21,7 +21,7 @@ public partial class EquipItemDictionary : MonoBehaviour
         handbagTypeBGreen.ItemPrice = 300000;
         // ItemID is the PlayerPrefs key suffix for unlock, ownership, colour and pose, so it must
         // be unique across every item type.
-        handbagTypeBGreen.ItemID = 12003;
+        handbagTypeBGreen.ItemID = (int)EquipItemManager.ItemID_HandBag.Bag_TypeB_Green;
         Dictionary<string, Material> dicItemMat = new Dictionary<string, Material>();
         // The keys must match child object names under the parent object. The first key is the bag
         // body with the blue material, the second is the cover with the green one.
@@ -212,8 +212,8 @@ public partial class EquipItemDictionary : MonoBehaviour
             {
                 try
                 {
-                    string hatPos = PlayerPrefs.GetString("customPosition_" + itemID.ToString());
-                    string[] allXYZ = hatPos.Split(',');
+                    string pos = PlayerPrefs.GetString("customPosition_" + itemID.ToString());
+                    string[] allXYZ = pos.Split(',');
                     // An empty or missing key splits into one part, so indexing [1] throws and the
                     // getter returns zero, which means "not moved".
                     return new Vector3(float.Parse(allXYZ[0], CultureInfo.InvariantCulture), float.Parse(allXYZ[1], CultureInfo.InvariantCulture), float.Parse(allXYZ[2], CultureInfo.InvariantCulture));
@@ -424,8 +424,8 @@ public partial class EquipItemDictionary : MonoBehaviour
             {
                 try
                 {
-                    string hatPos = PlayerPrefs.GetString("defaultPosition_" + itemID.ToString());
-                    string[] allXYZ = hatPos.Split(',');
+                    string pos = PlayerPrefs.GetString("defaultPosition_" + itemID.ToString());
+                    string[] allXYZ = pos.Split(',');
                     return new Vector3(float.Parse(allXYZ[0], CultureInfo.InvariantCulture), float.Parse(allXYZ[1], CultureInfo.InvariantCulture), float.Parse(allXYZ[2], CultureInfo.InvariantCulture));
                 }
                 catch
