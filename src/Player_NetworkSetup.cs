@@ -40,8 +40,7 @@ public class Player_NetworkSetup : NetworkBehaviour
 	public override bool OnSerialize(NetworkWriter writer, bool forceAll)
 	{
 		// Nothing is written, and OnDeserialize reads nothing to match.
-		bool writeVariable_ = false;
-		return writeVariable_;
+		return false;
 	}
 	
 	public override void OnDeserialize(NetworkReader reader, bool initialState)
