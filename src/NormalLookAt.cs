@@ -44,10 +44,8 @@ public partial class NormalLookAt : MonoBehaviour
     {
         if (isLookAt)
         {
-            var lookTarget = lookAtTarget;
-
             // Re-aimed every frame, so the object keeps facing a moving target.
-            gameObject.transform.LookAt(lookTarget.transform);
+            gameObject.transform.LookAt(lookAtTarget.transform);
         }
     }
 
