@@ -112,7 +112,7 @@ public class BonusManager : MonoBehaviour {
                 StatusManager.SetNextRewardGetDateTime();
 
                 //メッセージ表示
-                m_textResult.text = StatusManager.LangJpn() ? 5000.ToString() + "money を獲得しました!" : "Get " + 5000.ToString() + "money";
+                m_textResult.text = StatusManager.LangJpn() ? StatusManager.rewardUnityAdsPoint.ToString() + "money を獲得しました!" : "Get " + StatusManager.rewardUnityAdsPoint.ToString() + "money";
 
                 break;
             case ShowResult.Skipped:

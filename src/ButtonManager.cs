@@ -160,7 +160,7 @@ public partial class ButtonManager : MonoBehaviour
     {
         m_adMgr.ShowAD();
 
-        if (0 < Common.StatusManager.nowPlayCount && Common.StatusManager.nowPlayCount % 3 == 0)
+        if (0 < Common.StatusManager.nowPlayCount && Common.StatusManager.nowPlayCount % Common.StatusManager.playCountForAD == 0)
         {
         }
 

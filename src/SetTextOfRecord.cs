@@ -84,8 +84,7 @@ public class SetTextOfRecord : MonoBehaviour {
 			m_text.text = "money";
 			break;
 		case SetType.GachaPrice:
-			const int GACHA_PRICE = 3000;
-			m_text.text = GACHA_PRICE.ToString ("#,##0");
+			m_text.text = Common.StatusManager.GACHA_PRICE.ToString ("#,##0");
 			break;
 		case SetType.NextRewardTime:
 			m_text.text = Common.StatusManager.GetNextRewardTime ().ToString ();
