@@ -55,14 +55,14 @@ public partial class MotionController : MonoBehaviour {
     private int _nowState;
     private int _nowPlayStateIndex;
     private bool _nowPlayingMotion;
-    private IEnumerator m_crouteSelectMotion;
+    private IEnumerator m_selectMotionCoroutine;
 
 	// Use this for initialization
 	void Start () {
         _anim = girlBody.GetComponent<Animator>();
         // One enumerator is created once and reused, so restarting it after it has finished does
         // not replay its loop.
-        m_crouteSelectMotion = SelectMotion();
+        m_selectMotionCoroutine = SelectMotion();
 
     }
 
@@ -77,7 +77,7 @@ public partial class MotionController : MonoBehaviour {
         {
             if (playSelectedMotion)
             {
-                StartCoroutine(m_crouteSelectMotion);
+                StartCoroutine(m_selectMotionCoroutine);
                 _nowPlayingMotion = true;
             }
             else if (playRandomMotion)
@@ -142,7 +142,7 @@ public partial class MotionController : MonoBehaviour {
 
     public void StopSelectedMotion()
     {
-        StopCoroutine(m_crouteSelectMotion);
+        StopCoroutine(m_selectMotionCoroutine);
         playSelectedMotion = false;
     }
 
