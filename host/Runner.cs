@@ -80,9 +80,9 @@ namespace Host
             var type = AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes())
                 .FirstOrDefault(t => (t.Name == typeName || t.FullName == typeName) && typeof(Component).IsAssignableFrom(t));
             if (type == null) { Engine.Print("[host] no such component type: " + typeName); return; }
-            var target0 = UnityEngine.Object.FindObjectsOfType(type).Cast<Component>()
+            var component = UnityEngine.Object.FindObjectsOfType(type).Cast<Component>()
                 .FirstOrDefault(c => objectName == null || c.gameObject.name == objectName || c.gameObject.tag == objectName);
-            if (target0 == null) { Engine.Print($"[host] no active {typeName}{(objectName != null ? " on " + objectName : "")}"); return; }
+            if (component == null) { Engine.Print($"[host] no active {typeName}{(objectName != null ? " on " + objectName : "")}"); return; }
             var method = type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public)
                 .Where(m => m.Name == methodName && m.GetParameters().Length <= 1 && m.GetParameters().All(p => Pressable(p.ParameterType)))
                 .OrderBy(m => m.GetParameters().Length == (arg == null ? 0 : 1) ? 0 : 1).FirstOrDefault();
@@ -93,8 +93,8 @@ namespace Host
             object[] args = ps.Length == 0 ? null : new[] { Convert(arg, ps[0].ParameterType) };
             try
             {
-                var r = method.Invoke(target0, args);
-                if (r is System.Collections.IEnumerator e && target0 is MonoBehaviour mb) mb.StartCoroutine(e);
+                var r = method.Invoke(component, args);
+                if (r is System.Collections.IEnumerator e && component is MonoBehaviour mb) mb.StartCoroutine(e);
             }
             catch (TargetInvocationException e) { Engine.LogException(e.InnerException); }
         }
