@@ -19,7 +19,7 @@ public class EyeLookAtController : MonoBehaviour
     // Use this for initialization
     private void Start()
     {
-        StartCoroutine(this.AutoLoop());
+        StartCoroutine(this.StartAfterDelay());
     }
 
     // Update is called once per frame
@@ -39,7 +39,7 @@ public class EyeLookAtController : MonoBehaviour
         }
     }
 
-    private IEnumerator AutoLoop()
+    private IEnumerator StartAfterDelay()
     {
         yield return new WaitForSeconds(2.5f);
         isStart = true;
