@@ -116,7 +116,7 @@ public partial class GachaManager : MonoBehaviour
             return;
         }
         // moneyを減らす.
-        StatusManager.DecreaseMoney(3000);
+        StatusManager.DecreaseMoney(StatusManager.GACHA_PRICE);
         // ガチャ回数を加算.
         StatusManager.SetGachaCount();
 
@@ -152,14 +152,13 @@ public partial class GachaManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The price 3000 is repeated in PlayGacha, so both places must change together. Exactly 3000
-    /// is enough.
+    /// Exactly the price, GACHA_PRICE, is enough.
     /// </summary>
     private bool CanCheckGacha()
     {
         // moneyのチェック
         // 3000より大きいか：trueで、ガチャできる
-        return 3000 <= StatusManager.GetMoney();
+        return StatusManager.GACHA_PRICE <= StatusManager.GetMoney();
     }
 
     /// <summary>
